@@ -1,0 +1,924 @@
+using System;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+using System.Xml;
+using System.IO.Packaging;
+using System.Collections.Generic;
+
+using Microsoft.Dexterity.Bridge;
+using Microsoft.Dexterity.Applications;
+using Microsoft.Dexterity.Applications.SmartListBuilderDictionary;
+
+using Microsoft.Dynamics.GP.Sharepoint;
+
+using lanleRa.Dynamics.GP.ExcelBuilder.Engine;
+
+namespace lanleRa.Dynamics.GP.ExcelBuilder
+{
+	#region General Classes
+
+	/// <summary>
+	/// The wrapper class for a GP column
+	/// </summary>
+	class Column : IComparable
+	{
+		#region Variables
+
+		private string _function;
+		private string _columnName;
+		private string _reference;
+		private bool _isSummary = false;
+		#endregion
+
+		#region Properties
+
+		/// <summary>
+		/// The name of the column. 
+		/// </summary>
+		public string ColumnName
+		{
+			get { return _columnName; }
+		}
+
+		/// <summary>
+		/// The name of the column with the prefix. 
+		/// </summary>
+		public string Reference
+		{
+			get { return _reference; }
+			set { _reference = value; }
+		}
+
+		/// <summary>
+		/// The summary function of the column. 
+		/// </summary>
+		public string Function
+		{
+			get { return _function; }
+			set { _function = value; }
+		}
+
+		/// <summary>
+		/// Whether the column is summarised. 
+		/// </summary>
+		public bool IsSummary
+		{
+			get { return _isSummary; }
+			set { _isSummary = value; }
+		}
+		#endregion
+
+		#region Constructor
+
+		/// <summary>
+		/// Constructor
+		/// </summary>
+		/// <param name="ColumnName">Column name</param>
+		public Column(string ColumnName)
+		{
+			_columnName = ColumnName;
+		}
+		#endregion
+
+		#region General Methods
+
+		/// <summary>
+		/// Compares the columns by name
+		/// </summary>
+		/// <param name="obj">The column to compare with</param>
+		/// <returns>The result of the name comparison</returns>
+		public int CompareTo(object obj)
+		{
+			if (obj is Column)
+			{
+				Column temp = (Column)obj;
+				// Ordering is by ColumnName alone. Sort and BinarySearch in GetColumns both depend
+				// on it.
+				return this.ColumnName.CompareTo(temp.ColumnName);
+			}
+			// Any argument that is not a Column, including null, throws, so the lists being sorted
+			// or searched must hold only Column objects.
+			throw new Exception("The object is not a column");
+		}
+		#endregion
+	}
+	#endregion
+
+	/// <summary>
+	/// This add-in hooks the publish button and, after the standard publish has run, turns the
+	/// prepared folders into .xlsx packages.
+	/// </summary>
+	public class GPAddIn : IDexterityAddIn
+	{
+
+		#region Variables
+		private const string dotNetMessage = "could not load file or assembly 'windowsbase";
+
+		/*
+		 * Relationships
+		 */
+		private const string relofficeDocument = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument";
+		private const string relstyles = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/styles";
+		private const string relworksheet = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/worksheet";
+		private const string relconnections = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/connections";
+		private const string relcalcchain = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/calcChain";
+		private const string reltable = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/table";
+		private const string relqueryTable = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/queryTable";
+		private const string relpivotCacheDefinition = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotCacheDefinition";
+		private const string relpivotCacheRecords = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotCacheRecords";
+		private const string relpivotTable = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotTable";
+		private const string relsharedStrings = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/sharedStrings";
+		private const string relstyle = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/styles";
+
+		/*
+		 * Content Types
+		 */
+		private const string contenttypeappxml = "application/xml";
+		private const string contenttypesheetmain = "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet.main+xml";
+		private const string contenttypestyles = "application/vnd.openxmlformats-officedocument.spreadsheetml.styles+xml";
+		private const string contenttypeworksheet = "application/vnd.openxmlformats-officedocument.spreadsheetml.worksheet+xml";
+		private const string contenttypeconnections = "application/vnd.openxmlformats-officedocument.spreadsheetml.connections+xml";
+		private const string contenttypecalcchain = "application/vnd.openxmlformats-officedocument.spreadsheetml.calcChain+xml";
+		private const string contenttypetable = "application/vnd.openxmlformats-officedocument.spreadsheetml.table+xml";
+		private const string contenttypequeryTable = "application/vnd.openxmlformats-officedocument.spreadsheetml.queryTable+xml";
+		private const string contenttypesharedStrings = "application/vnd.openxmlformats-officedocument.spreadsheetml.sharedStrings+xml";
+		private const string contenttypepivotTable = "application/vnd.openxmlformats-officedocument.spreadsheetml.pivotTable+xml";
+		private const string contenttypepivotcachedefinition = "application/vnd.openxmlformats-officedocument.spreadsheetml.pivotCacheDefinition+xml";
+		private const string contenttypepivotcacherecords = "application/vnd.openxmlformats-officedocument.spreadsheetml.pivotCacheRecords+xml";
+
+		/*
+		 * Variables
+		 */
+		private static ErbPublishReportForm _formPublish = SmartListBuilder.Forms.ErbPublishReport;
+		/// <summary>
+		/// Both fields are bound to the publish form when the type is first used, before Initialize
+		/// runs.
+		/// </summary>
+		private static ErbPublishReportForm.PublishReportWindow _windowPublish = _formPublish.PublishReport;
+
+		//The global list of the companies
+		private static List<GpCompany> _gpCompanies;
+
+		//The global list of the columns
+		private static List<Column> _summaryColumns;
+		#endregion
+
+		#region Enums
+
+		/// <summary>
+		/// The publish destinations
+		/// </summary>
+		private enum PublishType : int
+		{
+			/// <summary>
+			/// These values are compared with LocalPublishType.Value after conversion to Int16, so
+			/// they must match the values the form stores.
+			/// </summary>
+			File = 2,
+			ReportList = 1,
+			Sharepoint = 3,
+		}
+		#endregion
+
+		#region Event Methods
+		/// <summary>
+		/// Initialize event
+		/// </summary>
+		public void Initialize()
+		{
+			///////////////////////////////////////////////////////////////////////////////
+			//Events to fire after the GP save
+			///////////////////////////////////////////////////////////////////////////////
+			_windowPublish.LocalPublishButton.ClickAfterOriginal += new EventHandler(LocalPublishButton_ClickAfterOriginal);
+		}
+
+		/// <summary>
+		/// The Publish Button clicked event
+		/// </summary>
+		/// <param name="sender"></param>
+		/// <param name="e"></param>
+		private void LocalPublishButton_ClickAfterOriginal(object sender, EventArgs e)
+		{
+			//Exit if no excel report is to be created
+			if (!_windowPublish.LocalCreateExcelReport.Value)
+				return;
+
+			//Get the publish method
+			SingleSelectList<Int16> publish = _windowPublish.LocalPublishMethod;
+
+			try
+			{
+				//Get the list of fields that need to be the sum
+				GetSummaryColumns();
+
+				//Get the list of Dynamics GP companies and fields
+				GetCompanies();
+
+				//Generate the excel sheet(s)
+				Generate();
+			}
+			catch (Exception ex)
+			{
+				// A failure to load WindowsBase (which provides System.IO.Packaging) gets its own
+				// dialog; every other error shows only its message. The match is case-insensitive
+				// because the message is lowercased first.
+				if (ex.Message.ToLower().Contains(dotNetMessage))
+				{
+					FormMessage fm = new FormMessage();
+					fm.ShowDialog();
+				}
+				else
+					System.Windows.Forms.MessageBox.Show(ex.Message);
+			}
+		}
+
+		/// <summary>
+		/// Removes the / on the end of a file path
+		/// </summary>
+		/// <param name="path"></param>
+		private string RemoveTrailing(string path)
+		{
+			// Only one trailing separator is removed. "C:\Out\\" becomes "C:\Out\".
+			if (path.EndsWith("\\") || path.EndsWith("/"))
+			{
+				return path.Substring(0, path.Length - 1);
+			}
+			return path;
+		}
+
+		#endregion
+
+		#region General Methods
+
+		/// <summary>
+		/// Start the creation of the file
+		/// </summary>
+		private void Generate()
+		{
+			string fullOutputPath = string.Empty;
+			string outputPath;
+			FrontPageRPC frontPageRPC;
+			string sharePointPath;
+			bool result;
+			FileInfo fileInfo;
+
+			string tempDoc;
+			string tempOdcDoc;
+			FileInfo fileInfoOdc;
+
+			//File Directory
+			if (!_windowPublish.ConsolidateReport.Value)
+			{
+				fullOutputPath = string.Empty;
+				//File Directory
+				if (_windowPublish.LocalPublishType.Value == Convert.ToInt16(PublishType.File))
+				{
+					outputPath = RemoveTrailing(_windowPublish.ExcelReportLocation.Value.Trim());
+					fullOutputPath = outputPath + "\\" + _windowPublish.ExcelReportFilename.Value + ".xlsx";
+					// The source folder is the output path with ".xlsx" removed. For example,
+					// C:\Out\Sales.xlsx is built from the folder C:\Out\Sales. Replace removes
+					// every occurrence of ".xlsx" in the path, not only the last one.
+					PackageFile(fullOutputPath, fullOutputPath.Replace(".xlsx", String.Empty));
+				}
+				else if (_windowPublish.LocalPublishType.Value == Convert.ToInt16(PublishType.ReportList))
+				{
+					foreach (GpCompany gpCompany1 in _gpCompanies)
+					{
+						// RemoveTrailing runs after the subfolder is appended, so only the
+						// separator at the very end is removed. An empty subfolder gives
+						// location\DBID.
+						outputPath = RemoveTrailing(_windowPublish.ExcelReportLocation.Value + "\\" + gpCompany1.DatabaseId + "\\" + _windowPublish.LocalSubfolder.Value);
+						fullOutputPath = outputPath + "\\" + _windowPublish.ExcelReportFilename.Value + ".xlsx";
+						PackageFile(fullOutputPath, fullOutputPath.Replace(".xlsx", String.Empty));
+					}
+				}
+				else if (_windowPublish.LocalPublishType.Value == Convert.ToInt16(PublishType.Sharepoint))
+				{
+					//Get Publish Path
+					frontPageRPC = new FrontPageRPC();
+					// For SharePoint, the workbook is built in the current directory, uploaded,
+					// and then the local copy is deleted.
+					outputPath = RemoveTrailing(System.Environment.CurrentDirectory);
+					fullOutputPath = outputPath + "\\" + _windowPublish.ExcelReportFilename.Value + ".xlsx";
+
+					PackageFile(fullOutputPath, fullOutputPath.Replace(".xlsx", String.Empty));
+					sharePointPath = _windowPublish.ExcelReportLocation.Value + "/" + _windowPublish.ExcelReportFilename.Value + ".xlsx";
+					result = frontPageRPC.PutDocument(sharePointPath, fullOutputPath);
+					fileInfo = new FileInfo(fullOutputPath);
+					fileInfo.Delete();
+
+					foreach (GpCompany gpCompany1 in _gpCompanies)
+					{
+						// The .odc file is expected in the current directory as "DBID name.odc"
+						// and is uploaded as "DBID_name.odc". For example, TWO Sales.odc is
+						// uploaded as TWO_Sales.odc. The local file is deleted afterwards.
+						tempDoc = fullOutputPath = System.Environment.CurrentDirectory + "\\" + gpCompany1.DatabaseId + " " + _windowPublish.DataConnectionFilename.Value + ".odc";
+						tempOdcDoc =
+							_windowPublish.DataConnectionLocation.Value + "/" + gpCompany1.DatabaseId + "_" + _windowPublish.DataConnectionFilename.Value + ".odc";
+
+						result = frontPageRPC.PutDocument(tempOdcDoc, tempDoc);
+						fileInfoOdc = new FileInfo(tempDoc);
+						fileInfoOdc.Delete();
+					}
+				}
+			}
+			else
+			{
+				//Perform for each company
+				foreach (GpCompany gpCompany1 in _gpCompanies)
+				{
+					fullOutputPath = string.Empty;
+					tempDoc = string.Empty;
+					outputPath = string.Empty;
+
+					//File Directory
+					if (_windowPublish.LocalPublishType.Value == Convert.ToInt16(PublishType.File))
+					{
+						outputPath = RemoveTrailing(_windowPublish.ExcelReportLocation.Value);
+						fullOutputPath = outputPath + "\\" + gpCompany1.DatabaseId + " " + _windowPublish.ExcelReportFilename.Value + ".xlsx";
+
+					}
+					else if (_windowPublish.LocalPublishType.Value == Convert.ToInt16(PublishType.ReportList))
+					{
+						outputPath =
+							RemoveTrailing(_windowPublish.ExcelReportLocation.Value + "\\" + gpCompany1.DatabaseId + "\\" + _windowPublish.LocalSubfolder.Value);
+
+						fullOutputPath = outputPath + "\\" + gpCompany1.DatabaseId + " " + _windowPublish.ExcelReportFilename.Value + ".xlsx";
+					}
+					else if (_windowPublish.LocalPublishType.Value == Convert.ToInt16(PublishType.Sharepoint))
+					{
+						// for SP we need to create a temp file and send it up
+						outputPath = RemoveTrailing(System.Environment.CurrentDirectory + "\\" + gpCompany1.DatabaseId);
+						// For example, company TWO and file name Sales give <current dir>\TWO
+						// Sales.xlsx.
+						fullOutputPath = outputPath + " " + _windowPublish.ExcelReportFilename.Value + ".xlsx";
+					}
+
+					PackageFile(fullOutputPath, fullOutputPath.Replace(".xlsx", String.Empty));
+					if (_windowPublish.LocalPublishType.Value == Convert.ToInt16(PublishType.Sharepoint))
+					{
+						//Get Publish Path
+						frontPageRPC = new FrontPageRPC();
+						// For example, location/TWO/sub/TWO_Sales.xlsx, with the same folder
+						// layout as the report list.
+						sharePointPath = _windowPublish.ExcelReportLocation.Value + "/" + gpCompany1.DatabaseId + "/" + _windowPublish.LocalSubfolder.Value + "/" + gpCompany1.DatabaseId + "_" + _windowPublish.ExcelReportFilename.Value + ".xlsx";
+						result = frontPageRPC.PutDocument(sharePointPath, fullOutputPath);
+						fileInfo = new FileInfo(fullOutputPath);
+						fileInfo.Delete();
+
+						tempDoc = fullOutputPath = System.Environment.CurrentDirectory + "\\" + gpCompany1.DatabaseId + " " + _windowPublish.DataConnectionFilename.Value + ".odc";
+						tempOdcDoc =
+							_windowPublish.DataConnectionLocation.Value + "/" + gpCompany1.DatabaseId + "/" + _windowPublish.LocalSubfolder.Value + "/" + gpCompany1.DatabaseId + "_" + _windowPublish.DataConnectionFilename.Value + ".odc";
+
+						result = frontPageRPC.PutDocument(tempOdcDoc, tempDoc);
+						fileInfoOdc = new FileInfo(tempDoc);
+						fileInfoOdc.Delete();
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// Get the list of companies from the compnies field
+		/// </summary>
+		private void GetCompanies()
+		{
+			//Get the value of the hidden field
+			string valueCompany = _windowPublish.LocalCompanies.Value.ToString();
+			// Companies are separated by carriage returns only. Each entry must be "DBID|Name": an
+			// entry with fewer than two fields throws IndexOutOfRangeException. Empty entries are
+			// skipped.
+			string[] valueGrid = valueCompany.Split(Convert.ToChar("\r"));
+
+			//Initialize the global list
+			_gpCompanies = null;
+			_gpCompanies = new List<GpCompany>();
+
+			//Get the fields for each company
+			foreach (string tempString in valueGrid)
+			{
+				//Skip empty items
+				if (tempString == String.Empty)
+					continue;
+
+				//Get the a wrapper company object
+				string tempStr = tempString;
+				string[] tempArr = tempStr.Split(Convert.ToChar("|"));
+
+				string dataBaseId = tempArr[0];
+				string name = tempArr[1];
+
+				string connectionString = GetConnectionString(dataBaseId);
+				// "[[COMPANY]].dbo" is reduced to "dbo", so the query text does not name a company
+				// database.
+				GpCompany gpCompany = new GpCompany(dataBaseId, name, connectionString, _windowPublish.TextField.Value.Replace("[[COMPANY]].dbo", "dbo"));
+				// Every company gets its own column list built from the same fields and summaries.
+				gpCompany.Columns = GetColumns();
+				_gpCompanies.Add(gpCompany);
+
+			}
+		}
+
+		/// <summary>
+		/// Get the list of summary columns from the summary fields field
+		/// </summary>
+		private void GetSummaryColumns()
+		{
+			//Get the value of the hidden field
+			string valueSummaryColumn = _windowPublish.LocalSummaryFields.Value.ToString();
+			// Each entry is "column|function". An entry without a "|" throws
+			// IndexOutOfRangeException.
+			string[] valueGrid = valueSummaryColumn.Split(Convert.ToChar("\r"));
+
+			//Initialize the global list
+			_summaryColumns = null;
+			_summaryColumns = new List<Column>();
+
+			//Get each summary column
+			foreach (string tempString in valueGrid)
+			{
+				//Skip empty items
+				if (tempString == String.Empty)
+					continue;
+
+				//Get the a wrapper column object
+				string tempStr = tempString;
+				string[] tempArr = tempStr.Split(Convert.ToChar("|"));
+
+				string dataBaseId = tempArr[0];
+				string expression = tempArr[1];
+
+				Column column = new Column(dataBaseId);
+				column.Function = expression;
+				column.IsSummary = true;
+				_summaryColumns.Add(column);
+			}
+		}
+
+		/// <summary>
+		/// Get the connection string
+		/// </summary>
+		/// <param name="DataBaseID">The database id of the company</param>
+		/// <returns></returns>
+		private string GetConnectionString(string DataBaseID)
+		{
+			string result = _windowPublish.LocalConnectionString.Value;
+			// Every "[[COMPANY]]" is replaced. For example, "Database=[[COMPANY]]" with TWO gives
+			// "Database=TWO".
+			result = result.Replace("[[COMPANY]]", DataBaseID);
+			return result;
+		}
+
+		/// <summary>
+		/// Get the wrapper columns
+		/// </summary>
+		/// <returns></returns>
+		private List<Column> GetColumns()
+		{
+			List<Column> result = new List<Column>();
+
+			//Get the value of the hidden field
+			string columns = _windowPublish.LocalFields.Value;
+			// Fields are separated by carriage returns only. Each non-empty entry becomes one
+			// column, in the order given.
+			string[] tempArray = columns.Split(Convert.ToChar("\r"));
+
+			//Get each field and build the object
+			foreach (string tempString in tempArray)
+			{
+				//Skip empty items
+				if (tempString == String.Empty)
+					continue;
+
+				Column column = new Column(tempString);
+
+				// BinarySearch only gives correct results on a list sorted by the same CompareTo,
+				// so the summary list must be sorted before the search.
+				_summaryColumns.Sort();
+				int index = _summaryColumns.BinarySearch(column);
+
+				// A negative index means the field is not a summary column. It then keeps
+				// IsSummary false and a null Function.
+				if (index >= 0)
+				{
+					column.IsSummary = _summaryColumns[index].IsSummary;
+					column.Function = _summaryColumns[index].Function;
+				}
+
+				result.Add(column);
+			}
+
+			return result;
+		}
+
+		private void PackageFile(string fileToCreate, string folderToZip)
+		{
+
+			/*
+			 * We need to read the workbook.xml and source each of the worksheet names to 
+			 * package them in the order we need them.  We cannot be guaranteed that they 
+			 * will read in that order from the folder
+			 */
+
+			StreamReader myreader = new StreamReader(folderToZip + @"\xl\workbook.xml", Encoding.GetEncoding(1252));
+			// All part files are read as code page 1252 and re-saved through XmlDocument.
+			string sheetXMLSortData = myreader.ReadToEnd();
+			myreader.Close();
+
+			Package myPackage = CreatePackageWithName(fileToCreate);
+			// A placeholder part is created as soon as the package is opened and is deleted again
+			// before closing, so it never appears in the saved workbook.
+			WriteDefaultExcelDocumentPart(myPackage, "/default.xml", contenttypeappxml);
+
+			XmlDocument sheetXMLSortOnlyDoc = new XmlDocument();
+			sheetXMLSortOnlyDoc.InnerXml = sheetXMLSortData;
+			WriteExcelDocumentPart(myPackage, "/xl/workbook.xml", contenttypesheetmain, sheetXMLSortOnlyDoc);
+			// The package-level relationship to the workbook uses rId1. It lives in the package's
+			// own relationship part, so it cannot clash with the workbook's rId numbers below.
+			CreatePackageRelationship(myPackage, "/xl/workbook.xml", "xl/workbook.xml", relofficeDocument, "rId1");
+
+			DirectoryInfo sheetFolder = new DirectoryInfo(folderToZip + @"\xl\worksheets\");
+			// Worksheet ids follow the order GetFiles returns, not the order of the sheets listed
+			// in workbook.xml.
+			FileInfo[] worksheetsFiles = sheetFolder.GetFiles("*.xml", SearchOption.TopDirectoryOnly);
+			// One counter numbers every relationship from workbook.xml: worksheets, pivot cache
+			// definitions, shared strings, calc chain and connections. This keeps their ids
+			// unique. For example, with three sheets, no pivot and a calc chain: sheets get
+			// rId1-rId3, sharedStrings rId4, calcChain rId5 and connections rId6.
+			int counter = 1;
+			foreach (FileInfo wFile in worksheetsFiles)
+			{
+				myreader = new StreamReader(wFile.FullName, Encoding.GetEncoding(1252));
+				string sheetXMLData = myreader.ReadToEnd();
+				myreader.Close();
+
+				XmlDocument sheetXMLDataDoc = new XmlDocument();
+				sheetXMLDataDoc.InnerXml = sheetXMLData;
+				WriteExcelDocumentPart(myPackage, "/xl/worksheets/" + wFile.Name, contenttypeworksheet, sheetXMLDataDoc);
+				CreatePackagePartRelationship(myPackage, "/xl/workbook.xml", "worksheets/" + wFile.Name, relworksheet, "rId" + counter.ToString());
+				counter++;
+			}
+
+			// Report type 1 packs tables and query tables. Type 2 packs pivot tables and pivot
+			// caches. Worksheets are written first because each later relationship looks up its
+			// parent part with GetPart, which needs that part to exist already.
+			if (_windowPublish.ExcelReportType.Value == 1)
+			{
+				DirectoryInfo tableFolder = new DirectoryInfo(folderToZip + @"\xl\tables\");
+				worksheetsFiles = tableFolder.GetFiles("*.xml", SearchOption.TopDirectoryOnly);
+				foreach (FileInfo wFile in worksheetsFiles)
+				{
+
+					myreader = new StreamReader(wFile.FullName, Encoding.GetEncoding(1252));
+					string sheetXMLData = myreader.ReadToEnd();
+					myreader.Close();
+
+					XmlDocument sheetXMLDataDoc = new XmlDocument();
+					sheetXMLDataDoc.InnerXml = sheetXMLData;
+
+					WriteExcelDocumentPart(myPackage, "/xl/tables/" + wFile.Name, contenttypetable, sheetXMLDataDoc);
+					// The owning sheet is found from the file name, for example table1.xml becomes
+					// sheet1.xml. Each sheet therefore takes at most one table, and that table is
+					// always rId1 on the sheet.
+					CreatePackagePartRelationship(myPackage, "/xl/worksheets/" + wFile.Name.Replace("table", "sheet"), "../tables/" + wFile.Name, reltable, "rId1");
+				}
+			}
+
+			if (_windowPublish.ExcelReportType.Value == 1)
+			{
+				DirectoryInfo queryTableFolder = new DirectoryInfo(folderToZip + @"\xl\queryTables\");
+				worksheetsFiles = queryTableFolder.GetFiles("*.xml", SearchOption.TopDirectoryOnly);
+				foreach (FileInfo wFile in worksheetsFiles)
+				{
+					myreader = new StreamReader(wFile.FullName, Encoding.GetEncoding(1252));
+					string sheetXMLData = myreader.ReadToEnd();
+					myreader.Close();
+
+					XmlDocument sheetXMLDataDoc = new XmlDocument();
+					sheetXMLDataDoc.InnerXml = sheetXMLData;
+
+					WriteExcelDocumentPart(myPackage, "/xl/queryTables/" + wFile.Name, contenttypequeryTable, sheetXMLDataDoc);
+					// Query tables must come after tables: queryTable2.xml attaches to the already
+					// written table2.xml.
+					CreatePackagePartRelationship(myPackage, "/xl/tables/" + wFile.Name.Replace("queryTable", "table"), "../queryTables/" + wFile.Name, relqueryTable, "rId1");
+				}
+			}
+
+			if (_windowPublish.ExcelReportType.Value == 2)
+			{
+				DirectoryInfo pivotTableFolder = new DirectoryInfo(folderToZip + @"\xl\pivotTables\");
+				worksheetsFiles = pivotTableFolder.GetFiles("*.xml", SearchOption.TopDirectoryOnly);
+
+				foreach (FileInfo wFile in worksheetsFiles)
+				{
+					myreader = new StreamReader(wFile.FullName, Encoding.GetEncoding(1252));
+					string sheetXMLData = myreader.ReadToEnd();
+					myreader.Close();
+
+					XmlDocument sheetXMLDataDoc = new XmlDocument();
+					sheetXMLDataDoc.InnerXml = sheetXMLData;
+
+					WriteExcelDocumentPart(myPackage, "/xl/pivotTables/" + wFile.Name, contenttypepivotTable, sheetXMLDataDoc);
+					// For example, pivotTable1.xml attaches to sheet1.xml as its rId1. The sheet
+					// part must already exist.
+					CreatePackagePartRelationship(myPackage, "/xl/worksheets/" + wFile.Name.Replace("pivotTable", "sheet"), "../pivotTables/" + wFile.Name, relpivotTable, "rId1");
+				}
+			}
+
+			if (_windowPublish.ExcelReportType.Value == 2)
+			{
+				DirectoryInfo pivotCacheFolder = new DirectoryInfo(folderToZip + @"\xl\pivotCache\");
+				// Only definition files are read here. Record files are added after connections,
+				// because they attach to these definition parts.
+				worksheetsFiles = pivotCacheFolder.GetFiles("pivotCacheDefinition*.xml", SearchOption.TopDirectoryOnly);
+				foreach (FileInfo wFile in worksheetsFiles)
+				{
+					myreader = new StreamReader(wFile.FullName, Encoding.GetEncoding(1252));
+					string sheetXMLData = myreader.ReadToEnd();
+					myreader.Close();
+
+					XmlDocument sheetXMLDataDoc = new XmlDocument();
+					sheetXMLDataDoc.InnerXml = sheetXMLData;
+
+					WriteExcelDocumentPart(myPackage, "/xl/pivotCache/" + wFile.Name, contenttypepivotcachedefinition, sheetXMLDataDoc);
+					// The definition is linked twice: from its pivot table
+					// (pivotCacheDefinition1.xml goes to pivotTable1.xml) and from the workbook
+					// under the next shared counter id.
+					CreatePackagePartRelationship(myPackage, "/xl/pivotTables/" + wFile.Name.Replace("pivotCacheDefinition", "pivotTable"), "../pivotCache/" + wFile.Name, relpivotCacheDefinition, "rId1");
+					CreatePackagePartRelationship(myPackage, "/xl/workbook.xml", "pivotCache/" + wFile.Name, relpivotCacheDefinition, "rId" + counter.ToString());
+					counter++;
+				}
+			}
+
+			//Write the string table
+			myreader = new StreamReader(folderToZip + @"\xl\sharedStrings.xml", Encoding.GetEncoding(1252));
+			string sheetXMLDataString = myreader.ReadToEnd();
+			myreader.Close();
+
+			XmlDocument sheetXMLDataDocString = new XmlDocument();
+			sheetXMLDataDocString.InnerXml = sheetXMLDataString;
+			WriteExcelDocumentPart(myPackage, "/xl/sharedStrings.xml", contenttypesharedStrings, sheetXMLDataDocString);
+			CreatePackagePartRelationship(myPackage, "/xl/workbook.xml", "sharedStrings.xml", relsharedStrings, "rId" + counter.ToString());
+			counter++;
+
+			//Calc chain
+			if (File.Exists(folderToZip + @"\xl\calcChain.xml"))
+			{
+				myreader = new StreamReader(folderToZip + @"\xl\calcChain.xml", Encoding.GetEncoding(1252));
+				string sheetXMLDataCalc = myreader.ReadToEnd();
+				myreader.Close();
+
+				XmlDocument sheetXMLDataDocCalc = new XmlDocument();
+				sheetXMLDataDocCalc.InnerXml = sheetXMLDataCalc;
+				WriteExcelDocumentPart(myPackage, "/xl/calcChain.xml", contenttypecalcchain, sheetXMLDataDocCalc);
+				CreatePackagePartRelationship(myPackage, "/xl/workbook.xml", "calcChain.xml", relcalcchain, "rId" + counter.ToString());
+				counter++;
+			}
+
+			//Connections
+			myreader = new StreamReader(folderToZip + @"\xl\connections.xml", Encoding.GetEncoding(1252));
+			string sheetXMLDataConnections = myreader.ReadToEnd();
+			myreader.Close();
+
+			XmlDocument sheetXMLDataDocConnections = new XmlDocument();
+			sheetXMLDataDocConnections.InnerXml = sheetXMLDataConnections;
+			WriteExcelDocumentPart(myPackage, "/xl/connections.xml", contenttypeconnections, sheetXMLDataDocConnections);
+			CreatePackagePartRelationship(myPackage, "/xl/workbook.xml", "connections.xml", relconnections, "rId" + counter.ToString());
+
+			if (_windowPublish.ExcelReportType.Value == 2)
+			{
+				DirectoryInfo pivotCacheFolder = new DirectoryInfo(folderToZip + @"\xl\pivotCache\");
+				worksheetsFiles = pivotCacheFolder.GetFiles("pivotCacheRecords*.xml", SearchOption.TopDirectoryOnly);
+				foreach (FileInfo wFile in worksheetsFiles)
+				{
+					myreader = new StreamReader(wFile.FullName, Encoding.GetEncoding(1252));
+					string sheetXMLData = myreader.ReadToEnd();
+					myreader.Close();
+
+					XmlDocument sheetXMLDataDoc = new XmlDocument();
+					sheetXMLDataDoc.InnerXml = sheetXMLData;
+
+					WriteExcelDocumentPart(myPackage, "/xl/pivotCache/" + wFile.Name, contenttypepivotcacherecords, sheetXMLDataDoc);
+					// The target has no folder because the records file sits in the same
+					// pivotCache folder as its definition. For example, pivotCacheRecords1.xml is
+					// linked from pivotCacheDefinition1.xml.
+					CreatePackagePartRelationship(myPackage, "/xl/pivotCache/" + wFile.Name.Replace("pivotCacheRecords", "pivotCacheDefinition"), wFile.Name, relpivotCacheRecords, "rId1");
+				}
+			}
+
+			//Delete the default relationship
+			DeletePackagePart(myPackage, "/default.xml");
+
+			//We're done..let's close the package lest we throw an ambiguous error message.
+			ClosePackage(myPackage);
+
+			//We need to finally delete the raw directory
+			DirectoryInfo rawFolder = new DirectoryInfo(folderToZip);
+			// The raw folder is removed only after the package has closed without error. If any
+			// earlier step throws, the folder stays on disk.
+			rawFolder.Delete(true);
+		}
+
+		/// <summary>
+		/// A method to create a package with a given name.  Package will be started with name in local path.
+		/// </summary>
+		/// <param name="pname">The full path to create as string.</param>
+		/// <returns>The package that is created.</returns>
+		private Package CreatePackageWithName(string pname)
+		{
+			// FileMode.Create overwrites any workbook already at this path.
+			Package resultPackage = Package.Open(pname, FileMode.Create);
+			return resultPackage;
+		}
+
+		/// <summary>
+		/// A method to close the package
+		/// </summary>
+		/// <param name="package">The package to close.</param>
+		private void ClosePackage(Package package)
+		{
+			package.Close();
+		}
+
+		/// <summary>
+		/// A method to create a new package part in the workbook
+		/// </summary>
+		/// <param name="package">The package we are using.</param>
+		/// <param name="uri">The uri of the relationship we are creating</param>
+		/// <param name="part">The content/Mime type we are using.</param>
+		/// <returns>The part that is created in the package.</returns>
+		private PackagePart CreatePackagePart(Package package, Uri uri, string part)
+		{
+			PackagePart resultpart = package.CreatePart(uri, part);
+			return resultpart;
+		}
+
+		/// <summary>
+		/// A method to create a new package part relationship with a given URI
+		/// </summary>
+		/// <param name="mypackage">The packaged to create the relationship in.</param>
+		/// <param name="uritargetstring">The relationship partname with the / between components.</param>
+		/// <param name="uristring">The relationship target with / between components.</param>
+		/// <param name="Reltowrite">The relationship type to write.</param>
+		/// <param name="Relid">The relationship id to write.</param>
+		private void CreatePackagePartRelationship(Package mypackage, string uritargetstring, string uristring, string Reltowrite, string Relid)
+		{
+			Uri packageParentRelationshipUri = new Uri(uritargetstring, UriKind.Relative);
+			Uri packageRelationshipUri = new Uri(uristring, UriKind.Relative);
+			PackagePart packageParentPart;
+			packageParentPart = mypackage.GetPart(packageParentRelationshipUri);
+			packageParentPart.CreateRelationship(packageRelationshipUri, TargetMode.Internal, Reltowrite, Relid);
+		}
+
+		/// <summary>
+		/// A method to create a packages relationship to a file...like workbook.xml
+		/// </summary>
+		/// <param name="mypackage">The package to create the package relationship in.</param>
+		/// <param name="uritargetstring">The part name in the format with / between components.</param>
+		/// <param name="uristring">The target name with / between components.</param>
+		/// <param name="Reltowrite">The relationship type to write.</param>
+		/// <param name="Relid">The relationship id to write.</param>
+		private void CreatePackageRelationship(Package mypackage, string uritargetstring, string uristring, string Reltowrite, string Relid)
+		{
+			Uri packageParentRelationshipUri = new Uri(uritargetstring, UriKind.Relative);
+			Uri packageRelationshipUri = new Uri(uristring, UriKind.Relative);
+			PackagePart packageParentPart;
+			packageParentPart = mypackage.GetPart(packageParentRelationshipUri);
+			mypackage.CreateRelationship(packageRelationshipUri, TargetMode.Internal, Reltowrite, Relid);
+		}
+
+		/// <summary>
+		/// A method to delete the package part
+		/// </summary>
+		/// <param name="mypackage">The package to delete the part from.</param>
+		/// <param name="urideletestring">The package part as a string to delete with the / between the components.</param>
+		private void DeletePackagePart(Package mypackage, string urideletestring)
+		{
+			Uri packageParentDeleteUri = new Uri(urideletestring, UriKind.Relative);
+			mypackage.DeletePart(packageParentDeleteUri);
+		}
+
+		/// <summary>
+		/// A method to write the default Excel document after a new package has been created.  This is so the package is populated.
+		/// We then delete this document part from the package so that it does not exist anymore.
+		/// So the package actually contains items that we want it to now.
+		/// </summary>
+		/// <param name="Packagetowrite">The package to write the default package part in.</param>
+		/// <param name="UriString">The URI of the part being written as a string.</param>
+		/// <param name="PackagePartStringtowrite">The content type or MIME type written.  Consider this the proxy for file type in Windows.</param>
+		private void WriteDefaultExcelDocumentPart(Package Packagetowrite, string UriString, string PackagePartStringtowrite)
+		{
+			Uri DefaultUri = new Uri(UriString, UriKind.Relative);
+			Packagetowrite.CreatePart(DefaultUri, PackagePartStringtowrite);
+		}
+
+		/// <summary>
+		/// A method to write a standard document part (usually XML) to the package
+		/// </summary>
+		/// <param name="Packagetowrite">The package we are going to write the part in.</param>
+		/// <param name="UriString">The URI part name as a string with the / between components.</param>
+		/// <param name="PackagePartStringtowrite">The MIME type or content type of the file written.</param>
+		/// <param name="XMLtowrite">The XmlDocument to write to the package part.</param>
+		private void WriteExcelDocumentPart(Package Packagetowrite, string UriString, string PackagePartStringtowrite, XmlDocument XMLtowrite)
+		{
+			Uri Part = new Uri(UriString, UriKind.Relative);
+			PackagePart sheet = CreatePackagePart(Packagetowrite, Part, PackagePartStringtowrite);
+
+			// Closing the writer flushes the XML into the part stream. Without it the part could
+			// be saved empty or cut short.
+			StreamWriter sheetStream = new StreamWriter(sheet.GetStream(FileMode.Create, FileAccess.Write));
+			XMLtowrite.Save(sheetStream);
+			sheetStream.Close();
+		}
+
+		#endregion
+	}
+
+	/// <summary>
+	/// Wrapper class to describe a GP company
+	/// </summary>
+	class GpCompany
+	{
+		#region Variables
+
+		//The database id of the company
+		private string _databaseId;
+
+		//The name of the company
+		private string _companyName;
+
+		//The connection string
+		private string _connectionString;
+
+		//The execute string
+		private string _executeString;
+
+		//The list of columns
+		private List<Column> _columns;
+		#endregion
+
+		#region Properties
+
+		/// <summary>
+		/// The database id for the company
+		/// </summary>
+		public string DatabaseId
+		{
+			get { return _databaseId; }
+		}
+
+		/// <summary>
+		/// The name of the company
+		/// </summary>
+		public string CompanyName
+		{
+			get { return _companyName; }
+		}
+
+		/// <summary>
+		/// The ODBC connection string
+		/// </summary>
+		public string ConnectionString
+		{
+			get { return _connectionString; }
+		}
+
+		/// <summary>
+		/// The execute string
+		/// </summary>
+		public string ExecuteString
+		{
+			get { return _executeString; }
+		}
+
+		/// <summary>
+		/// The list of columns
+		/// </summary>
+		public List<Column> Columns
+		{
+			get { return _columns; }
+			set { _columns = value; }
+		}
+		#endregion
+
+		#region Constructor
+
+		/// <summary>
+		/// Constructor
+		/// </summary>
+		/// <param name="DatabaseID"></param>
+		/// <param name="CompanyName"></param>
+		/// <param name="ConnectionString"></param>
+		/// <param name="ExecuteString"></param>
+		public GpCompany(string DatabaseID, string CompanyName, string ConnectionString, string ExecuteString)
+		{
+			_databaseId = DatabaseID;
+			_companyName = CompanyName;
+			_connectionString = ConnectionString;
+			_executeString = ExecuteString;
+			_columns = new List<Column>();
+		}
+		#endregion
+	}
+}

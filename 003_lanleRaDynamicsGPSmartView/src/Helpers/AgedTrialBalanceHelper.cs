@@ -1,0 +1,68 @@
+using System;
+using Microsoft.Dexterity.Applications.SmartViewDictionary;
+using SmartViewApp = Microsoft.Dexterity.Applications.SmartView;
+
+namespace lanleRa.Dynamics.GP.SmartView.Helpers
+{
+    class AgedTrialBalanceHelper
+    {
+        public static bool IsAgedTrialBalance(int smartlistNumber)
+        {
+            // SmartList Number 101 - Aged Trial Balance From Aged Trial Balance
+            // SmartList Number 102 - Aged Trial Balance From Customer Number
+            if (smartlistNumber == 101 
+                || smartlistNumber == 102)
+            {
+                return true;
+            }
+
+            return false;
+        }
+
+        public static bool IsAgedTrialBalance(string smartlistId) {
+            if (string.IsNullOrWhiteSpace(smartlistId))
+            {
+                return false;
+            }
+
+            if (SmartListHelper.GetSmartListType(smartlistId) == SmartListTypes.Smartlist)
+            {
+                var smartList = new Classes.SmartListResource(smartlistId);
+                return IsAgedTrialBalance((int) smartList.Number);
+            }
+
+            return false;
+        }
+
+        public static void SaveAgedTrialBalanceOptions(int favoriteNumber, string smartListId, Classes.AgedTrialBalanceOptions options)
+        {
+            try
+            {
+                if (IsAgedTrialBalance(smartListId))
+                {
+                    SmartViewApp.Procedures.SaveAgedTrialBalanceOptions.Invoke(favoriteNumber, options.AgingDate, options.DisplayDetails, options.ExcludeFullyPaid, options.ExcludeCredits);
+                }
+            }
+            catch (Exception ex)
+            {
+                ErrorHelper.DisplayError(ex);
+            }
+        }
+
+        public static bool DisplayExcludeUnpostedAppliedCredits(string smartlistId)
+        {           
+            if (SmartListHelper.GetSmartListType(smartlistId) == SmartListTypes.Smartlist)
+            {
+                var smartList = new Classes.SmartListResource(smartlistId);
+                if (smartList.Number == 101)
+                {
+                    return true;
+                }
+                
+                return false;
+            }
+
+            return false;
+        }
+    }
+}
