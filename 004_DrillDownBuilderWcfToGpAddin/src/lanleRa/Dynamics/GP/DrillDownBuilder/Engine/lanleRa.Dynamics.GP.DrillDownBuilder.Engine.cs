@@ -1,4 +1,4 @@
-using Microsoft.Dexterity.Applications.SmartListBuilder.Forms.DrillDownObject;
+using Microsoft.Dexterity.Applications;
 using Microsoft.Dexterity.Bridge;
 using Microsoft.Dynamics.GP.ServiceIntegration.DrillBackService;
 using System.Collections.Specialized;
@@ -45,7 +45,7 @@ namespace lanleRa.Dynamics.GP.DrillDownBuilder.Engine
                 string d8 = "";
                 string d9 = "";
                 string d10 = "";
-                Procedures.GetCustomDrillDownParameterCount.Invoke(defaultID, out params_count);
+                SmartListBuilder.Forms.DrillDownObject.Procedures.GetCustomDrillDownParameterCount.Invoke(defaultID, out params_count);
                 // HandleDrillDown takes exactly ten value slots, so any parameters past the tenth
                 // are dropped rather than passed.
                 if (params_count> 10) params_count = 10;
@@ -53,7 +53,7 @@ namespace lanleRa.Dynamics.GP.DrillDownBuilder.Engine
                 for (short i = 1; i <= params_count; i++)
                 {
                     string param_name;
-                    Procedures.GetCustomDrillDownParameterName.Invoke(defaultID, i, out param_name);
+                    SmartListBuilder.Forms.DrillDownObject.Procedures.GetCustomDrillDownParameterName.Invoke(defaultID, i, out param_name);
                     switch (i)
                     {
                         case 1:
@@ -93,7 +93,7 @@ namespace lanleRa.Dynamics.GP.DrillDownBuilder.Engine
                             break;
                     }
                 }
-                Procedures.HandleDrillDown.Invoke(defaultID, d1, d2, d3, d4, d5, d6, d7, d8, d9, d10);
+                SmartListBuilder.Forms.DrillDownObject.Procedures.HandleDrillDown.Invoke(defaultID, d1, d2, d3, d4, d5, d6, d7, d8, d9, d10);
             }
         }
     }
