@@ -282,6 +282,113 @@ namespace Microsoft.Dexterity.Bridge
         }
     }
 
+    // Procedures and functions by their in-parameters: a dictionary's resource derives from one of these
+    // and adds nothing. One with out or ref parameters derives from DexInvocable itself.
+    public class DexInvokeEventArgs<T1> : DexInvokeEventArgs { public T1 inParam1 => Get<T1>(0); }
+    public class DexInvokeEventArgs<T1, T2> : DexInvokeEventArgs<T1> { public T2 inParam2 => Get<T2>(1); }
+    public class DexInvokeEventArgs<T1, T2, T3> : DexInvokeEventArgs<T1, T2> { public T3 inParam3 => Get<T3>(2); }
+    public class DexInvokeEventArgs<T1, T2, T3, T4> : DexInvokeEventArgs<T1, T2, T3> { public T4 inParam4 => Get<T4>(3); }
+    public class DexInvokeEventArgs<T1, T2, T3, T4, T5> : DexInvokeEventArgs<T1, T2, T3, T4> { public T5 inParam5 => Get<T5>(4); }
+    public class DexInvokeEventArgs<T1, T2, T3, T4, T5, T6> : DexInvokeEventArgs<T1, T2, T3, T4, T5> { public T6 inParam6 => Get<T6>(5); }
+    public class DexInvokeEventArgs<T1, T2, T3, T4, T5, T6, T7> : DexInvokeEventArgs<T1, T2, T3, T4, T5, T6> { public T7 inParam7 => Get<T7>(6); }
+    public class DexInvokeEventArgs<T1, T2, T3, T4, T5, T6, T7, T8> : DexInvokeEventArgs<T1, T2, T3, T4, T5, T6, T7> { public T8 inParam8 => Get<T8>(7); }
+
+    public class DexProcedure : DexInvocable<DexProcedure.InvokeEventArgs>
+    {
+        public class InvokeEventArgs : DexInvokeEventArgs { }
+        public void Invoke() => Run();
+    }
+
+    public class DexProcedure<T1> : DexInvocable<DexProcedure<T1>.InvokeEventArgs>
+    {
+        public class InvokeEventArgs : DexInvokeEventArgs<T1> { }
+        public void Invoke(T1 inParam1) => Run(inParam1);
+    }
+
+    public class DexProcedure<T1, T2> : DexInvocable<DexProcedure<T1, T2>.InvokeEventArgs>
+    {
+        public class InvokeEventArgs : DexInvokeEventArgs<T1, T2> { }
+        public void Invoke(T1 inParam1, T2 inParam2) => Run(inParam1, inParam2);
+    }
+
+    public class DexProcedure<T1, T2, T3> : DexInvocable<DexProcedure<T1, T2, T3>.InvokeEventArgs>
+    {
+        public class InvokeEventArgs : DexInvokeEventArgs<T1, T2, T3> { }
+        public void Invoke(T1 inParam1, T2 inParam2, T3 inParam3) => Run(inParam1, inParam2, inParam3);
+    }
+
+    public class DexProcedure<T1, T2, T3, T4> : DexInvocable<DexProcedure<T1, T2, T3, T4>.InvokeEventArgs>
+    {
+        public class InvokeEventArgs : DexInvokeEventArgs<T1, T2, T3, T4> { }
+        public void Invoke(T1 inParam1, T2 inParam2, T3 inParam3, T4 inParam4) => Run(inParam1, inParam2, inParam3, inParam4);
+    }
+
+    public class DexProcedure<T1, T2, T3, T4, T5> : DexInvocable<DexProcedure<T1, T2, T3, T4, T5>.InvokeEventArgs>
+    {
+        public class InvokeEventArgs : DexInvokeEventArgs<T1, T2, T3, T4, T5> { }
+        public void Invoke(T1 inParam1, T2 inParam2, T3 inParam3, T4 inParam4, T5 inParam5) => Run(inParam1, inParam2, inParam3, inParam4, inParam5);
+    }
+
+    public class DexProcedure<T1, T2, T3, T4, T5, T6> : DexInvocable<DexProcedure<T1, T2, T3, T4, T5, T6>.InvokeEventArgs>
+    {
+        public class InvokeEventArgs : DexInvokeEventArgs<T1, T2, T3, T4, T5, T6> { }
+        public void Invoke(T1 inParam1, T2 inParam2, T3 inParam3, T4 inParam4, T5 inParam5, T6 inParam6) => Run(inParam1, inParam2, inParam3, inParam4, inParam5, inParam6);
+    }
+
+    public class DexProcedure<T1, T2, T3, T4, T5, T6, T7> : DexInvocable<DexProcedure<T1, T2, T3, T4, T5, T6, T7>.InvokeEventArgs>
+    {
+        public class InvokeEventArgs : DexInvokeEventArgs<T1, T2, T3, T4, T5, T6, T7> { }
+        public void Invoke(T1 inParam1, T2 inParam2, T3 inParam3, T4 inParam4, T5 inParam5, T6 inParam6, T7 inParam7) => Run(inParam1, inParam2, inParam3, inParam4, inParam5, inParam6, inParam7);
+    }
+
+    public class DexProcedure<T1, T2, T3, T4, T5, T6, T7, T8> : DexInvocable<DexProcedure<T1, T2, T3, T4, T5, T6, T7, T8>.InvokeEventArgs>
+    {
+        public class InvokeEventArgs : DexInvokeEventArgs<T1, T2, T3, T4, T5, T6, T7, T8> { }
+        public void Invoke(T1 inParam1, T2 inParam2, T3 inParam3, T4 inParam4, T5 inParam5, T6 inParam6, T7 inParam7, T8 inParam8) => Run(inParam1, inParam2, inParam3, inParam4, inParam5, inParam6, inParam7, inParam8);
+    }
+
+    public class DexFunction<TResult> : DexInvocable<DexFunction<TResult>.InvokeEventArgs>
+    {
+        public class InvokeEventArgs : DexInvokeEventArgs { public TResult result { get { return GetResult<TResult>(); } set { SetResult(value); } } }
+        public TResult Invoke() => Run().result;
+    }
+
+    public class DexFunction<T1, TResult> : DexInvocable<DexFunction<T1, TResult>.InvokeEventArgs>
+    {
+        public class InvokeEventArgs : DexInvokeEventArgs<T1> { public TResult result { get { return GetResult<TResult>(); } set { SetResult(value); } } }
+        public TResult Invoke(T1 inParam1) => Run(inParam1).result;
+    }
+
+    public class DexFunction<T1, T2, TResult> : DexInvocable<DexFunction<T1, T2, TResult>.InvokeEventArgs>
+    {
+        public class InvokeEventArgs : DexInvokeEventArgs<T1, T2> { public TResult result { get { return GetResult<TResult>(); } set { SetResult(value); } } }
+        public TResult Invoke(T1 inParam1, T2 inParam2) => Run(inParam1, inParam2).result;
+    }
+
+    public class DexFunction<T1, T2, T3, TResult> : DexInvocable<DexFunction<T1, T2, T3, TResult>.InvokeEventArgs>
+    {
+        public class InvokeEventArgs : DexInvokeEventArgs<T1, T2, T3> { public TResult result { get { return GetResult<TResult>(); } set { SetResult(value); } } }
+        public TResult Invoke(T1 inParam1, T2 inParam2, T3 inParam3) => Run(inParam1, inParam2, inParam3).result;
+    }
+
+    public class DexFunction<T1, T2, T3, T4, TResult> : DexInvocable<DexFunction<T1, T2, T3, T4, TResult>.InvokeEventArgs>
+    {
+        public class InvokeEventArgs : DexInvokeEventArgs<T1, T2, T3, T4> { public TResult result { get { return GetResult<TResult>(); } set { SetResult(value); } } }
+        public TResult Invoke(T1 inParam1, T2 inParam2, T3 inParam3, T4 inParam4) => Run(inParam1, inParam2, inParam3, inParam4).result;
+    }
+
+    public class DexFunction<T1, T2, T3, T4, T5, TResult> : DexInvocable<DexFunction<T1, T2, T3, T4, T5, TResult>.InvokeEventArgs>
+    {
+        public class InvokeEventArgs : DexInvokeEventArgs<T1, T2, T3, T4, T5> { public TResult result { get { return GetResult<TResult>(); } set { SetResult(value); } } }
+        public TResult Invoke(T1 inParam1, T2 inParam2, T3 inParam3, T4 inParam4, T5 inParam5) => Run(inParam1, inParam2, inParam3, inParam4, inParam5).result;
+    }
+
+    public class DexFunction<T1, T2, T3, T4, T5, T6, TResult> : DexInvocable<DexFunction<T1, T2, T3, T4, T5, T6, TResult>.InvokeEventArgs>
+    {
+        public class InvokeEventArgs : DexInvokeEventArgs<T1, T2, T3, T4, T5, T6> { public TResult result { get { return GetResult<TResult>(); } set { SetResult(value); } } }
+        public TResult Invoke(T1 inParam1, T2 inParam2, T3 inParam3, T4 inParam4, T5 inParam5, T6 inParam6) => Run(inParam1, inParam2, inParam3, inParam4, inParam5, inParam6).result;
+    }
+
     /// <summary>A table: rows in memory, a buffer of fields, keys, a range and a cursor.</summary>
     public abstract class DexTable : DexResource
     {
