@@ -45,6 +45,9 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder.Engine
 
             DirectoryInfo di = new DirectoryInfo(folderToZip + @"\xl\worksheets\");
             FileInfo[] fiArr = di.GetFiles("*.xml", SearchOption.TopDirectoryOnly);
+            // GetFiles returns no set order, so the files are sorted by number (sheet2.xml before
+            // sheet10.xml) to give the ids that workbook.xml names.
+            Array.Sort(fiArr, (a, b) => a.Name.Length == b.Name.Length ? string.CompareOrdinal(a.Name, b.Name) : a.Name.Length - b.Name.Length);
 
             // Workbook relationship ids are numbered from 1 in the order parts are added:
             // worksheets, cache definitions, shared strings, calc chain, connections. For example,
@@ -135,6 +138,7 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder.Engine
             {
                 di = new DirectoryInfo(folderToZip + @"\xl\pivotCache\");
                 fiArr = di.GetFiles("pivotCacheDefinition*.xml", SearchOption.TopDirectoryOnly);
+                Array.Sort(fiArr, (a, b) => a.Name.Length == b.Name.Length ? string.CompareOrdinal(a.Name, b.Name) : a.Name.Length - b.Name.Length);
 
                 foreach (FileInfo fri in fiArr)
                 {

@@ -31,10 +31,6 @@ namespace Microsoft.Dynamics.GP.Sharepoint
             {
                 return false;
             }
-            catch (IOException)
-            {
-                return false;
-            }
         }
     }
 }

@@ -539,9 +539,10 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder
 			CreatePackageRelationship(myPackage, "/xl/workbook.xml", "xl/workbook.xml", relofficeDocument, "rId1");
 
 			DirectoryInfo sheetFolder = new DirectoryInfo(folderToZip + @"\xl\worksheets\");
-			// Worksheet ids follow the order GetFiles returns, not the order of the sheets listed
-			// in workbook.xml.
+			// GetFiles returns no set order, so the files are sorted by number (sheet2.xml before
+			// sheet10.xml) to give the ids that workbook.xml names.
 			FileInfo[] worksheetsFiles = sheetFolder.GetFiles("*.xml", SearchOption.TopDirectoryOnly);
+			Array.Sort(worksheetsFiles, (a, b) => a.Name.Length == b.Name.Length ? string.CompareOrdinal(a.Name, b.Name) : a.Name.Length - b.Name.Length);
 			// One counter numbers every relationship from workbook.xml: worksheets, pivot cache
 			// definitions, shared strings, calc chain and connections. This keeps their ids
 			// unique. For example, with three sheets, no pivot and a calc chain: sheets get
@@ -632,6 +633,7 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder
 				// Only definition files are read here. Record files are added after connections,
 				// because they attach to these definition parts.
 				worksheetsFiles = pivotCacheFolder.GetFiles("pivotCacheDefinition*.xml", SearchOption.TopDirectoryOnly);
+				Array.Sort(worksheetsFiles, (a, b) => a.Name.Length == b.Name.Length ? string.CompareOrdinal(a.Name, b.Name) : a.Name.Length - b.Name.Length);
 				foreach (FileInfo wFile in worksheetsFiles)
 				{
 					myreader = new StreamReader(wFile.FullName, Encoding.GetEncoding(1252));
