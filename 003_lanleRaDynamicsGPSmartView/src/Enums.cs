@@ -74,5 +74,25 @@ namespace lanleRa.Dynamics.GP.SmartView
             WebService = 1,
             Console = 2
         }
+
+        /// <summary>
+        /// The host's field type numbers (Constants.FieldType*); a numeric field is a currency one.
+        /// </summary>
+        public enum FieldType
+        {
+            Numeric = Constants.FieldTypeCurrency
+        }
+
+        /// <summary>
+        /// The host's go-to type numbers (Constants.GotoType*).
+        /// </summary>
+        public enum GotoType
+        {
+            DexterityAction = Constants.GotoTypeRunScript,
+            OpenSmartList = Constants.GotoTypeSmartList,
+            WebGoto = Constants.GotoTypeOpenWebsite,
+            Filter = Constants.GotoTypeDrillDown,
+            BuiltInGoTo = Constants.GotoTypeBuiltIn
+        }
     }
 }

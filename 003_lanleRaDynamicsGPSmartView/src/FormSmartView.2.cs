@@ -314,7 +314,7 @@ namespace lanleRa.Dynamics.GP.SmartView
                 // column leaves no filter behind on the grid.
                 column.ClearFilter();
                 HideColumn(fieldNumber, false);
-                DataObject.RemoveSortItem(fieldNumber);
+                DataObject.RemoveSortItem(fieldNumber, false);
             }
         }
         #endregion
@@ -416,7 +416,7 @@ namespace lanleRa.Dynamics.GP.SmartView
                 SaveTempColumnOrder();
                 SaveTempSummaryMethods();
                 int field = Convert.ToInt32(FieldTreeList.Selection[0].Tag);
-                DataObject.AddSortItem(field);
+                DataObject.AddSortItem(field, -1, 0, 0, false);
                 HideColumn(field, true);
                 RefreshList(false);
             }

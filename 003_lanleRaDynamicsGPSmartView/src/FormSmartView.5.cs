@@ -682,7 +682,7 @@ namespace lanleRa.Dynamics.GP.SmartView
                         case 2: //Favorite
                         {
                             var favorite = SmartListTreeList.FocusedNode.GetDisplayText(nodeColumn);
-                            var smartlist = SmartListTreeList.FocusedNode.ParentNode.GetDisplayText(nodeColumn);
+                            smartlist = SmartListTreeList.FocusedNode.ParentNode.GetDisplayText(nodeColumn);
                             SetApplicationTitle(smartlist, favorite);
                             _viewName = favorite;
                             //Get the smart list
@@ -841,7 +841,7 @@ namespace lanleRa.Dynamics.GP.SmartView
         /// <param name="fieldId">Field id that column is associated with</param>
         /// <param name="hide">Whether or not to show or hide the column</param>
         /// <param name="detail">Determines if this toggle is for header or detail column</param>
-        private void HideColumn(int fieldId, bool hide, bool detail)
+        private void HideColumn(int fieldId, bool hide, bool detail = false)
         {
             HideColumn(fieldId, hide, (detail ? DetailFieldList.Nodes : FieldTreeList.Nodes));
         }

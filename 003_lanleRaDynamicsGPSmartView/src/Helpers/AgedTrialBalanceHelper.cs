@@ -25,7 +25,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                 return false;
             }
 
-            if (SmartListHelper.GetSmartListType(smartlistId) == SmartListTypes.Smartlist)
+            if (SmartListHelper.GetSmartListType(smartlistId) == Enums.SmartListType.Dynamics)
             {
                 var smartList = new Classes.SmartListResource(smartlistId);
                 return IsAgedTrialBalance((int) smartList.Number);
@@ -51,7 +51,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
 
         public static bool DisplayExcludeUnpostedAppliedCredits(string smartlistId)
         {           
-            if (SmartListHelper.GetSmartListType(smartlistId) == SmartListTypes.Smartlist)
+            if (SmartListHelper.GetSmartListType(smartlistId) == Enums.SmartListType.Dynamics)
             {
                 var smartList = new Classes.SmartListResource(smartlistId);
                 if (smartList.Number == 101)

@@ -2,7 +2,7 @@ using System;
 using System.Globalization;
 using System.Windows.Forms;
 using lanleRa.Dynamics.GP.SmartView.Classes;
-using lanleRa.Dynamics.GP.SmartView.Enums;
+using static lanleRa.Dynamics.GP.SmartView.Enums;
 using Functions = Microsoft.Dexterity.Applications.SmartView.Functions;
 using Procedures = Microsoft.Dexterity.Applications.SmartView.Procedures;
 using Tables = Microsoft.Dexterity.Applications.SmartView.Tables;

@@ -6,7 +6,6 @@ using System.Net;
 using System.Text;
 using System.Xml;
 using DevExpress.XtraBars.Ribbon;
-using lanleRa.Dynamics.GP.SmartView.Forms;
 using Microsoft.Dexterity.Bridge;
 
 

@@ -1,7 +1,7 @@
 namespace lanleRa.Dynamics.GP.SmartView.Helpers
 {
     using Classes;
-    using Enums;
+    using static Enums;
     using System;
 
     /// <summary>

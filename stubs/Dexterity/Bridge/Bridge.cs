@@ -40,6 +40,11 @@ namespace Microsoft.Dexterity.Bridge
             return value == null ? "<null>" : Convert.ToString(value, CultureInfo.InvariantCulture);
         }
 
+        internal static object Empty(Type type)
+        {
+            return type == typeof(string) ? string.Empty : (type.IsValueType ? Activator.CreateInstance(type) : null);
+        }
+
         /// <summary>Turns the runner's text into a value of the resource's type.</summary>
         public static object Parse(string text, Type type)
         {
@@ -252,6 +257,7 @@ namespace Microsoft.Dexterity.Bridge
             var e = new TArgs { Values = values };
             var invoke = GetType().GetMethod("Invoke");
             var parameters = invoke.GetParameters();
+            // Out and ref parameters are set from the host's answer; in-parameters must match it.
             DexterityHost.Write("invoke " + Name + "(" + string.Join(", ", values.Select((v, i) => parameters[i].IsOut ? "out" : DexterityHost.Show(v))) + ")");
             InvokeBeforeOriginal?.Invoke(this, e);
             foreach (var answer in answers)
@@ -259,25 +265,25 @@ namespace Microsoft.Dexterity.Bridge
                 bool matches = true;
                 for (int i = 0; i < parameters.Length && i < answer.Length; i++)
                 {
-                    if (!parameters[i].IsOut && answer[i] != "*" && answer[i] != DexterityHost.Show(values[i])) matches = false;
+                    if (!parameters[i].ParameterType.IsByRef && answer[i] != "*" && answer[i] != DexterityHost.Show(values[i])) matches = false;
                 }
                 if (!matches) continue;
                 for (int i = 0; i < parameters.Length && i < answer.Length; i++)
                 {
-                    if (parameters[i].IsOut) values[i] = DexterityHost.Parse(answer[i], parameters[i].ParameterType.GetElementType());
+                    if (parameters[i].ParameterType.IsByRef && answer[i] != "*") values[i] = DexterityHost.Parse(answer[i], parameters[i].ParameterType.GetElementType());
                 }
                 if (answer.Length > parameters.Length) e.ResultValue = DexterityHost.Parse(answer[parameters.Length], invoke.ReturnType);
                 break;
             }
-            if (e.ResultValue == null && invoke.ReturnType.IsValueType && invoke.ReturnType != typeof(void)) e.ResultValue = Activator.CreateInstance(invoke.ReturnType);
+            // What the host leaves unanswered is empty: a string is never null here.
+            if (e.ResultValue == null && invoke.ReturnType != typeof(void)) e.ResultValue = DexterityHost.Empty(invoke.ReturnType);
             for (int i = 0; i < parameters.Length; i++)
             {
-                if (parameters[i].IsOut && values[i] == null && parameters[i].ParameterType.GetElementType().IsValueType)
-                    values[i] = Activator.CreateInstance(parameters[i].ParameterType.GetElementType());
+                if (parameters[i].IsOut && values[i] == null) values[i] = DexterityHost.Empty(parameters[i].ParameterType.GetElementType());
             }
             InvokeAfterOriginal?.Invoke(this, e);
-            if (parameters.Any(p => p.IsOut) || invoke.ReturnType != typeof(void))
-                DexterityHost.Write("  -> " + string.Join(", ", values.Where((v, i) => parameters[i].IsOut).Concat(invoke.ReturnType == typeof(void) ? new object[0] : new[] { e.ResultValue }).Select(DexterityHost.Show)));
+            if (parameters.Any(p => p.ParameterType.IsByRef) || invoke.ReturnType != typeof(void))
+                DexterityHost.Write("  -> " + string.Join(", ", values.Where((v, i) => parameters[i].ParameterType.IsByRef).Concat(invoke.ReturnType == typeof(void) ? new object[0] : new[] { e.ResultValue }).Select(DexterityHost.Show)));
             return e;
         }
     }
@@ -460,7 +466,7 @@ namespace Microsoft.Dexterity.Bridge
         {
             foreach (var field in fields)
             {
-                field.HostValue = field.ValueType == typeof(string) ? string.Empty : Activator.CreateInstance(field.ValueType);
+                field.HostValue = DexterityHost.Empty(field.ValueType);
             }
         }
 
@@ -563,7 +569,7 @@ namespace Microsoft.Dexterity.Bridge
             {
                 string shortName = f.Name.Substring(Name.Length + 1);
                 return values.TryGetValue(shortName, out var text) ? DexterityHost.Parse(text, f.ValueType)
-                    : (f.ValueType == typeof(string) ? string.Empty : Activator.CreateInstance(f.ValueType));
+                    : DexterityHost.Empty(f.ValueType);
             }).ToArray());
         }
 
