@@ -25,7 +25,9 @@ steps, run in order (PATH names a host resource, e.g. SmartListBuilder.Forms.LbI
   --click PATH              click a button
   --invoke PATH VALUE...    invoke a procedure or function
   --drillback URL           deliver a drill-back link
-  --cd FOLDER               change the current directory";
+  --cd FOLDER               change the current directory
+  @FILE                     the arguments in FILE, one step a line (# starts a comment line;
+                            a value with spaces is written in double quotes)";
 
         public static int Main(string[] args)
         {
@@ -57,6 +59,7 @@ steps, run in order (PATH names a host resource, e.g. SmartListBuilder.Forms.LbI
         /// <summary>Loads the add-in, initialises it and runs the steps; returns the add-ins created.</summary>
         public static List<IDexterityAddIn> Run(params string[] args)
         {
+            args = args.SelectMany(a => a.StartsWith("@") ? ReadSteps(a.Substring(1)) : new[] { a }).ToArray();
             var addIns = Load(args[0]);
             for (int i = 1; i < args.Length; i++)
             {
@@ -66,6 +69,13 @@ steps, run in order (PATH names a host resource, e.g. SmartListBuilder.Forms.LbI
                 Step(step, values);
             }
             return addIns;
+        }
+
+        private static IEnumerable<string> ReadSteps(string file)
+        {
+            return File.ReadAllLines(file).Where(l => !l.TrimStart().StartsWith("#"))
+                .SelectMany(l => System.Text.RegularExpressions.Regex.Matches(l, "\"([^\"]*)\"|(\\S+)").Cast<System.Text.RegularExpressions.Match>())
+                .Select(m => m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Value);
         }
 
         public static List<IDexterityAddIn> Load(string path)
