@@ -617,6 +617,9 @@ namespace lanleRa.Dynamics.GP.SmartView
 
         private void formSmartView_Activated(object sender, EventArgs e)
         {
+            // The window the user works in is the one the host's hooks and the helpers reach.
+            StaticVar = this;
+
             // When the form is set to close on switch, the check for a changed company or user is
             // skipped.
             if (_svCloseOnSwitch)

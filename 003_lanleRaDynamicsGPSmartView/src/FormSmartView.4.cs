@@ -316,7 +316,7 @@ namespace lanleRa.Dynamics.GP.SmartView
 
                 // Lists 101 and 102 rebuild their columns from scratch and carry the aged trial
                 // balance favorite number. All other lists are refreshed as favorite 0.
-                if (_currentSmartList == "101" || _currentSmartList == "102")
+                if (AgedTrialBalanceHelper.IsAgedTrialBalance(_currentSmartList))
                 {
                     gridView1.Columns.Clear();
                     SmartViewGrid.Views[0].PopulateColumns();

@@ -31,8 +31,8 @@ namespace lanleRa.Dynamics.GP.SmartView
     {
 
         /// <summary>
-        /// This holds a form instance that other code reaches through the class. Nothing here
-        /// assigns it.
+        /// This holds the window last loaded or activated, which the host's hooks and the helpers
+        /// reach through the class.
         /// </summary>
         public static FormSmartView StaticVar;
         public string svName
@@ -664,9 +664,9 @@ namespace lanleRa.Dynamics.GP.SmartView
 
             try
             {
-                // The focused node's Tag holds the list id. If no node is focused, or the Tag is
-                // null, this throws and the catch below reports it.
-                string smartListId = SmartListTreeList.FocusedNode.Tag.ToString();
+                // The list node's Tag holds the list id; a favorite's list is its parent node. If no
+                // node is focused, or the Tag is null, this throws and the catch below reports it.
+                string smartListId = (SmartListTreeList.FocusedNode.Level == 2 ? SmartListTreeList.FocusedNode.ParentNode : SmartListTreeList.FocusedNode).Tag.ToString();
 
                 bool hasLists;
                 // hasLists is false when the list has no fields, so the SQL window opens only when

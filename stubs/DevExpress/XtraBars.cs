@@ -21,15 +21,12 @@ namespace DevExpress.XtraBars
 
     public class ItemClickEventArgs : EventArgs
     {
-        public ItemClickEventArgs(BarItem item, BarItemLink link)
+        internal ItemClickEventArgs(BarItem item)
         {
             Item = item;
-            Link = link;
         }
 
         public BarItem Item { get; }
-
-        public BarItemLink Link { get; }
     }
 
     public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
@@ -49,7 +46,7 @@ namespace DevExpress.XtraBars
 
         internal readonly List<BarItemLink> Links = new List<BarItemLink>();
 
-        public BarManager Manager { get; internal set; }
+        internal BarManager Manager { get; set; }
 
         public string Caption
         {
@@ -100,7 +97,7 @@ namespace DevExpress.XtraBars
         {
             if (Enabled)
             {
-                ItemClick?.Invoke(this, new ItemClickEventArgs(this, Links.FirstOrDefault()));
+                ItemClick?.Invoke(this, new ItemClickEventArgs(this));
             }
         }
 
@@ -143,7 +140,7 @@ namespace DevExpress.XtraBars
 
                 _checked = value;
                 Changed();
-                CheckedChanged?.Invoke(this, new ItemClickEventArgs(this, Links.FirstOrDefault()));
+                CheckedChanged?.Invoke(this, new ItemClickEventArgs(this));
             }
         }
 
@@ -591,7 +588,11 @@ namespace DevExpress.XtraBars.Ribbon
         {
             _rebuildPending = false;
             string selected = _tabs.SelectedTab != null ? _tabs.SelectedTab.Text : null;
-            _tabs.TabPages.Clear();
+            foreach (TabPage old in _tabs.TabPages.Cast<TabPage>().ToList())
+            {
+                old.Dispose();
+            }
+
             foreach (RibbonPage page in Pages.Where(p => p.Visible))
             {
                 ToolStrip strip = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden };
@@ -602,7 +603,7 @@ namespace DevExpress.XtraBars.Ribbon
                         strip.Items.Add(new ToolStripSeparator());
                     }
 
-                    strip.Items.Add(new ToolStripLabel(group.Text) { Enabled = false });
+                    strip.Items.Add(new ToolStripLabel(group.Text) { Font = new System.Drawing.Font(strip.Font, System.Drawing.FontStyle.Bold) });
                     foreach (BarItemLink link in group.ItemLinks.All.Where(l => l.Item.Visibility != BarItemVisibility.Never))
                     {
                         strip.Items.Add(CreateStripItem(link.Item));
@@ -624,8 +625,9 @@ namespace DevExpress.XtraBars.Ribbon
             BarEditItem editItem = item as BarEditItem;
             if (editItem != null && editItem.Edit is RepositoryItemCheckEdit)
             {
-                CheckEdit editor = new CheckEdit { Text = item.Caption, Checked = true.Equals(editItem.EditValue), AutoSize = true };
+                CheckEdit editor = new CheckEdit { Text = item.Caption, Checked = true.Equals(editItem.EditValue) };
                 editor.CheckedChanged += (sender, e) => editItem.EditorChanged(editor);
+                editor.MinimumSize = new System.Drawing.Size(TextRenderer.MeasureText(item.Caption ?? string.Empty, editor.Font).Width + 32, 0);
                 return new ToolStripControlHost(editor) { Enabled = item.Enabled };
             }
 

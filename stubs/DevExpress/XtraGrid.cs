@@ -36,6 +36,7 @@ using DevExpress.XtraPrinting;
 
 namespace DevExpress.XtraGrid.Localization
 {
+    // FormSmartView.cs imports this namespace and uses nothing from it.
     internal static class GridLocalizer
     {
     }
@@ -158,7 +159,7 @@ namespace DevExpress.XtraGrid.Columns
 
         internal ColumnSortOrder StoredSortOrder { get; set; }
 
-        public string FieldName { get; set; }
+        public string FieldName { get; }
 
         public int AbsoluteIndex
         {
@@ -402,6 +403,7 @@ namespace DevExpress.XtraGrid
         private FindControl _find;
         private object _dataSource;
         private BaseView _mainView;
+        private readonly Dictionary<GridColumn, int> _widths = new Dictionary<GridColumn, int>();
         private bool _syncing;
         private bool _syncPending;
 
@@ -426,6 +428,7 @@ namespace DevExpress.XtraGrid
             _table.ColumnHeaderMouseClick += Table_ColumnHeaderMouseClick;
             _table.ColumnDisplayIndexChanged += Table_ColumnDisplayIndexChanged;
             _table.MouseUp += Table_MouseUp;
+            _table.ColumnWidthChanged += Table_ColumnWidthChanged;
             _table.DoubleClick += (sender, e) => View.RaiseDoubleClick(e);
             _table.DragEnter += (sender, e) => OnDragEnter(e);
             _table.DragOver += (sender, e) => OnDragOver(e);
@@ -532,9 +535,15 @@ namespace DevExpress.XtraGrid
                 return;
             }
 
+            if (_syncPending)
+            {
+                Sync();
+            }
+
             foreach (DataGridViewColumn tableColumn in _table.Columns.Cast<DataGridViewColumn>().Where(c => column == null || c.Tag == column))
             {
-                _table.AutoResizeColumn(tableColumn.Index, DataGridViewAutoSizeColumnMode.AllCells);
+                _table.AutoResizeColumn(tableColumn.Index, DataGridViewAutoSizeColumnMode.DisplayedCells);
+                _widths[(GridColumn)tableColumn.Tag] = tableColumn.Width;
             }
         }
 
@@ -562,10 +571,21 @@ namespace DevExpress.XtraGrid
                     return;
                 }
 
+                foreach (GridColumn stale in _widths.Keys.Where(c => view.Columns.IndexOf(c) < 0).ToList())
+                {
+                    _widths.Remove(stale);
+                }
+
                 _table.MultiSelect = view.OptionsSelection.MultiSelect;
                 foreach (GridColumn column in view.ShownColumns)
                 {
                     DataGridViewTextBoxColumn tableColumn = new DataGridViewTextBoxColumn { Name = column.FieldName, HeaderText = column.FieldName, Tag = column, SortMode = DataGridViewColumnSortMode.Programmatic };
+                    int width;
+                    if (_widths.TryGetValue(column, out width))
+                    {
+                        tableColumn.Width = width;
+                    }
+
                     _table.Columns.Add(tableColumn);
                     tableColumn.HeaderCell.SortGlyphDirection = column.SortOrder == ColumnSortOrder.Ascending ? System.Windows.Forms.SortOrder.Ascending
                         : column.SortOrder == ColumnSortOrder.Descending ? System.Windows.Forms.SortOrder.Descending : System.Windows.Forms.SortOrder.None;
@@ -651,6 +671,14 @@ namespace DevExpress.XtraGrid
             {
                 column.VisibleIndex = e.Column.DisplayIndex;
                 View.RaiseColumnPositionChanged(column);
+            }
+        }
+
+        private void Table_ColumnWidthChanged(object sender, DataGridViewColumnEventArgs e)
+        {
+            if (!_syncing)
+            {
+                _widths[(GridColumn)e.Column.Tag] = e.Column.Width;
             }
         }
 
@@ -1123,7 +1151,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                         }
                     }
 
-                    NonColumnFilter = string.Join(" And ", nonColumn);
+                    NonColumnFilter = Grouped(string.Join(" And ", nonColumn));
                 }
 
                 FilterChanged(old);
@@ -1614,12 +1642,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private void SetColumnFilterText(string fieldName, string filter)
         {
             int index = _filters.FindIndex(f => f.Key == fieldName);
-            if (!string.IsNullOrWhiteSpace(filter) && SplitTopLevel(filter, " Or ").Count > 1)
-            {
-                filter = "(" + filter + ")";
-            }
-
-            KeyValuePair<string, string> entry = new KeyValuePair<string, string>(fieldName, filter);
+            KeyValuePair<string, string> entry = new KeyValuePair<string, string>(fieldName, Grouped(filter));
             if (string.IsNullOrWhiteSpace(filter))
             {
                 if (index >= 0)
@@ -1737,6 +1760,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             bool quote = options.QuoteStringsWithSeparators
                 && ((separator.Length > 0 && text.Contains(separator)) || text.IndexOfAny(new[] { '"', '\r', '\n' }) >= 0);
             return quote ? "\"" + text.Replace("\"", "\"\"") + "\"" : text;
+        }
+
+        // A filter with Or at its top level is bracketed, so that it can stand beside others.
+        private static string Grouped(string filter)
+        {
+            return !string.IsNullOrWhiteSpace(filter) && SplitTopLevel(filter, " Or ").Count > 1 ? "(" + filter + ")" : filter;
         }
 
         // Splits at a separator standing outside quotes and brackets.

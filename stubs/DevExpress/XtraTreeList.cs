@@ -758,10 +758,10 @@ namespace DevExpress.XtraTreeList
 
         private void View_MouseDown(object sender, MouseEventArgs e)
         {
-            TreeNode viewNode = _view.GetNodeAt(e.Location);
-            if (viewNode != null && e.Button == MouseButtons.Left)
+            TreeViewHitTestInfo hit = _view.HitTest(e.Location);
+            if (hit.Node != null && hit.Location != TreeViewHitTestLocations.PlusMinus && e.Button == MouseButtons.Left)
             {
-                TreeListNode node = (TreeListNode)viewNode.Tag;
+                TreeListNode node = (TreeListNode)hit.Node.Tag;
                 if ((ModifierKeys & Keys.Control) == Keys.Control && OptionsSelection.MultiSelect)
                 {
                     node.Selected = !node.Selected;
@@ -807,6 +807,11 @@ namespace DevExpress.XtraTreeList
 
         private void View_DrawNode(object sender, DrawTreeNodeEventArgs e)
         {
+            if (e.Bounds.IsEmpty)
+            {
+                return;
+            }
+
             TreeListNode node = (TreeListNode)e.Node.Tag;
             AppearanceObject appearance = new AppearanceObject
             {

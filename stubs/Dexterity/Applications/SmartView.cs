@@ -1,7 +1,7 @@
 // Plain stand-in for the Dynamics GP runtime's SmartView dictionary resources that SmartView (003) calls:
 // its forms (with their functions and procedures), procedures, functions, tables and globals. Procedures and
 // functions only answer what the host runner told them (see DexInvocable in Bridge.cs); tables hold the rows
-// the runner put in them.
+// the runner put in them and the favorites that saving and deleting a favorite leave there.
 using System;
 using Microsoft.Dexterity.Applications.SmartViewDictionary;
 using Microsoft.Dexterity.Bridge;
@@ -301,7 +301,20 @@ namespace Microsoft.Dexterity.Applications.SmartViewDictionary
     public class UpdateListProcedure : DexProcedure<string> { }
     public class AsiPurchasingTransactionsGoToButtonProcedure : DexProcedure<string, short, string, short> { }
     public class CmTransactionsGoToButtonProcedure : DexProcedure<string, short> { }
-    public class DeleteFavoriteProcedure : DexProcedure<int> { }
+    // The host removes the favorite's record from its favorites table.
+    public class DeleteFavoriteProcedure : DexProcedure<int>
+    {
+        public DeleteFavoriteProcedure()
+        {
+            InvokeAfterOriginal += (sender, e) =>
+            {
+                var favorites = SmartView.Tables.SvFavorites;
+                favorites.FavoriteNumber.Value = e.inParam1;
+                favorites.Remove();
+                favorites.Close();
+            };
+        }
+    }
     public class GlTransactionGoToButtonProcedure : DexProcedure<int, int, int, string, short, string, short> { }
     public class HandleAaGotoProcedure : DexProcedure<short, short, string, string> { }
     public class HandleExtenderGotoProcedure : DexProcedure<short, string, string, string, short> { }
@@ -431,7 +444,8 @@ namespace Microsoft.Dexterity.Applications.SmartViewDictionary
         }
     }
 
-    // The favorite number goes in and comes back as the host leaves it.
+    // The favorite number goes in and comes back as the host leaves it; the host keeps a numbered
+    // favorite's record in its favorites table.
     public class SaveFavoriteProcedure : DexInvocable<DexInvokeEventArgs>
     {
         public void Invoke(ref int favoriteNumber, string favoriteName, string smartlistId, string searchString, string filter, string filterDescription,
@@ -440,6 +454,21 @@ namespace Microsoft.Dexterity.Applications.SmartViewDictionary
             var values = new object[] { favoriteNumber, favoriteName, smartlistId, searchString, filter, filterDescription, favoriteType, allUsers, allCompanies, maxRecords };
             Run(values);
             favoriteNumber = (int)values[0];
+            if (favoriteNumber != 0)
+            {
+                var favorites = SmartView.Tables.SvFavorites;
+                favorites.Clear();
+                favorites.FavoriteNumber.Value = favoriteNumber;
+                favorites.SmartListId.Value = smartlistId;
+                favorites.FavoriteName.Value = favoriteName;
+                favorites.AllUsers.Value = allUsers;
+                favorites.AllCompanies.Value = allCompanies;
+                favorites.MaxRecords.Value = maxRecords;
+                favorites.RestrictionText.Value = filter;
+                favorites.RestrictionDescription.Value = filterDescription;
+                favorites.Save();
+                favorites.Close();
+            }
         }
     }
 

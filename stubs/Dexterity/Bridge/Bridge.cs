@@ -562,15 +562,17 @@ namespace Microsoft.Dexterity.Bridge
             Clear();
         }
 
-        /// <summary>The host puts a row in the table: field name to text.</summary>
+        /// <summary>The host puts a row in the table: field name to text. A row with the same key replaces the one there, as Save does.</summary>
         public void AddRow(IDictionary<string, string> values)
         {
-            rows.Add(fields.Select(f =>
+            var row = fields.Select(f =>
             {
                 string shortName = f.Name.Substring(Name.Length + 1);
                 return values.TryGetValue(shortName, out var text) ? DexterityHost.Parse(text, f.ValueType)
                     : DexterityHost.Empty(f.ValueType);
-            }).ToArray());
+            }).ToArray();
+            int at = rows.FindIndex(r => CompareRow(r, row, null, KeyFields(1)) == 0);
+            if (at >= 0) rows[at] = row; else rows.Add(row);
         }
 
         /// <summary>The rows the table holds, as field name to value.</summary>
