@@ -8,9 +8,9 @@ dotnet build GpAddIns.slnx -nologo -v quiet
 console="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 passed=0; failed=0
 for dll in tests/*/bin/Debug/*.Tests.dll; do
-  out=$(mono "$console" "$dll" -noshadow 2>&1) || true
+  out=$(timeout 1500 mono "$console" "$dll" -noshadow -noappdomain 2>&1) || true
   echo "$out"
-  summary=$(echo "$out" | grep -E 'Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+' | tail -1)
+  summary=$(echo "$out" | grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+" | tail -1 || true)
   if [ -z "$summary" ]; then echo "no test summary for $dll"; failed=$((failed + 1)); continue; fi
   total=$(echo "$summary" | sed -E 's/.*Total: ([0-9]+).*/\1/')
   errors=$(echo "$summary" | sed -E 's/.*Errors: ([0-9]+).*/\1/')
