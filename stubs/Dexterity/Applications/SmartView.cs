@@ -339,7 +339,24 @@ namespace Microsoft.Dexterity.Applications.SmartViewDictionary
     public class RemoveAllFavoriteRestrictionsProcedure : DexProcedure<int> { }
     public class RemoveAllFavoriteStatusesProcedure : DexProcedure<int> { }
     public class RemoveAllFavoriteUsersProcedure : DexProcedure<int> { }
-    public class SaveAgedTrialBalanceOptionsProcedure : DexProcedure<int, DateTime, bool, bool, bool> { }
+    // The host keeps a favorite's aged trial balance options in their table.
+    public class SaveAgedTrialBalanceOptionsProcedure : DexProcedure<int, DateTime, bool, bool, bool>
+    {
+        public SaveAgedTrialBalanceOptionsProcedure()
+        {
+            InvokeAfterOriginal += (sender, e) =>
+            {
+                var options = SmartView.Tables.SvFavoriteAgedTrialBalanceOptions;
+                options.FavoriteNumber.Value = e.inParam1;
+                options.AgingDate.Value = e.inParam2;
+                options.SvAtbDisplayDetails.Value = e.inParam3;
+                options.SvAtbExcludeFullyPaid.Value = e.inParam4;
+                options.SvAtbExcludeCredits.Value = e.inParam5;
+                options.Save();
+                options.Close();
+            };
+        }
+    }
     public class SaveFavoriteColumnProcedure : DexProcedure<int, short, short, short, short, short, short, short> { }
     public class SaveFavoriteCompanyProcedure : DexProcedure<int, short> { }
     public class SaveFavoriteFilterFieldProcedure : DexProcedure<int, short, short, short, short, short> { }
