@@ -20,7 +20,8 @@ steps, run in order (PATH names a host resource, e.g. SmartListBuilder.Forms.LbI
   --set PATH=VALUE          set a window field or global
   --row PATH FIELD=VALUE... put a row in a table
   --answer PATH VALUE...    what a procedure or function answers: one value per parameter
-                            (in-parameters must match, * matches any), then the result
+                            (in-parameters must match, * matches any), then the result;
+                            a later answer for the same in-parameters replaces the earlier
   --open PATH | --close PATH   open or close a form
   --click PATH              click a button
   --invoke PATH VALUE...    invoke a procedure or function
@@ -100,8 +101,8 @@ steps, run in order (PATH names a host resource, e.g. SmartListBuilder.Forms.LbI
             {
                 case "--set":
                     int at = values[0].IndexOf('=');
-                    ((DexField)Resolve(values[0].Substring(0, at))).HostValue =
-                        Parse(values[0].Substring(at + 1), ((DexField)Resolve(values[0].Substring(0, at))).ValueType);
+                    var field = (DexField)Resolve(values[0].Substring(0, at));
+                    field.HostValue = DexterityHost.Parse(values[0].Substring(at + 1), field.ValueType);
                     break;
                 case "--row":
                     ((DexTable)Resolve(values[0])).AddRow(values.Skip(1).ToDictionary(v => v.Substring(0, v.IndexOf('=')), v => v.Substring(v.IndexOf('=') + 1)));
@@ -124,7 +125,7 @@ steps, run in order (PATH names a host resource, e.g. SmartListBuilder.Forms.LbI
                     var invoke = invoked.GetType().GetMethod("Invoke");
                     var parameters = invoke.GetParameters();
                     object result = invoke.Invoke(invoked, parameters.Select((p, n) => p.IsOut ? null
-                        : Parse(n + 1 < values.Count ? values[n + 1] : null, p.ParameterType)).ToArray());
+                        : DexterityHost.Parse(n + 1 < values.Count ? values[n + 1] : null, p.ParameterType)).ToArray());
                     if (invoke.ReturnType != typeof(void)) Console.WriteLine("result: " + result);
                     break;
                 case "--drillback":
@@ -136,11 +137,6 @@ steps, run in order (PATH names a host resource, e.g. SmartListBuilder.Forms.LbI
                 default:
                     throw new ArgumentException("unknown step " + step + "\n" + Usage);
             }
-        }
-
-        private static object Parse(string text, Type type)
-        {
-            return DexterityHost.Parse(text, type);
         }
 
         /// <summary>

@@ -246,9 +246,13 @@ namespace Microsoft.Dexterity.Bridge
         /// <summary>
         /// The host's answer: one text per parameter of Invoke, then one for the result of a function.
         /// In-parameters match the call ("*" matches any); out-parameters and the result are set.
+        /// A new answer for the same in-parameters replaces the one given before.
         /// </summary>
         public void AddAnswer(params string[] values)
         {
+            var parameters = GetType().GetMethod("Invoke").GetParameters();
+            answers.RemoveAll(a => Enumerable.Range(0, parameters.Length).All(i => parameters[i].ParameterType.IsByRef
+                || (i < a.Length ? a[i] : null) == (i < values.Length ? values[i] : null)));
             answers.Add(values);
         }
 
@@ -440,6 +444,12 @@ namespace Microsoft.Dexterity.Bridge
             return 0;
         }
 
+        /// <summary>Where the row with the same primary key (key 1) stands, or -1.</summary>
+        private int IndexOfPrimaryKey(object[] values)
+        {
+            return rows.FindIndex(r => CompareRow(r, values, null, KeyFields(1)) == 0);
+        }
+
         private object[] Buffer()
         {
             return fields.Select(f => f.HostValue).ToArray();
@@ -531,7 +541,7 @@ namespace Microsoft.Dexterity.Bridge
         public TableError Save()
         {
             var buffer = Buffer();
-            int at = rows.FindIndex(r => CompareRow(r, buffer, null, KeyFields(1)) == 0);
+            int at = IndexOfPrimaryKey(buffer);
             if (at >= 0) rows[at] = buffer; else rows.Add(buffer);
             current = buffer;
             DexterityHost.Write("save " + Name + " " + string.Join(" ", fields.Select(f => f.Name.Substring(Name.Length + 1) + "=" + DexterityHost.Show(f.HostValue))));
@@ -541,7 +551,7 @@ namespace Microsoft.Dexterity.Bridge
         public TableError Remove()
         {
             var buffer = Buffer();
-            int at = rows.FindIndex(r => CompareRow(r, buffer, null, KeyFields(1)) == 0);
+            int at = IndexOfPrimaryKey(buffer);
             if (at < 0) return TableError.NotFound;
             rows.RemoveAt(at);
             current = null;
@@ -571,7 +581,7 @@ namespace Microsoft.Dexterity.Bridge
                 return values.TryGetValue(shortName, out var text) ? DexterityHost.Parse(text, f.ValueType)
                     : DexterityHost.Empty(f.ValueType);
             }).ToArray();
-            int at = rows.FindIndex(r => CompareRow(r, row, null, KeyFields(1)) == 0);
+            int at = IndexOfPrimaryKey(row);
             if (at >= 0) rows[at] = row; else rows.Add(row);
         }
 
