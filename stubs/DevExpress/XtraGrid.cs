@@ -1170,6 +1170,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             get { return _visible.Where(c => !_groups.Contains(c)); }
         }
 
+        // The columns an export writes: the grouped ones first, then those shown.
+        internal List<GridColumn> ExportColumns
+        {
+            get { return _groups.Concat(ShownColumns).ToList(); }
+        }
+
         public event EventHandler ColumnFilterChanged;
 
         public event EventHandler ColumnPositionChanged;
@@ -1364,7 +1370,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         // text (stored value or shown text) between the separator, quoted where asked for.
         public void ExportToText(string path, TextExportOptions options)
         {
-            List<GridColumn> columns = _groups.Concat(ShownColumns).ToList();
+            List<GridColumn> columns = ExportColumns;
             StringBuilder text = new StringBuilder();
             text.Append(string.Join(options.Separator, columns.Select(c => Quote(c.FieldName, options)))).Append("\r\n");
             for (int row = 0; row < DataRowCount; row++)

@@ -33,7 +33,7 @@ namespace GpAddIns.Tests
             Window = SmartViewHost.Windows.Except(before).Single();
         }
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().Reverse().ToList())
             {

@@ -1,10 +1,19 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using lanleRa.Dynamics.GP.SmartView.Dialogs;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
+using NPOI.XSSF.UserModel;
+using PdfSharpCore.Pdf;
+using PdfSharpCore.Pdf.Content;
+using PdfSharpCore.Pdf.Content.Objects;
+using PdfSharpCore.Pdf.IO;
 using Xunit;
 
 namespace GpAddIns.Tests
@@ -29,23 +38,90 @@ namespace GpAddIns.Tests
 
         private string Sql => Field<string>("_sqlScript");
 
+        private string Folder { get; } = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+
+        public override void Dispose()
+        {
+            base.Dispose();
+            Directory.Delete(Folder, true);
+        }
+
         [Fact]
         public void CsvAndCustomDelimitedExportsWriteTheRows()
         {
-            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
-            try
-            {
-                SaveAs(Path.Combine(folder, "Customers.csv"), Field<BarItem>("buttonExportCSV"));
-                var custom = Field<RibbonPageGroup>("pagegroupExport").ItemLinks;
-                SaveAs(Path.Combine(folder, "Customers.txt"), Enumerable.Range(0, custom.Count).Select(i => custom[i].Item).Single(b => b.Caption == "Semicolon delimited"));
+            SaveAs(Path.Combine(Folder, "Customers.csv"), Field<BarItem>("buttonExportCSV"));
+            var custom = Field<RibbonPageGroup>("pagegroupExport").ItemLinks;
+            SaveAs(Path.Combine(Folder, "Customers.txt"), Enumerable.Range(0, custom.Count).Select(i => custom[i].Item).Single(b => b.Caption == "Semicolon delimited"));
 
-                Assert.Equal(new[] { "Customer Number,Customer Name,Balance", "AARONFIT0001,Aaron Fitz Electrical,1234.5", "BERTSBIK0001,Bert's Bikes; Sons,0", "CANDOR0001,Candor Corp,250" }, File.ReadAllLines(Path.Combine(folder, "Customers.csv")));
-                Assert.Equal(new[] { "Customer Number;Customer Name;Balance", "AARONFIT0001;Aaron Fitz Electrical;1234.5", "BERTSBIK0001;\"Bert's Bikes; Sons\";0", "CANDOR0001;Candor Corp;250" }, File.ReadAllLines(Path.Combine(folder, "Customers.txt")));
-            }
-            finally
+            Assert.Equal(new[] { "Customer Number,Customer Name,Balance", "AARONFIT0001,Aaron Fitz Electrical,1234.5", "BERTSBIK0001,Bert's Bikes; Sons,0", "CANDOR0001,Candor Corp,250" }, File.ReadAllLines(Path.Combine(Folder, "Customers.csv")));
+            Assert.Equal(new[] { "Customer Number;Customer Name;Balance", "AARONFIT0001;Aaron Fitz Electrical;1234.5", "BERTSBIK0001;\"Bert's Bikes; Sons\";0", "CANDOR0001;Candor Corp;250" }, File.ReadAllLines(Path.Combine(Folder, "Customers.txt")));
+        }
+
+        [Theory]
+        [InlineData(1, "Customers.xlsx", typeof(XSSFWorkbook))]
+        [InlineData(2, "Customers.xls", typeof(HSSFWorkbook))]
+        public void ExcelExportWritesTheCaptionsAndRowsInTheChosenFormat(int format, string file, Type workbookType)
+        {
+            SmartViewHost.Step("--set", "SmartView.Globals.SmartViewExcelExport=" + format);
+            var path = Path.Combine(Folder, file);
+            Answering("OK", () => SaveAs(path, Field<BarItem>("buttonExportExcel")));
+
+            IWorkbook workbook;
+            using (var stream = File.OpenRead(path))
             {
-                Directory.Delete(folder, true);
+                workbook = WorkbookFactory.Create(stream);
             }
+            var sheet = workbook.GetSheetAt(0);
+            Assert.IsType(workbookType, workbook);
+            Assert.Equal(new[] { "Customer Number", "Customer Name", "Balance" }, sheet.GetRow(0).Cells.Select(c => c.StringCellValue));
+            Assert.Equal(new[] { "Bert's Bikes; Sons", "Candor Corp" }, new[] { 2, 3 }.Select(r => sheet.GetRow(r).GetCell(1).StringCellValue));
+            Assert.Equal(new[] { 1234.5, 0, 250 }, new[] { 1, 2, 3 }.Select(r => sheet.GetRow(r).GetCell(2).NumericCellValue));
+            Assert.Null(sheet.GetRow(4));
+        }
+
+        [Fact]
+        public void ExcelExportWithoutAValidFormatSaysSoAndWritesNothing()
+        {
+            SmartViewHost.Step("--set", "SmartView.Globals.SmartViewExcelExport=0");
+            var path = Path.Combine(Folder, "Customers.xls");
+            Answering("OK", () => SaveAs(path, Field<BarItem>("buttonExportExcel")));
+
+            Assert.Equal("Excel format is not specified or is invalid", Messages.Last());
+            Assert.False(File.Exists(path));
+        }
+
+        [Theory]
+        [InlineData("buttonExportPDFPortrait", false)]
+        [InlineData("buttonExportPDFLandscape", true)]
+        public void PdfExportWritesTheTitleRowsAndFooterOnAPageTurnedAsAsked(string button, bool landscape)
+        {
+            var path = Path.Combine(Folder, "Customers.pdf");
+            Answering("OK", () => SaveAs(path, Field<BarItem>(button)));
+
+            var document = PdfReader.Open(path, PdfDocumentOpenMode.Import);
+            var page = document.Pages[0];
+            var texts = Texts(page);
+            Assert.Equal(1, document.PageCount);
+            Assert.Equal(landscape, page.Width.Point > page.Height.Point);
+            Assert.Equal(new[] { "Grid Customers", DateTime.Today.ToString("d"), "Page 1 of 1", "Customer Number", "Customer Name", "Balance", "AARONFIT0001", "Aaron Fitz Electrical", "$1,234.50" }, texts.Take(9));
+            Assert.Equal(15, texts.Count);
+        }
+
+        // The page's texts, each glyph read back through its font's ToUnicode map.
+        private static List<string> Texts(PdfPage page)
+        {
+            var map = new Dictionary<int, char>();
+            var fonts = page.Resources.Elements.GetDictionary("/Font");
+            foreach (var font in fonts.Elements.Keys.Select(k => fonts.Elements.GetDictionary(k)))
+            {
+                foreach (Match entry in Regex.Matches(font.Elements.GetDictionary("/ToUnicode").Stream.ToString(), "<(\\w{4})><\\w{4}><(\\w{4})>"))
+                {
+                    map[Convert.ToInt32(entry.Groups[1].Value, 16)] = (char)Convert.ToInt32(entry.Groups[2].Value, 16);
+                }
+            }
+            var content = ContentReader.ReadContent(page);
+            return Enumerable.Range(0, content.Count).Select(i => content[i]).OfType<COperator>().Where(o => o.OpCode.Name == "Tj").Select(o => ((CString)o.Operands[0]).Value)
+                .Select(glyphs => new string(Enumerable.Range(0, glyphs.Length / 2).Select(i => map[glyphs[2 * i] * 256 + glyphs[2 * i + 1]]).ToArray())).ToList();
         }
 
         [Fact]
@@ -118,7 +194,7 @@ namespace GpAddIns.Tests
             {
                 timer.Tick += (s, e) =>
                 {
-                    foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.AcceptButton != null).ToList())
+                    foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.AcceptButton != null && f.GetType().Name != "MessageBoxForm").ToList())
                     {
                         dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
                         ((Button)dialog.AcceptButton).PerformClick();
