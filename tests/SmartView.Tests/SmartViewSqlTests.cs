@@ -17,15 +17,15 @@ namespace GpAddIns.Tests
         private static object Helper(string name, string method, params object[] args) =>
             typeof(FormSmartView).Assembly.GetType("lanleRa.Dynamics.GP.SmartView.Helpers." + name).GetMethod(method).Invoke(null, args);
 
-        /// <summary>A list's data as the window holds it: its columns, those chosen in their order, the company and user.</summary>
+        /// <summary>A list's data as the window holds it: its columns (SmartConnect names: without spaces), those chosen in their order, the company and user.</summary>
         private static DataAccess Data(params string[] columns)
         {
             SmartViewHost.Start();
-            var data = new DataAccess { ColumnSettings = new List<ColumnSettings>(), CurrentCompanyId = "TWO", CurrentCompanyName = "Fabrikam, Inc.", UserId = "sa" };
+            var data = new DataAccess { ColumnSettings = new List<ColumnSettings>(), TrialBalanceOptions = new AgedTrialBalanceOptions(), CurrentCompanyId = "TWO", CurrentCompanyName = "Fabrikam, Inc.", UserId = "sa" };
             foreach (var column in columns.Select(c => c.Split('|')))
             {
                 var summary = (string)Helper("SqlHelper", "GetSummaryMethodSql", short.Parse(column[2]));
-                data.AddSortItem(data.AddColumnSetting(column[0], column[1], "", summary, 5, 1, 1, 3830, -1, 0, 0, "", true), -1, 0, 0, false);
+                data.AddSortItem(data.AddColumnSetting(column[0], column[1], "", summary, 5, 1, 1, 3830, -1, 0, 0, column[0].Replace(" ", ""), true), -1, 0, 0, false);
             }
             return data;
         }
@@ -58,6 +58,18 @@ namespace GpAddIns.Tests
                 + " where (T1.INACTIVE = 0 and T1.USERID = 'sa') and (T1.[CUSTBLNC] > 0 or T1.[CUSTBLNC] < -5)", sql);
             Data().GetSqlScript(" from [TWO]..[RM00101] T1", "SQLDETAIL", 0, "", out fieldSelected);
             Assert.False(fieldSelected);
+        }
+
+        [Fact]
+        public void ASmartConnectMapsDataSelectsItsColumnsUnderTheirMapNamesForEachSelectedRow()
+        {
+            var data = Data("Customer Number|rtrim(T1.[CUSTNMBR])|0", "Customer Name|rtrim(T1.[CUSTNAME])|0", "Balance|T1.[CUSTBLNC]|0");
+
+            var sql = data.GetSmartConnectDataSql("SVGRID", null, new List<string> { "CustomerNumber", "Balance" }, new List<string> { "CUSTNMBR", "ADRSCODE" },
+                new List<List<string>> { new List<string> { "AARONFIT0001  ", "MAIN" }, new List<string> { "BERT'S", "SHIP TO" } });
+
+            Assert.Equal("select rtrim(T1.[CUSTNMBR]) as 'CustomerNumber',T1.[CUSTBLNC] as 'Balance' from [TWO]..[RM00101] T1"
+                + " where (T1.CUSTNMBR = 'AARONFIT0001' and T1.ADRSCODE = 'MAIN') or (T1.CUSTNMBR = 'BERT''S' and T1.ADRSCODE = 'SHIP TO')", sql);
         }
 
         [Fact]
