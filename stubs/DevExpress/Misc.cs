@@ -110,7 +110,8 @@ namespace DevExpress.XtraPrinting
             _captions.AddRange(columns.Select(c => c.FieldName));
             for (int row = 0; row < view.DataRowCount; row++)
             {
-                _rows.Add(columns.Select(c => view.GetRowCellValue(row, c)).Select((v, i) => new KeyValuePair<object, string>(v, columns[i].DisplayFormat.Format(v))).ToArray());
+                object[] values = columns.Select(c => view.GetRowCellValue(row, c)).ToArray();
+                _rows.Add(columns.Select((c, i) => new KeyValuePair<object, string>(values[i], c.DisplayFormat.Format(values[i]))).ToArray());
             }
         }
 

@@ -4,8 +4,6 @@ using System.Diagnostics;
 using System.IO;
 using System.IO.Packaging;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
@@ -118,16 +116,7 @@ namespace GpAddIns.Tests
         /// <summary>The document library stand-in on a free loopback port, storing into folder.</summary>
         private static Process StartLibrary(string folder, out string url)
         {
-            var free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-            var server = Process.Start(new ProcessStartInfo("mono", $"\"{Path.Combine(HostProcess.Folder, "SharePointLibrary.exe")}\" {port} \"{folder}\"")
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true
-            });
-            server.StandardOutput.ReadLine();
+            var server = HostProcess.StartServer("SharePointLibrary.exe", out int port, folder);
             url = "http://127.0.0.1:" + port;
             return server;
         }

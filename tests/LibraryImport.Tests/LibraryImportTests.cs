@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Windows.Forms;
 using GpHostRunner;
 using lanleRa.Dynamics.GP.LibraryImport;
@@ -23,16 +21,7 @@ namespace GpAddIns.Tests
 
         public LibraryServiceFixture()
         {
-            var free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-            service = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(HostProcess.Folder, "LibraryService.exe") + "\" " + port)
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true
-            });
-            service.StandardOutput.ReadLine();
+            service = HostProcess.StartServer("LibraryService.exe", out int port);
             Settings.Default.LibraryUrl = "http://127.0.0.1:" + port + "/";
         }
 

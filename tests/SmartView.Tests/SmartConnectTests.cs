@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using Xunit;
@@ -24,16 +22,7 @@ namespace GpAddIns.Tests
 
         public SmartConnectTests()
         {
-            var free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-            server = Process.Start(new ProcessStartInfo("mono", $"\"{Path.Combine(HostProcess.Folder, "SmartConnect.exe")}\" {port} \"{Path.Combine(HostProcess.Folder, "smartconnect.maps")}\" \"{folder}\"")
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true
-            });
-            server.StandardOutput.ReadLine();
+            server = HostProcess.StartServer("SmartConnect.exe", out int port, Path.Combine(HostProcess.Folder, "smartconnect.maps"), folder);
             SmartViewHost.Step("--row", "SmartView.Tables.SvSmartConnectSetup", "SetupKey=1", "Url=http://127.0.0.1:" + port);
             // The window reads the setup when it opens.
             Window.Close();
