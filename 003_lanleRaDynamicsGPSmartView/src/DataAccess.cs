@@ -1239,6 +1239,7 @@ namespace lanleRa.Dynamics.GP.SmartView
 						case 19:
 						case 20:
 						case 21:
+						case 22:
 							LoadStatusNode(statusTree, "Unposted");
 							LoadStatusNode(statusTree, "Posted");
 							break;
@@ -1250,8 +1251,8 @@ namespace lanleRa.Dynamics.GP.SmartView
 							break;
 
 						case 13:
-							statusTree.Nodes.Add("Current");
-							statusTree.Nodes.Add("History");
+							LoadStatusNode(statusTree, "Current");
+							LoadStatusNode(statusTree, "History");
 							break;
 
 						case 10:
@@ -1859,8 +1860,7 @@ namespace lanleRa.Dynamics.GP.SmartView
 			{
 				var fieldCount = GetNumberOfExtenderFields(resource);
 
-				// The number format is declared outside the loop and changes only for type 4
-				// fields.
+				// The number format is cleared for each field and set only for type 4 fields.
 				var numberFormat = string.Empty;
 				for (short fieldIndex = 1; fieldIndex <= fieldCount; fieldIndex++)
 				{
@@ -1877,6 +1877,7 @@ namespace lanleRa.Dynamics.GP.SmartView
 					int fieldNumber;
 
 					Microsoft.Dexterity.Applications.SmartView.Procedures.GetExtenderFieldDetails.Invoke(2, resource.Id, fieldIndex, out displayName, out sqlScript, out extenderFieldType, out decimals, out fieldNumber, out numberType);
+					numberFormat = string.Empty;
 					switch (extenderFieldType)
 					{
 						case 4:
@@ -1932,6 +1933,7 @@ namespace lanleRa.Dynamics.GP.SmartView
 					int extenderFieldNumber;
 
 					Microsoft.Dexterity.Applications.SmartView.Procedures.GetExtenderFieldDetails.Invoke(1, string.Empty, fieldNumber, out displayName, out sqlScript, out extenderFieldType, out decimals, out extenderFieldNumber, out numberType);
+					numberFormat = string.Empty;
 					switch (extenderFieldType)
 					{
 						case 4:
@@ -2097,7 +2099,9 @@ namespace lanleRa.Dynamics.GP.SmartView
 				while (status == TableError.NoError)
 				{
 					var index = GetIndexFromTableFieldNumber(favoritesTable.TableNumber, favoritesTable.FieldNumber);
-					AddSortItem(index, favoritesTable.SortColumn, favoritesTable.SortOrderSv, favoritesTable.FooterSummary, false);
+					// A column that is no longer available (-1) is left out of the favourite.
+					if (index != -1)
+						AddSortItem(index, favoritesTable.SortColumn, favoritesTable.SortOrderSv, favoritesTable.FooterSummary, false);
 					
 					foreach (var node in treeFieldList.Nodes.Cast<TreeListNode>().Where(node => Convert.ToInt32(node.Tag) == index))
 					{
@@ -2287,7 +2291,8 @@ namespace lanleRa.Dynamics.GP.SmartView
 
 				if (displayAsNote)
 				{
-					sqlScript = GetNoteSql(sqlScript);
+					var database = Microsoft.Dexterity.Applications.SmartView.Functions.IsMulticompany.Invoke(smartListId) ? "<<COMPANY_DB>>" : DatabaseName;
+					sqlScript = GetNoteSql(sqlScript, database);
 				}
 
 				return sqlScript;
@@ -2383,9 +2388,9 @@ namespace lanleRa.Dynamics.GP.SmartView
 		/// <summary>
 		/// Notes that are missing show as an empty string.
 		/// </summary>
-		private string GetNoteSql(string fieldName)
+		private static string GetNoteSql(string fieldName, string database)
 		{
-			return string.Format("isnull((select top 1 TXTFIELD from {0}..SY03900 where NOTEINDX = {1}),'')", DatabaseName, fieldName);
+			return string.Format("isnull((select top 1 TXTFIELD from {0}..SY03900 where NOTEINDX = {1}),'')", database, fieldName);
 		}
 
 		/// <summary>

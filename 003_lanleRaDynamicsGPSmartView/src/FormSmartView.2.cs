@@ -791,7 +791,7 @@ namespace lanleRa.Dynamics.GP.SmartView
             EditorModeItemVisual.Checked = true;
             EditorModeItemText.Checked = false;
             EditorModeItemVisualText.Checked = false;
-            gridView1.OptionsFilter.DefaultFilterEditorView = DevExpress.XtraEditors.FilterEditorViewMode.Text;
+            gridView1.OptionsFilter.DefaultFilterEditorView = DevExpress.XtraEditors.FilterEditorViewMode.Visual;
             DateModeItemCalendar.Checked = true;
             DateModeItemList.Checked = false;
             checkViewLists.EditValue = true;

@@ -827,8 +827,10 @@ namespace lanleRa.Dynamics.GP.SmartView
                     }
                 }
             }
-            catch (Exception)
-            { }
+            catch (Exception e)
+            {
+                Helpers.ErrorHelper.DisplayError(e);
+            }
         }
     }
 }

@@ -440,10 +440,10 @@ namespace lanleRa.Dynamics.GP.SmartView
 
         {
 
-            if (gridView1.Columns.Count > 0)
+            if (gridView1.Columns.Count > NumberOfKeys)
             {
                 // NumberOfKeys is used as a column index, so the filter editor opens on the first
-                // column after the key columns. This assumes the grid has more columns than keys.
+                // column after the key columns.
                 gridView1.ShowFilterEditor(gridView1.Columns[NumberOfKeys]);
             }
             else
@@ -632,8 +632,12 @@ namespace lanleRa.Dynamics.GP.SmartView
 
                 GridColumn column = info.Column;
 
-                // A null cell value makes ToString throw.
-                Clipboard.SetText(gridView1.GetRowCellValue(rowHandle, column).ToString());
+                // An empty or null cell copies nothing: the clipboard takes no empty text.
+                string text = Convert.ToString(gridView1.GetRowCellValue(rowHandle, column));
+                if (text != string.Empty)
+                {
+                    Clipboard.SetText(text);
+                }
 
             }
 
@@ -990,9 +994,8 @@ namespace lanleRa.Dynamics.GP.SmartView
 
         {
 
-            // Unlike the ribbon button, this path does not check the column count first, so an
-            // empty grid or one holding only key columns makes the indexer fail.
-            gridView1.ShowFilterEditor(gridView1.Columns[NumberOfKeys]);
+            // The same as the ribbon button, with its check of the columns.
+            buttonEditFilter_ItemClick(sender, null);
 
         }
 

@@ -22,7 +22,8 @@ namespace GpAddIns.Tests
         {
             new ColumnSettings { ColumnName = "Customer Name", SqlScript = "rtrim(T1.[CUSTNAME])", FieldType = 5 },
             new ColumnSettings { ColumnName = "Balance", SqlScript = "T1.[CUSTBLNC]", FieldType = 4, SummaryMethod = "SUM" },
-            new ColumnSettings { ColumnName = "Last Payment", SqlScript = "T1.[LSTPYDTE]", FieldType = 3 }
+            new ColumnSettings { ColumnName = "Last Payment", SqlScript = "T1.[LSTPYDTE]", FieldType = 3 },
+            new ColumnSettings { ColumnName = "Modified", SqlScript = "T1.[DEX_ROW_TS]", FieldType = 12 }
         };
 
         [Theory]
@@ -44,13 +45,23 @@ namespace GpAddIns.Tests
             Assert.Equal(clause, FilterHelper.GetMethod("GetFilterClause").Invoke(null, new object[] { view, smartlistId, Columns }));
         }
 
-        [Fact]
-        public void AFavouritesRestrictionKeepsQuotedAndsAndDropsUnknownColumns()
+        /// <summary>{0} and {1} stand for the first and last days of last week (Sunday to Saturday).</summary>
+        [Theory]
+        [InlineData("[Customer Name] = 'Smith And Sons' And [Gone] = 1 And [Last Payment] < #2024-02-01#", "rtrim(T1.[CUSTNAME]) = 'Smith And Sons'  And T1.[LSTPYDTE] < '20240201'")]
+        [InlineData("[Gone] = 1 And [Customer Name] = 'Candor'", "rtrim(T1.[CUSTNAME]) = 'Candor'")]
+        [InlineData("[Last Payment] Between #2024-01-01# And #2024-01-31#", "T1.[LSTPYDTE] Between '20240101' And '20240131'")]
+        [InlineData("[Balance] Between(1m, 5m) And [Last Payment] < #2024-02-01#", "SUM(T1.[CUSTBLNC]) between 1 and 5 And T1.[LSTPYDTE] < '20240201'")]
+        [InlineData("IsNotNullOrEmpty([Customer Name])", "ISNULL(rtrim(T1.[CUSTNAME]),'') <> ''")]
+        [InlineData("[Modified] >= #2024-01-31#", "T1.[DEX_ROW_TS] >= '20240131'")]
+        [InlineData("IsOutlookIntervalLastWeek([Last Payment])", "T1.[LSTPYDTE] between {0} and {1}")]
+        public void AFavouritesRestrictionKeepsQuotedAndsAndRangesDropsUnknownColumnsAndConvertsEachFieldType(string restriction, string clause)
         {
-            SmartViewHost.Step("--row", "SmartView.Tables.SvFavorites", "FavoriteNumber=97001", "SmartListId=SVRULES", "RestrictionText=[Customer Name] = 'Smith And Sons' And [Gone] = 1 And [Last Payment] < #2024-02-01#");
+            SmartViewHost.Step("--row", "SmartView.Tables.SvFavorites", "FavoriteNumber=97001", "SmartListId=SVRULES", "RestrictionText=" + restriction);
+            var sunday = DateTime.Today.AddDays(-(int)DateTime.Today.DayOfWeek);
             try
             {
-                Assert.Equal("rtrim(T1.[CUSTNAME]) = 'Smith And Sons'  And T1.[LSTPYDTE] < '20240201'", FilterHelper.GetMethod("GetFavoriteFilterClause").Invoke(null, new object[] { 97001, Columns }));
+                Assert.Equal(string.Format(clause, $"'{sunday.AddDays(-7):yyyyMMdd}'", $"'{sunday.AddDays(-1):yyyyMMdd}'"),
+                    FilterHelper.GetMethod("GetFavoriteFilterClause").Invoke(null, new object[] { 97001, Columns }));
             }
             finally
             {

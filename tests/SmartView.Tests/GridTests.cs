@@ -138,6 +138,27 @@ namespace GpAddIns.Tests
         }
 
         [Fact]
+        public void CopyingAFieldValueCopiesTheCellUnderTheMenuAndAnEmptyCellNothing()
+        {
+            Rows(new[] { "CUSTNMBR", "Customer Number", "Customer Name" }, new object[] { "AARONFIT0001", "AARONFIT0001", "Aaron Fitz Electrical" }, new object[] { "NONAME0001", "NONAME0001", DBNull.Value });
+            Application.DoEvents();
+            var table = Window.SmartViewGrid.Controls.OfType<DataGridView>().Single();
+            var menu = Field<ContextMenuStrip>("contextMenuSmartView");
+            Action<int> copy = row =>
+            {
+                var cell = table.GetCellDisplayRectangle(table.Columns.Cast<DataGridViewColumn>().Last(c => c.Visible).Index, row, false);
+                menu.Show(table.PointToScreen(new System.Drawing.Point(cell.X + 2, cell.Y + 2)));
+                Field<ToolStripMenuItem>("copyFieldValueToolStripMenuItem").PerformClick();
+                menu.Close();
+            };
+
+            copy(0);
+            Assert.Equal("Aaron Fitz Electrical", Clipboard.GetText());
+            copy(1);
+            Assert.Equal("Aaron Fitz Electrical", Clipboard.GetText());
+        }
+
+        [Fact]
         public void GroupFilterAndClear()
         {
             Window.gridView1.Columns["Customer Name"].GroupIndex = 0;
@@ -175,10 +196,7 @@ namespace GpAddIns.Tests
         [Fact]
         public void NoLimitBringsBackAllAndAMultiCompanyListIsLimitedOnceAroundItsCompanies()
         {
-            SmartViewHost.Step("--answer", "SmartView.Functions.IsMulticompany", "SVMULTI", "1");
-            SmartViewHost.Step("--answer", "SmartView.Functions.FillSmartListCompanyList", "SVMULTI", "2");
-            SmartViewHost.Step("--answer", "SmartView.Procedures.GetSmartListCompanyDetails", "1", "TWO", "Fabrikam, Inc.");
-            SmartViewHost.Step("--answer", "SmartView.Procedures.GetSmartListCompanyDetails", "2", "THREE", "Three Inc.");
+            SmartViewHost.OverTwoCompanies("SVMULTI");
 
             var all = Window.DataObject.GetSqlScript(" from [TWO]..[RM00101] T1", "SVGRID", 0, string.Empty, out _);
             var limited = Window.DataObject.GetSqlScript(" from [<<COMPANY_ID>>]..[RM00101] T1", "SVMULTI", 5, string.Empty, out _);

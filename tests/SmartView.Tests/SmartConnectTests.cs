@@ -53,13 +53,17 @@ namespace GpAddIns.Tests
             Click("buttonSelectAll");
             var buttons = SmartConnectButtons();
 
-            Answering("OK", () => buttons[1].PerformClick());
+            // Each run's connection is freed: more runs than the two connections a host is allowed go through.
+            for (var run = 0; run < 3; run++)
+            {
+                Answering("OK", () => buttons[1].PerformClick());
+            }
 
             Assert.Empty(none);
             Assert.Equal(new[] { "Update customer names", "Send customer balances" }, buttons.Select(b => b.Caption));
             // SQL Server can't be had: the map's data query fails into its error path and an empty table is posted.
             Assert.StartsWith("run CUSTBAL: 0 rows, stored in ", server.StandardOutput.ReadLine());
-            Assert.Equal(new[] { "CUSTBAL-1.xml" }, Directory.GetFiles(folder).Select(Path.GetFileName));
+            Assert.Equal(new[] { "CUSTBAL-1.xml", "CUSTBAL-2.xml", "CUSTBAL-3.xml" }, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(f => f));
         }
     }
 }

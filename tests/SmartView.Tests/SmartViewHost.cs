@@ -36,6 +36,15 @@ namespace GpAddIns.Tests
             Application.DoEvents();
         }
 
+        /// <summary>The host answers for a list over two companies: TWO (Fabrikam, Inc.) and THREE (Three's Co).</summary>
+        public static void OverTwoCompanies(string smartlistId)
+        {
+            Step("--answer", "SmartView.Functions.IsMulticompany", smartlistId, "1");
+            Step("--answer", "SmartView.Functions.FillSmartListCompanyList", smartlistId, "2");
+            Step("--answer", "SmartView.Procedures.GetSmartListCompanyDetails", "1", "TWO", "Fabrikam, Inc.");
+            Step("--answer", "SmartView.Procedures.GetSmartListCompanyDetails", "2", "THREE", "Three's Co");
+        }
+
         /// <summary>The SmartView windows that are open.</summary>
         public static List<FormSmartView> Windows => Application.OpenForms.OfType<FormSmartView>().ToList();
     }

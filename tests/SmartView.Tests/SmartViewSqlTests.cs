@@ -34,6 +34,7 @@ namespace GpAddIns.Tests
         [InlineData(2, false, false, false, false, " from [TWO]..RM00101 RM00101 with (NOLOCK) inner join [TWO]..RM00103 RM00103 with (NOLOCK) on RM00101.CUSTNMBR = RM00103.CUSTNMBR ")]
         [InlineData(12, false, true, false, true, " from [TWO]..svGLTrx_WorkHist svGLTrx with (NOLOCK) inner join [TWO]..GL00100 GL00100 with (NOLOCK) on svGLTrx.ACTINDX = GL00100.ACTINDX left join [DYNAMICS]..MC40200 ")]
         [InlineData(9, false, false, false, false, "")]
+        [InlineData(22, false, false, false, false, "")]
         [InlineData(1, true, false, false, false, "left join (select AAG00602.aaMstrID, AAG00800V.aaMasterID, AAG00601.aaNode from [TWO]..AAG00602 AAG00602 inner join [TWO]..AAG00601 AAG00601 ")]
         public void ABuiltInListsFromClauseNamesTheCompanyAndTheStatusViewChosen(short number, bool analyticalAccounting, bool work, bool open, bool history, string expected)
         {
@@ -42,6 +43,48 @@ namespace GpAddIns.Tests
             Assert.Contains(expected, sql);
             Assert.DoesNotContain("{", sql);
             Assert.Equal(expected == "", sql == "");
+        }
+
+        [Fact]
+        public void EachStatusListStartsWithAllItsStatusesTicked()
+        {
+            var data = Data();
+            foreach (var list in new[] { ".13", ".22" })
+            {
+                var tree = new DevExpress.XtraTreeList.TreeList();
+                data.LoadStatusTree(list, tree);
+
+                Assert.Equal(2, tree.Nodes.Count(n => n.CheckState == System.Windows.Forms.CheckState.Checked));
+            }
+            Assert.True(data.HasStatus(".22"));
+        }
+
+        [Fact]
+        public void AFavoritesColumnThatIsNoLongerInTheListIsLeftOut()
+        {
+            SmartViewHost.Step("--row", "SmartView.Tables.SvFavoriteColumns", "FavoriteNumber=97003", "ColumnNumber=1", "TableNumber=9", "FieldNumber=9");
+            SmartViewHost.Step("--row", "SmartView.Tables.SvFavoriteColumns", "FavoriteNumber=97003", "ColumnNumber=2", "TableNumber=1", "FieldNumber=1");
+            var data = Data("Customer Name|rtrim(T1.[CUSTNAME])|0");
+
+            data.SelectFavoriteFields(new DevExpress.XtraTreeList.TreeList(), "SQLFAV", 97003);
+
+            // The columns the favorite is shown and saved with: the one still there (SaveFavoriteColumns reads each one's settings).
+            Assert.Equal(new[] { 0 }, Enumerable.Range(0, data.GetSortItemCount(false)).Select(i => data.GetSortItemColumnIndex(i, false)));
+        }
+
+        [Fact]
+        public void AMultiCompanyListReadsEachCompanysNotesFromItsOwnDatabase()
+        {
+            SmartViewHost.OverTwoCompanies("SQLNOTES");
+            var data = Data();
+            var args = new object[] { "SQLNOTES", (short)1, (short)1, 0, "", "NOTEINDX", false, false, false, (short)0, 0, "", null, false, true, false, (short)0, (short)0, false };
+            var note = (string)typeof(DataAccess).GetMethod("GetFieldSql", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(data, args);
+            data.AddSortItem(data.AddColumnSetting("Note", note, "", "", 5, 1, 1, 3830, -1, 0, 0, "Note", true), -1, 0, 0, false);
+
+            var sql = data.GetSqlScript(" from [<<COMPANY_ID>>]..[RM00101] T1", "SQLNOTES", 0, "", out _);
+
+            Assert.Contains("from [TWO]..SY03900 where NOTEINDX = T1.[NOTEINDX]", sql.Substring(0, sql.IndexOf(" union all ")));
+            Assert.Contains("from [THREE]..SY03900 where NOTEINDX = T1.[NOTEINDX]", sql.Substring(sql.IndexOf(" union all ")));
         }
 
         [Fact]
@@ -75,11 +118,8 @@ namespace GpAddIns.Tests
         [Fact]
         public void ASummaryListOverCompaniesGroupsEachCompanyAndLimitsTheirUnion()
         {
-            SmartViewHost.Step("--answer", "SmartView.Functions.IsMulticompany", "SQLSUM", "1");
+            SmartViewHost.OverTwoCompanies("SQLSUM");
             SmartViewHost.Step("--answer", "SmartView.Functions.GetGroupByClause", "SQLSUM", " group by T1.[CUSTCLASS]");
-            SmartViewHost.Step("--answer", "SmartView.Functions.FillSmartListCompanyList", "SQLSUM", "2");
-            SmartViewHost.Step("--answer", "SmartView.Procedures.GetSmartListCompanyDetails", "1", "TWO", "Fabrikam, Inc.");
-            SmartViewHost.Step("--answer", "SmartView.Procedures.GetSmartListCompanyDetails", "2", "THREE", "Three's Co");
             var data = Data("Company|<<COMPANY_NAME>>|0", "Class|T1.[CUSTCLASS]|0", "Balance|T1.[CUSTBLNC]|2");
 
             var sql = data.GetSqlScript(" from [<<COMPANY_ID>>]..[RM00101] T1", "SQLSUM", 10, "SUM(T1.[CUSTBLNC]) > 0", out _);

@@ -93,6 +93,17 @@ namespace GpAddIns.Tests
         }
 
         [Fact]
+        public void TheFilterEditorWithNoColumnsButTheKeysToFilterSaysSo()
+        {
+            Menu("filterEditorToolStripMenuItem");
+            Choose("SVGRID");
+            Rows(new[] { "CUSTNMBR" }, new object[] { "AARONFIT0001" });
+            Click("buttonEditFilter");
+
+            Assert.Equal(new[] { "There are no columns to filter.", "There are no columns to filter." }, Messages.Where(m => m.StartsWith("There")));
+        }
+
+        [Fact]
         public void BuilderMaintenanceAndAboutReachTheHost()
         {
             Click("buttonNewSmartListBuilder");

@@ -58,6 +58,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
             }
             catch (Exception ex)
             {
+                DynamicsApp.Tables.SyAccountFormatSetup.Close();
                 ErrorHelper.DisplayError(ex);
             }
 

@@ -123,8 +123,10 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                         //just remove when its the first part, otherwise remove with it's AndOr value if provided
                         if (j == 0)
                         {
-                            // The first clause has no leading And/Or, so only the clause text
-                            // itself is removed.
+                            // The first clause has no leading And/Or, so it is removed together
+                            // with the joining word that follows it, if any.
+                            clauseString = clauseString.Replace(clauseStrings[j] + " And ", string.Empty);
+                            clauseString = clauseString.Replace(clauseStrings[j] + " Or ", string.Empty);
                             clauseString = clauseString.Replace(clauseStrings[j], string.Empty);
                         }
                         else
@@ -359,6 +361,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                         if (tempString1.Contains(" And "))
                         {
                             tempString = tempString.Replace(tempString1, tempString1.Replace(" And ", " &&& "));
+                            tempString1 = tempString1.Replace(" And ", " &&& ");
                         }
                         if (tempString1.Contains(" Or "))
                         {
@@ -386,15 +389,20 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                 while (tempClauseString.Contains("Between"))
                 {
                     int tempIndex1 = tempClauseString.IndexOf("Between", StringComparison.Ordinal);
-                    // The +3 puts the end of the substring just past " An", so the whole " And "
-                    // stays intact in tempString1 for the masking Replace. If no " And " follows,
-                    // IndexOf gives -1, the sum is 2, and the guard below ends the loop.
-                    int tempIndex2 = tempClauseString.IndexOf(" And ", tempIndex1, StringComparison.Ordinal) + 3;
+                    // The end of the substring is just past " And ", so the whole " And " is in
+                    // tempString1 for the masking Replace. If no " And " follows, IndexOf gives -1,
+                    // the sum is 4, and the guard below ends the loop.
+                    int tempIndex2 = tempClauseString.IndexOf(" And ", tempIndex1, StringComparison.Ordinal) + " And ".Length;
 
                     if (tempIndex1 < tempIndex2)
                     {
                         string tempString1 = tempClauseString.Substring(tempIndex1, tempIndex2 - tempIndex1);
-                        tempString = tempString.Replace(tempString1, tempString1.Replace(" And ", " &&& "));
+                        // An And after the range's closing bracket, as in "Between(1, 5) And ...",
+                        // joins the next clause and is left for the split.
+                        if (!tempString1.Contains(")"))
+                        {
+                            tempString = tempString.Replace(tempString1, tempString1.Replace(" And ", " &&& "));
+                        }
                         tempClauseString = tempClauseString.Remove(0, tempIndex2);
                     }
                     else
@@ -455,6 +463,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                     break;
 
                 case 3:
+                case 12:
                     //Date  
                     modFilterPart = modFilterPart.Replace("#", "'");
                     modFilterPart = modFilterPart.Replace("-", string.Empty);
@@ -531,11 +540,11 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                 modFilterPart = modFilterPart.Replace("IsNotNullOrEmpty(", "ISNULL(");
                 if (modFilterPart.Contains("))"))
                 {
-                    modFilterPart = modFilterPart.Replace("))", "," + GetBlankValue(fieldType) + ") = " + GetBlankValue(fieldType) + ")");
+                    modFilterPart = modFilterPart.Replace("))", "," + GetBlankValue(fieldType) + ") <> " + GetBlankValue(fieldType) + ")");
                 }
                 else
                 {
-                    modFilterPart = modFilterPart.Replace(")", ",'') = ''");
+                    modFilterPart = modFilterPart.Replace(")", ",'') <> ''");
                 }
             }
             return modFilterPart;
@@ -732,15 +741,15 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                 newFilterPart = newFilterPart.Replace(string.Format("IsOutlookIntervalEarlierThisWeek({0})", displayName),
                                                         string.Format("{0} between {1} and {2}", displayName, GetSqlDateValue(Enums.DateValueType.StartOfWeek), GetSqlDateValue(Enums.DateValueType.Yesterday)));
                 newFilterPart = newFilterPart.Replace(string.Format("IsOutlookIntervalEarlierThisYear({0})", displayName),
-                                                        string.Format("{0} between {1} and {2}", displayName, GetSqlDateValue(Enums.DateValueType.StartOfYear), GetSqlDateValue(Enums.DateValueType.StartOfMonth)));
+                                                        string.Format("{0} between {1} and {2}", displayName, GetSqlDateValue(Enums.DateValueType.StartOfYear), GetSqlDateValue(Enums.DateValueType.EndOfLastMonth)));
                 newFilterPart = newFilterPart.Replace(string.Format("IsOutlookIntervalLastWeek({0})", displayName),
-                                                        string.Format("{0} between {1} and {2}", displayName, GetSqlDateValue(Enums.DateValueType.StartOfLastWeek), GetSqlDateValue(Enums.DateValueType.StartOfWeek)));
+                                                        string.Format("{0} between {1} and {2}", displayName, GetSqlDateValue(Enums.DateValueType.StartOfLastWeek), GetSqlDateValue(Enums.DateValueType.EndOfLastWeek)));
                 newFilterPart = newFilterPart.Replace(string.Format("IsOutlookIntervalLaterThisMonth({0})", displayName),
-                                                        string.Format("{0} between {1} and {2}", displayName, GetSqlDateValue(Enums.DateValueType.EndOfNextWeek), GetSqlDateValue(Enums.DateValueType.StartOfNextMonth)));
+                                                        string.Format("{0} between {1} and {2}", displayName, GetSqlDateValue(Enums.DateValueType.StartOfTwoWeeksAway), GetSqlDateValue(Enums.DateValueType.EndOfMonth)));
                 newFilterPart = newFilterPart.Replace(string.Format("IsOutlookIntervalLaterThisWeek({0})", displayName),
-                                                        string.Format("{0} between {1} and {2}", displayName, GetSqlDateValue(Enums.DateValueType.DayAfterTomorrow), GetSqlDateValue(Enums.DateValueType.StartOfNextWeek)));
+                                                        string.Format("{0} between {1} and {2}", displayName, GetSqlDateValue(Enums.DateValueType.DayAfterTomorrow), GetSqlDateValue(Enums.DateValueType.EndOfWeek)));
                 newFilterPart = newFilterPart.Replace(string.Format("IsOutlookIntervalLaterThisYear({0})", displayName),
-                                                        string.Format("{0} between {1} and {2}", displayName, GetSqlDateValue(Enums.DateValueType.StartOfNextMonth), GetSqlDateValue(Enums.DateValueType.StartOfNextYear)));
+                                                        string.Format("{0} between {1} and {2}", displayName, GetSqlDateValue(Enums.DateValueType.StartOfNextMonth), GetSqlDateValue(Enums.DateValueType.EndOfYear)));
                 newFilterPart = newFilterPart.Replace(string.Format("IsOutlookIntervalNextWeek({0})", displayName),
                                                         string.Format("{0} between {1} and {2}", displayName, GetSqlDateValue(Enums.DateValueType.StartOfNextWeek), GetSqlDateValue(Enums.DateValueType.EndOfNextWeek)));
                 newFilterPart = newFilterPart.Replace(string.Format("IsOutlookIntervalPriorThisYear({0})", displayName),

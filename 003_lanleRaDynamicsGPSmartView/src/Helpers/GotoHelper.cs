@@ -177,7 +177,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                         // Only SmartList Builder lists take the default from here. Dynamics lists
                         // set it on the form while their buttons are added, and extender lists
                         // never set it, so it stays 0.
-                        defaultGotoNumber = GetDefaultGoTo(smartlistId);
+                        defaultGotoNumber = GetDefaultGoTo(productKey);
                         break;
                 }
             }

@@ -57,7 +57,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
         /// <summary>
         /// Posts the dataset, with its schema, as UTF-8 XML to run the map. ContentLength is the
         /// byte count, not the character count, so it must be set from the encoded bytes. The
-        /// response is not read.
+        /// response is not read, only closed so its connection is freed.
         /// </summary>
         public static void RunSmartConnectGoTo(string mapId, DataSet dataset, WebClient webClient)
         {
@@ -80,7 +80,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
             requestStream.Write(resultBytes, 0, resultBytes.Length);
             requestStream.Close();
 
-            firstClickRequest.GetResponse();
+            firstClickRequest.GetResponse().Close();
         }
 
         /// <summary>

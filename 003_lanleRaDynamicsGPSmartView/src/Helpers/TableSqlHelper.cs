@@ -30,6 +30,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                 case 19:
                 case 20:
                 case 21:
+                case 22:
                 case 27:
                 case 28:
                     return true;
