@@ -63,11 +63,14 @@ namespace lanleRa.Dynamics.GP.LibraryImport
         {
             if (_progress == null)
                 return;
-            // Writes the label from the caller's thread, not the form's own thread.
-            _progress.lblMessage.Text = message.Length > MaxMessageChars
-                ? $"{message.Substring(0, MaxMessageChars)}..."
-                : message;
-            _progress.Refresh();
+            // The label is written on the form's own thread, which runs its message loop.
+            _progress.Invoke((MethodInvoker)(() =>
+            {
+                _progress.lblMessage.Text = message.Length > MaxMessageChars
+                    ? $"{message.Substring(0, MaxMessageChars)}..."
+                    : message;
+                _progress.Refresh();
+            }));
         }
 
         /// <summary>

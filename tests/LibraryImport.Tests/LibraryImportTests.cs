@@ -83,6 +83,20 @@ namespace GpAddIns.Tests
         }
 
         [Fact]
+        public void TheProgressMessageIsWrittenOnTheProgressWindowsOwnThread()
+        {
+            Progress.ShowProgress("Importing...");
+            var label = Progress.GetProgress().Controls.Find("lblMessage", true).Single();
+            var threads = new List<int>();
+            label.TextChanged += (sender, e) => threads.Add(System.Threading.Thread.CurrentThread.ManagedThreadId);
+
+            Progress.SetMessage("Customers");
+            Progress.CloseForm();
+
+            Assert.NotEqual(System.Threading.Thread.CurrentThread.ManagedThreadId, Assert.Single(threads));
+        }
+
+        [Fact]
         public void AFailedReplyShowsItsMessageAndImportsNothing()
         {
             var browser = new LibraryBrowser();
