@@ -55,8 +55,10 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder.Engine
                 // help dialog. Every other error shows only its message.
                 if (ex.Message.ToLower().Contains(Constants.DotNetMessage))
                 {
-                    FormMessage formMessage = new FormMessage();
-                    formMessage.ShowDialog();
+                    using (FormMessage formMessage = new FormMessage())
+                    {
+                        formMessage.ShowDialog();
+                    }
                 }
                 else
                 {

@@ -225,8 +225,10 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder
 				// because the message is lowercased first.
 				if (ex.Message.ToLower().Contains(dotNetMessage))
 				{
-					FormMessage fm = new FormMessage();
-					fm.ShowDialog();
+					using (FormMessage fm = new FormMessage())
+					{
+						fm.ShowDialog();
+					}
 				}
 				else
 					System.Windows.Forms.MessageBox.Show(ex.Message);
@@ -305,6 +307,8 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder
 					PackageFile(fullOutputPath, fullOutputPath.Replace(".xlsx", String.Empty));
 					sharePointPath = _windowPublish.ExcelReportLocation.Value + "/" + _windowPublish.ExcelReportFilename.Value + ".xlsx";
 					result = frontPageRPC.PutDocument(sharePointPath, fullOutputPath);
+					// A failed upload keeps the local file and stops the publish with its message.
+					if (!result) throw new Exception("Could not upload " + fullOutputPath + " to " + sharePointPath);
 					fileInfo = new FileInfo(fullOutputPath);
 					fileInfo.Delete();
 
@@ -318,6 +322,7 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder
 							_windowPublish.DataConnectionLocation.Value + "/" + gpCompany1.DatabaseId + "_" + _windowPublish.DataConnectionFilename.Value + ".odc";
 
 						result = frontPageRPC.PutDocument(tempOdcDoc, tempDoc);
+						if (!result) throw new Exception("Could not upload " + tempDoc + " to " + tempOdcDoc);
 						fileInfoOdc = new FileInfo(tempDoc);
 						fileInfoOdc.Delete();
 					}
@@ -364,6 +369,7 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder
 						// layout as the report list.
 						sharePointPath = _windowPublish.ExcelReportLocation.Value + "/" + gpCompany1.DatabaseId + "/" + _windowPublish.LocalSubfolder.Value + "/" + gpCompany1.DatabaseId + "_" + _windowPublish.ExcelReportFilename.Value + ".xlsx";
 						result = frontPageRPC.PutDocument(sharePointPath, fullOutputPath);
+						if (!result) throw new Exception("Could not upload " + fullOutputPath + " to " + sharePointPath);
 						fileInfo = new FileInfo(fullOutputPath);
 						fileInfo.Delete();
 
@@ -372,6 +378,7 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder
 							_windowPublish.DataConnectionLocation.Value + "/" + gpCompany1.DatabaseId + "/" + _windowPublish.LocalSubfolder.Value + "/" + gpCompany1.DatabaseId + "_" + _windowPublish.DataConnectionFilename.Value + ".odc";
 
 						result = frontPageRPC.PutDocument(tempOdcDoc, tempDoc);
+						if (!result) throw new Exception("Could not upload " + tempDoc + " to " + tempOdcDoc);
 						fileInfoOdc = new FileInfo(tempDoc);
 						fileInfoOdc.Delete();
 					}
