@@ -14,20 +14,20 @@ namespace lanleRa.Dynamics.GP.LibraryImport
         public static List<GpProduct> GetProductList()
         {
             var products = new List<GpProduct>();
-            var records = SmartListBuilder.Tables.PtProductList;
-            var sqlResult = records.GetFirst();
+            var productTable = SmartListBuilder.Tables.PtProductList;
+            var tableError = productTable.GetFirst();
 
-            while (sqlResult == Microsoft.Dexterity.Bridge.TableError.NoError)
+            while (tableError == Microsoft.Dexterity.Bridge.TableError.NoError)
             {
-                var productId = records.ProductId.Value;
-                var productName = records.ProductName.Value;
+                var productId = productTable.ProductId.Value;
+                var productName = productTable.ProductName.Value;
 
                 products.Add(new GpProduct(productId, productName));
-                sqlResult = records.GetNext();
+                tableError = productTable.GetNext();
             }
 
             // The table buffer is shared, so it is closed once the scan ends.
-            records.Close();
+            productTable.Close();
 
             return products;
         }
