@@ -77,11 +77,11 @@ namespace lanleRa.Dynamics.GP.LibraryImport
 
             var gpSerializer = new XmlSerializer(typeof(GpObject));
             var reader = new StringReader(xml);
-            var records = (GpObject)gpSerializer.Deserialize(reader);
+            var gpObject = (GpObject)gpSerializer.Deserialize(reader);
 
-            if (records == null) return;
+            if (gpObject == null) return;
             // Tables without records are dropped, so SelectMany never meets a null RECORDS list.
-            var tables = records.TABLES.Where(table => table.RECORDS != null).ToList();
+            var tables = gpObject.TABLES.Where(table => table.RECORDS != null).ToList();
 
             foreach (var line in tables.SelectMany(table => table.RECORDS, (table, record) => GetRecordXml(table, record)))
             {
