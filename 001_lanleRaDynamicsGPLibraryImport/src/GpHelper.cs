@@ -37,7 +37,7 @@ namespace lanleRa.Dynamics.GP.LibraryImport
         /// </summary>
         public static List<GpSeries> GetSeriesList()
         {
-            var seriesList = new List<GpSeries>
+            return new List<GpSeries>
                 {
                     new GpSeries(1, "Financial"),
                     new GpSeries(2, "Sales"),
@@ -47,8 +47,6 @@ namespace lanleRa.Dynamics.GP.LibraryImport
                     new GpSeries(7, "System"),
                     new GpSeries(8, "Company"),
                 };
-
-            return seriesList;
         }
 
     }
