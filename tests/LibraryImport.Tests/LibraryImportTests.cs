@@ -34,12 +34,12 @@ namespace GpAddIns.Tests
     /// <summary>001: the library browser takes the import window's place and imports what the user checks.</summary>
     public class LibraryImportTests : IClassFixture<LibraryServiceFixture>
     {
-        private const string Calls = "invoke ImportBackground.Procedures.";
+        private const string ImportCallPrefix = "invoke ImportBackground.Procedures.";
 
         private static List<string> Trace(Action action)
         {
             var lines = new List<string>();
-            Action<string> add = line => { if (line.StartsWith(Calls)) lines.Add(line.Substring(Calls.Length)); };
+            Action<string> add = line => { if (line.StartsWith(ImportCallPrefix)) lines.Add(line.Substring(ImportCallPrefix.Length)); };
             DexterityHost.Trace += add;
             try
             {
