@@ -25,75 +25,75 @@ namespace lanleRa.Dynamics.GP.DrillDownBuilder.Engine
 
         private void serviceInstance_ProcessUri(object sender, UrlReceivedEventArgs e)
         {
-            NameValueCollection collection = HttpUtility.ParseQueryString(e.UriValue.Query);
+            NameValueCollection paramsByName = HttpUtility.ParseQueryString(e.UriValue.Query);
             // Links for other products are ignored, which lets other handlers on the same shared
             // service claim them.
-            if (collection["Prod"] != null && (collection["Prod"] == "3830"))
+            if (paramsByName["Prod"] != null && (paramsByName["Prod"] == "3830"))
             {
                 // "Func" names the drill-down and is passed on unchanged; it is null if the link
                 // omits it.
-                var defaultID = collection["Func"];
+                var func = paramsByName["Func"];
 
-                short params_count;
-                string d1 = "";
-                string d2 = "";
-                string d3 = "";
-                string d4 = "";
-                string d5 = "";
-                string d6 = "";
-                string d7 = "";
-                string d8 = "";
-                string d9 = "";
-                string d10 = "";
-                SmartListBuilder.Forms.DrillDownObject.Procedures.GetCustomDrillDownParameterCount.Invoke(defaultID, out params_count);
+                short drillDownParameterCount;
+                string p1Value = "";
+                string p2Value = "";
+                string p3Value = "";
+                string p4Value = "";
+                string p5Value = "";
+                string p6Value = "";
+                string p7Value = "";
+                string p8Value = "";
+                string p9Value = "";
+                string p10Value = "";
+                SmartListBuilder.Forms.DrillDownObject.Procedures.GetCustomDrillDownParameterCount.Invoke(func, out drillDownParameterCount);
                 // HandleDrillDown takes exactly ten value slots, so any parameters past the tenth
                 // are dropped rather than passed.
-                if (params_count> 10) params_count = 10;
-                // Parameter positions are one-based, so position i fills slot di.
-                for (short i = 1; i <= params_count; i++)
+                if (drillDownParameterCount> 10) drillDownParameterCount = 10;
+                // Parameter positions are one-based, so position i fills p<i>Value.
+                for (short i = 1; i <= drillDownParameterCount; i++)
                 {
-                    string param_name;
-                    SmartListBuilder.Forms.DrillDownObject.Procedures.GetCustomDrillDownParameterName.Invoke(defaultID, i, out param_name);
+                    string parameterName;
+                    SmartListBuilder.Forms.DrillDownObject.Procedures.GetCustomDrillDownParameterName.Invoke(func, i, out parameterName);
                     switch (i)
                     {
                         case 1:
                             // The indexer returns null when the link's query lacks this parameter
                             // name, so a slot can reach HandleDrillDown as null instead of empty.
-                            // Slots past params_count stay "".
-                            d1 = collection[param_name];
+                            // Slots past drillDownParameterCount stay "".
+                            p1Value = paramsByName[parameterName];
                             break;
                         case 2:
-                            d2 = collection[param_name];
+                            p2Value = paramsByName[parameterName];
                             break;
                         case 3:
-                            d3 = collection[param_name];
+                            p3Value = paramsByName[parameterName];
                             break;
                         case 4:
-                            d4 = collection[param_name];
+                            p4Value = paramsByName[parameterName];
                             break;
                         case 5:
-                            d5 = collection[param_name];
+                            p5Value = paramsByName[parameterName];
                             break;
                         case 6:
-                            d6 = collection[param_name];
+                            p6Value = paramsByName[parameterName];
                             break;
                         case 7:
-                            d7 = collection[param_name];
+                            p7Value = paramsByName[parameterName];
                             break;
                         case 8:
-                            d8 = collection[param_name];
+                            p8Value = paramsByName[parameterName];
                             break;
                         case 9:
-                            d9 = collection[param_name];
+                            p9Value = paramsByName[parameterName];
                             break;
                         case 10:
-                            d10 = collection[param_name];
+                            p10Value = paramsByName[parameterName];
                             break;
                         default:
                             break;
                     }
                 }
-                SmartListBuilder.Forms.DrillDownObject.Procedures.HandleDrillDown.Invoke(defaultID, d1, d2, d3, d4, d5, d6, d7, d8, d9, d10);
+                SmartListBuilder.Forms.DrillDownObject.Procedures.HandleDrillDown.Invoke(func, p1Value, p2Value, p3Value, p4Value, p5Value, p6Value, p7Value, p8Value, p9Value, p10Value);
             }
         }
     }
