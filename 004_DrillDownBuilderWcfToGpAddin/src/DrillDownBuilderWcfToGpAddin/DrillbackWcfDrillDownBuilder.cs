@@ -47,7 +47,7 @@ namespace DrillDownBuilderWcfToGpAddin
             {
                 string func = paramsByName["Func"];
                 short drillDownParameterCount = 0;
-                string p1Name = "";
+                string parameterName = "";
                 string p1Value = "";
                 string p2Value = "";
                 string p3Value = "";
@@ -70,46 +70,46 @@ namespace DrillDownBuilderWcfToGpAddin
 
                 // Parameters are numbered from 1, matching the case labels below; a count of zero
                 // or less skips the loop and all values stay empty.
-                for (short drillDownParamCount = 1; drillDownParamCount <= drillDownParameterCount; drillDownParamCount++)
+                for (short parameterPosition = 1; parameterPosition <= drillDownParameterCount; parameterPosition++)
                 {
                     // The name buffer is reused for every position; each name is fetched by its
                     // 1-based position and immediately looked up before the next fetch overwrites
                     // it.
-                    Microsoft.Dexterity.Applications.SmartListBuilder.Forms.DrillDownObject.Procedures.GetCustomDrillDownParameterName.Invoke(func, drillDownParamCount, out p1Name);
-                    switch(drillDownParamCount)
+                    Microsoft.Dexterity.Applications.SmartListBuilder.Forms.DrillDownObject.Procedures.GetCustomDrillDownParameterName.Invoke(func, parameterPosition, out parameterName);
+                    switch(parameterPosition)
                     {
                         case 1:
                             // A name missing from the query yields null from the collection,
                             // replacing the empty default, so the handler can receive null for
                             // that position.
-                            p1Value = paramsByName[p1Name];
+                            p1Value = paramsByName[parameterName];
                             break;
                         case 2:
-                            p2Value = paramsByName[p1Name];
+                            p2Value = paramsByName[parameterName];
                             break;
                         case 3:
-                            p3Value = paramsByName[p1Name];
+                            p3Value = paramsByName[parameterName];
                             break;
                         case 4:
-                            p4Value = paramsByName[p1Name];
+                            p4Value = paramsByName[parameterName];
                             break;
                         case 5:
-                            p5Value = paramsByName[p1Name];
+                            p5Value = paramsByName[parameterName];
                             break;
                         case 6:
-                            p6Value = paramsByName[p1Name];
+                            p6Value = paramsByName[parameterName];
                             break;
                         case 7:
-                            p7Value = paramsByName[p1Name];
+                            p7Value = paramsByName[parameterName];
                             break;
                         case 8:
-                            p8Value = paramsByName[p1Name];
+                            p8Value = paramsByName[parameterName];
                             break;
                         case 9:
-                            p9Value = paramsByName[p1Name];
+                            p9Value = paramsByName[parameterName];
                             break;
                         case 10:
-                            p10Value = paramsByName[p1Name];
+                            p10Value = paramsByName[parameterName];
                             break;
                         default:
                             break;
