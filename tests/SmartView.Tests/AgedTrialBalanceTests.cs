@@ -5,7 +5,7 @@ using Xunit;
 
 namespace GpAddIns.Tests
 {
-    /// <summary>003 job 9: the aged trial balance options panel's date and exclusions change the SQL built for the list and its documents.</summary>
+    /// <summary>003: the aged trial balance options panel's date and exclusions change the SQL built for the list and its documents.</summary>
     public class AgedTrialBalanceTests : SmartViewWindowTest
     {
         private AgedTrialBalanceOptions Options => Field<AgedTrialBalanceOptions>("agedTrialBalanceOptions1");

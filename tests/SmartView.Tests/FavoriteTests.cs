@@ -113,7 +113,7 @@ namespace GpAddIns.Tests
     }
 
     /// <summary>
-    /// 003 job 4: favorites added, edited and removed through the window and saved into the host's
+    /// 003: favorites added, edited and removed through the window and saved into the host's
     /// tables; the tree follows. Then the rules they rest on: who and where a favorite is for, and a
     /// locked favorite.
     /// </summary>

@@ -8,7 +8,7 @@ using Xunit;
 namespace GpAddIns.Tests
 {
     /// <summary>
-    /// 003 job 5: a list's go-to buttons hand the host the focused row's keys, and a go-to that opens
+    /// 003: a list's go-to buttons hand the host the focused row's keys, and a go-to that opens
     /// another list chooses it with its filter. Then the key values each kind of go-to hands on.
     /// </summary>
     public class GotoTests : SmartViewWindowTest

@@ -19,7 +19,7 @@ using Xunit;
 namespace GpAddIns.Tests
 {
     /// <summary>
-    /// 003 job 7: the window on the list Grid Customers (SVGRID, host.steps), its grid holding the rows
+    /// 003: the window on the list Grid Customers (SVGRID, host.steps), its grid holding the rows
     /// its query would bring (SmartViewWindowTest.Rows: a DataTable of the query's columns, the key then
     /// each field under its display name, as the grid's DataSource). Then the record limit's rules.
     /// </summary>

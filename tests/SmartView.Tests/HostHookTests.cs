@@ -4,7 +4,7 @@ using Xunit;
 
 namespace GpAddIns.Tests
 {
-    /// <summary>003 job 6: the host hooks GpAddIn.Initialize sets, fired as the host fires them, with a window open.</summary>
+    /// <summary>003: the host hooks GpAddIn.Initialize sets, fired as the host fires them, with a window open.</summary>
     public class HostHookTests : SmartViewWindowTest, IDisposable
     {
         void IDisposable.Dispose()

@@ -10,7 +10,7 @@ using Xunit;
 namespace GpAddIns.Tests
 {
     /// <summary>
-    /// 003 jobs 1, 2, 3 and 8: SmartView opened from the host (the licence refuses) and through the
+    /// 003: SmartView opened from the host (the licence refuses) and through the
     /// OpenSmartView hook, its lists and favourites chosen, and the host procedures and forms its
     /// Builder, Maintenance and About items reach. The host's side is host.steps.
     /// </summary>
