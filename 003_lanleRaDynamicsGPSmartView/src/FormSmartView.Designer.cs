@@ -36,7 +36,7 @@ namespace lanleRa.Dynamics.GP.SmartView
             DevExpress.Utils.ToolTipTitleItem toolTipTitleItem11 = new DevExpress.Utils.ToolTipTitleItem();
             DevExpress.Utils.ToolTipItem toolTipItem11 = new DevExpress.Utils.ToolTipItem();
 
-            this.splashScreenManager1 = new SplashScreenManager(this, typeof(global::lanleRa.Dynamics.GP.SmartView.Dialogs.WaitForm1), true, true);
+            this.splashScreenManager1 = new SplashScreenManager(this, typeof(global::lanleRa.Dynamics.GP.SmartView.Dialogs.WaitForm), true, true);
             this.contextMenuSmartLists = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.addFavoriteToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.editFavoriteToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();

@@ -6,11 +6,11 @@ namespace lanleRa.Dynamics.GP.SmartView.Dialogs
     /// The wait form that the form's SplashScreenManager is given (by type) to show while a list
     /// loads.
     /// </summary>
-    public class WaitForm1 : Form
+    public class WaitForm : Form
     {
         private Label labelWait;
 
-        public WaitForm1()
+        public WaitForm()
         {
             InitializeComponent();
         }
@@ -27,12 +27,12 @@ namespace lanleRa.Dynamics.GP.SmartView.Dialogs
             this.labelWait.Text = "Please wait, loading...";
             this.labelWait.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
-            // WaitForm1
+            // WaitForm
             // 
             this.ClientSize = new System.Drawing.Size(240, 60);
             this.Controls.Add(this.labelWait);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
-            this.Name = "WaitForm1";
+            this.Name = "WaitForm";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.ResumeLayout(false);
