@@ -220,8 +220,8 @@ namespace lanleRa.Dynamics.GP.SmartView
         /// type and meaning; SecurityTypeForm is 2, the same number as SecurityTypeUser, so the two
         /// groups must not be mixed.
         /// </summary>
-        public const short SecurityTypeSmartListObject = (short)1000;
-        public const short SecurityTypeForm = (short)2;
+        public const short SecurityTypeSmartListObject = 1000;
+        public const short SecurityTypeForm = 2;
         #endregion
 
         #region SmartList Field Types_Data Types

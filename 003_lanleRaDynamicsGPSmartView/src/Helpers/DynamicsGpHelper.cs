@@ -28,7 +28,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
         {
             var widths = new Int16[12];
             int i;
-            TableError rval;
+            TableError tableError;
             short segmentNumber;
 
             try
@@ -42,13 +42,13 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                 // open tables
                 var setup = DynamicsApp.Tables.SyAccountFormatSetup;
 
-                rval = setup.GetFirst();
-                while (rval == TableError.NoError)
+                tableError = setup.GetFirst();
+                while (tableError == TableError.NoError)
                 {
                     segmentNumber = setup.SegmentNumber.Value;
                     widths[segmentNumber] = setup.LengthOfSegment.Value;
 
-                    rval = setup.GetNext();
+                    tableError = setup.GetNext();
                 }
 
                 setup.Close();

@@ -24,7 +24,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
             {
                 // Any failure is shown to the user and reported as 0, which matches no goto type,
                 // so callers treat it as no known type.
-                return SmartView.Functions.GetGotoType.Invoke((FieldReadOnly<string>)smartListId, (FieldReadOnly<short>)gotoNumber);
+                return SmartView.Functions.GetGotoType.Invoke(smartListId, gotoNumber);
             }
             catch (Exception ex)
             {
@@ -58,7 +58,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
             {
                 // On failure the user sees the error and gets an empty string instead of an
                 // exception.
-                return SmartView.Functions.GetGoToSmartList.Invoke((FieldReadOnly<string>)smartListId, (FieldReadOnly<short>)gotoNumber);
+                return SmartView.Functions.GetGoToSmartList.Invoke(smartListId, gotoNumber);
             }
             catch (Exception ex)
             {
@@ -78,7 +78,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
         {
             try
             {
-                return SmartView.Functions.GetOpenSmartListFilter.Invoke((FieldReadOnly<string>)smartListId, (FieldReadOnly<short>)gotoNumber, (FieldReadOnly<string>)key);
+                return SmartView.Functions.GetOpenSmartListFilter.Invoke(smartListId, gotoNumber, key);
             }
             catch (Exception ex)
             {
@@ -97,7 +97,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
             try
             {
                 // Returns 0 on failure, which LoadGoTos stores as "no default".
-                return SmartView.Functions.GetDefaultGoto.Invoke((FieldReadOnly<string>)smartListId);
+                return SmartView.Functions.GetDefaultGoto.Invoke(smartListId);
             }
             catch (Exception ex)
             {
@@ -126,11 +126,11 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
             else
             {
                 // On core list 27, gotos 9 and 10 are shown only when product 2277 is installed.
-                if (smartlist.ProductId == 0 && smartlist.Number == 27)
+                if (smartlist.ProductId == Constants.DynamicsDict && smartlist.Number == Constants.GpSmartListReceivingsTrx)
                 {
                     if (gotoNumber == 9 || gotoNumber == 10)
                     {
-                        result = SmartListHelper.IsProductInstalled(2277);
+                        result = SmartListHelper.IsProductInstalled(Constants.PoEnhancementsDict);
                     }
                 }
             }
@@ -158,7 +158,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                         SmartListResource smartlist = new SmartListResource(smartlistId);
                         // Must use the same test as HandleGoTo, so the buttons built here are the
                         // ones that list's click handler can dispatch.
-                        if (smartlist.ProductId == 0 && AgedTrialBalanceHelper.IsAgedTrialBalance(smartlist.Number))
+                        if (smartlist.ProductId == Constants.DynamicsDict && AgedTrialBalanceHelper.IsAgedTrialBalance(smartlist.Number))
                         {
                             LoadAgedTrialBalanceGoTos(pageGotoButtons, smartlist.Number);
                         }
@@ -199,11 +199,11 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
             {
                 // Lists 101 and 102 reuse the gotos of core lists 2 and 3; any other number loads
                 // no buttons and leaves the page as it was after the groups were cleared.
-                case 101:
-                    smartlist = new SmartListResource(0, 2);
+                case Constants.GpAgedTrialBalanceReceivables:
+                    smartlist = new SmartListResource(Constants.DynamicsDict, Constants.GpSmartListCustomers);
                     break;
-                case 102:
-                    smartlist = new SmartListResource(0, 3);
+                case Constants.GpAgedTrialBalancePayables:
+                    smartlist = new SmartListResource(Constants.DynamicsDict, Constants.GpSmartListVendors);
                     break;
                 default:
                     return;
@@ -250,7 +250,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                         // Must match the rule in HandleDynamicsGoto: for product 0 and 1493 the
                         // button carries the packed goto value, which is split back into product
                         // and number when clicked; other products carry the sequence number.
-                        if (smartlist.ProductId == 0 || smartlist.ProductId == 1493)
+                        if (smartlist.ProductId == Constants.DynamicsDict || smartlist.ProductId == Constants.SmartListDict)
                         {
                             gotoNumber = gotoValue;
                         }
@@ -319,7 +319,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
             {
                 // The returned count is taken as filling a list that GetSmartListGotoDetails then
                 // reads by 1-based position, so the fill must run before the loop.
-                var gotoCount = SmartView.Functions.FillSmartListGotoList.Invoke((FieldReadOnly<string>)smartListId);
+                var gotoCount = SmartView.Functions.FillSmartListGotoList.Invoke(smartListId);
                 short gotoNumber = 1;
                 if (gotoCount > 0)
                 {
@@ -368,7 +368,6 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
             try
             {
                 var smartListType = SmartListHelper.GetSmartListType(smartlistId, out var productKey);
-                bool flag;
                 switch (smartListType)
                 {
                     case Enums.SmartListType.Dynamics:
@@ -376,9 +375,9 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                         // Aged trial balance lists in the core product have no goto setup of their
                         // own and borrow the gotos of another list, chosen in
                         // HandleAgedTrialBalanceGoto.
-                        if (smartlist.ProductId == 0 && AgedTrialBalanceHelper.IsAgedTrialBalance((int)smartlist.Number))
+                        if (smartlist.ProductId == Constants.DynamicsDict && AgedTrialBalanceHelper.IsAgedTrialBalance(smartlist.Number))
                         {
-                            HandleAgedTrialBalanceGoto((int)smartlist.Number, gotoNumber, key, separator);
+                            HandleAgedTrialBalanceGoto(smartlist.Number, gotoNumber, key, separator);
                         }
                         else
                         {
@@ -387,31 +386,26 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                         break;
                     case Enums.SmartListType.Extender:
                         ExtenderResource extenderResource = new ExtenderResource(smartlistId);
-                        flag = (bool)SmartView.Functions.HasExtenderSecondPrompt.Invoke((FieldReadOnly<string>)extenderResource.Id);
-                        if (flag)
+                        if (SmartView.Functions.HasExtenderSecondPrompt.Invoke(extenderResource.Id))
                         {
                             // Lists with a second prompt need a key of at least two parts split on
                             // the separator; fewer parts throws and the catch shows the error.
                             string[] extenderValues = key.Split(separator);
-                            SmartView.Procedures.HandleExtenderGoto.Invoke((FieldReadOnly<short>)(short)extenderResource.Type, (FieldReadOnly<string>)extenderResource.Id, (FieldReadOnly<string>)KeyHelper.FormatKey(extenderValues[0]), (FieldReadOnly<string>)KeyHelper.FormatKey(extenderValues[1]), (FieldReadOnly<short>)(short)gotoNumber);
+                            SmartView.Procedures.HandleExtenderGoto.Invoke((short)extenderResource.Type, extenderResource.Id, KeyHelper.FormatKey(extenderValues[0]), KeyHelper.FormatKey(extenderValues[1]), (short)gotoNumber);
                         }
                         else
                         {
-                            SmartView.Procedures.HandleExtenderGoto.Invoke((FieldReadOnly<short>)(short)extenderResource.Type, (FieldReadOnly<string>)extenderResource.Id, (FieldReadOnly<string>)KeyHelper.FormatKey(key), (FieldReadOnly<string>)string.Empty, (FieldReadOnly<short>)(short)gotoNumber);
+                            SmartView.Procedures.HandleExtenderGoto.Invoke((short)extenderResource.Type, extenderResource.Id, KeyHelper.FormatKey(key), string.Empty, (short)gotoNumber);
                         }
                         break;
                     case Enums.SmartListType.SmartListBuilder:
-                        // Type 3 is taken as the open-SmartList goto here, where
-                        // IsOpenSmartListGoto compares with the enum instead; both must stay in
-                        // step if the enum changes.
-                        flag = GetGoToType(productKey, (short)gotoNumber) == 3;
-                        if (flag)
+                        if (GetGoToType(productKey, (short)gotoNumber) == (int)Enums.GotoType.OpenSmartList)
                         {
                             FormSmartView.StaticVar.RunOpenSmartListGoto(productKey, (short)gotoNumber, key);
                         }
                         else
                         {
-                            SmartView.Procedures.HandleGoTo.Invoke((FieldReadOnly<string>)productKey, (FieldReadOnly<short>)(short)gotoNumber, (FieldReadOnly<string>)key);
+                            SmartView.Procedures.HandleGoTo.Invoke(productKey, (short)gotoNumber, key);
                         }
                         break;
                 }
@@ -431,23 +425,23 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
         /// <param name="separator">The separator.</param>
         private static void HandleAgedTrialBalanceGoto(int smartlistNumber, int gotoValue, string key, char separator)
         {
-            SmartListResource aabDetailSmartList;
+            SmartListResource customerOrVendorSmartList;
             switch (smartlistNumber)
             {
                 // Must map the same numbers as LoadAgedTrialBalanceGoTos, or a shown button would
                 // dispatch to a different list's goto.
-                case 101:
+                case Constants.GpAgedTrialBalanceReceivables:
                     // This uses the one-argument constructor where loading uses (0, 2); both are
                     // expected to point at the same list.
-                    aabDetailSmartList = new SmartListResource(2);
+                    customerOrVendorSmartList = new SmartListResource(Constants.GpSmartListCustomers);
                     break;
-                case 102:
-                    aabDetailSmartList = new SmartListResource(3);
+                case Constants.GpAgedTrialBalancePayables:
+                    customerOrVendorSmartList = new SmartListResource(Constants.GpSmartListVendors);
                     break;
                 default:
                     return;
             }
-            HandleDynamicsGoto(aabDetailSmartList, gotoValue, key, separator);
+            HandleDynamicsGoto(customerOrVendorSmartList, gotoValue, key, separator);
         }
 
         /// <summary>
@@ -465,7 +459,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                 short gotoNumber;
                 // Other products store the plain goto sequence in gotoValue, so it is used as the
                 // number as it stands and the list's own product id picks the handler.
-                if (smartlist.ProductId == 0 || smartlist.ProductId == 1493)
+                if (smartlist.ProductId == Constants.DynamicsDict || smartlist.ProductId == Constants.SmartListDict)
                 {
                     // For the core product and product 1493 the goto value packs a product id and
                     // a goto number as productId * 32768 + number. Example: 32770 gives product 1
@@ -486,12 +480,12 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                 string[] keysFormatted = new string[6];
                 switch (gotoProdId)
                 {
-                    case 0:
-                    case 1493:
+                    case Constants.DynamicsDict:
+                    case Constants.SmartListDict:
                         break;
                     default:
                         {
-                            char[] seperators = new char[] { separator };
+                            char[] separators = new char[] { separator };
                             for (short i = 0; i < 3; ++i)
                             {
                                 keysFormatted[i] = string.Empty;
@@ -504,7 +498,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                             {
                                 // The key must split into at least numKeys parts, or indexing
                                 // throws and the catch below shows the error and nothing opens.
-                                var splitKeys = key.Split(seperators);
+                                var splitKeys = key.Split(separators);
                                 for (short i = 0; i < numKeys; ++i)
                                 {
                                     keysFormatted[i] = splitKeys[i];
@@ -517,32 +511,32 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                 // it itself per list.
                 switch (gotoProdId)
                 {
-                    case 0:
-                    case 1493:
+                    case Constants.DynamicsDict:
+                    case Constants.SmartListDict:
                         HandleGpGoTo(key, separator, smartlist.Number, gotoNumber);
                         break;
-                    case 949:
-                        SmartView.Procedures.HandleFieldServiceGoto.Invoke((FieldReadOnly<short>)smartlist.Number, (FieldReadOnly<short>)gotoNumber, (FieldReadOnly<string>)keysFormatted[0], (FieldReadOnly<string>)keysFormatted[1], (FieldReadOnly<string>)keysFormatted[2]);
+                    case Constants.FieldServiceDict:
+                        SmartView.Procedures.HandleFieldServiceGoto.Invoke(smartlist.Number, gotoNumber, keysFormatted[0], keysFormatted[1], keysFormatted[2]);
                         break;
-                    case 258:
-                        SmartView.Procedures.HandleProjectAccountingGoto.Invoke((FieldReadOnly<short>)smartlist.Number, (FieldReadOnly<short>)gotoNumber, (FieldReadOnly<string>)keysFormatted[0], (FieldReadOnly<string>)keysFormatted[1]);
+                    case Constants.ProjectAccountingDict:
+                        SmartView.Procedures.HandleProjectAccountingGoto.Invoke(smartlist.Number, gotoNumber, keysFormatted[0], keysFormatted[1]);
                         break;
-                    case 309:
-                        SmartView.Procedures.HandleFixedAssetsGoto.Invoke((FieldReadOnly<short>)smartlist.Number, (FieldReadOnly<short>)gotoNumber, (FieldReadOnly<string>)keysFormatted[0], (FieldReadOnly<string>)keysFormatted[1]);
+                    case Constants.FixedAssetsDict:
+                        SmartView.Procedures.HandleFixedAssetsGoto.Invoke(smartlist.Number, gotoNumber, keysFormatted[0], keysFormatted[1]);
                         break;
-                    case 414:
-                        SmartView.Procedures.HandleHrGoto.Invoke((FieldReadOnly<short>)smartlist.Number, (FieldReadOnly<short>)gotoNumber, (FieldReadOnly<string>)keysFormatted[0], (FieldReadOnly<string>)keysFormatted[1]);
+                    case Constants.HumanResourcesDict:
+                        SmartView.Procedures.HandleHrGoto.Invoke(smartlist.Number, gotoNumber, keysFormatted[0], keysFormatted[1]);
                         break;
-                    case 3180:
-                        SmartView.Procedures.HandleAaGoto.Invoke((FieldReadOnly<short>)smartlist.Number, (FieldReadOnly<short>)gotoNumber, (FieldReadOnly<string>)keysFormatted[0], (FieldReadOnly<string>)keysFormatted[1]);
+                    case Constants.AnalyticalAccountingDict:
+                        SmartView.Procedures.HandleAaGoto.Invoke(smartlist.Number, gotoNumber, keysFormatted[0], keysFormatted[1]);
                         break;
-                    case 346:
-                        SmartView.Procedures.HandleManufacturingGoto.Invoke((FieldReadOnly<short>)smartlist.Number, (FieldReadOnly<short>)gotoNumber, (FieldReadOnly<string>)keysFormatted[0], (FieldReadOnly<string>)keysFormatted[1], (FieldReadOnly<string>)keysFormatted[2]);
+                    case Constants.ManufacturingDict:
+                        SmartView.Procedures.HandleManufacturingGoto.Invoke(smartlist.Number, gotoNumber, keysFormatted[0], keysFormatted[1], keysFormatted[2]);
                         break;
                     default:
                         // Unknown products get the original product id, the unsplit goto value and
                         // the raw key, so their own handler decodes all three.
-                        SmartView.Procedures.HandleThirdPartyGoTo.Invoke((FieldReadOnly<short>)smartlist.ProductId, (FieldReadOnly<short>)smartlist.Number, (FieldReadOnly<int>)gotoValue, (FieldReadOnly<string>)key);
+                        SmartView.Procedures.HandleThirdPartyGoTo.Invoke(smartlist.ProductId, smartlist.Number, gotoValue, key);
                         break;
                 }
             }
@@ -561,7 +555,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
         /// <param name="gotoNumber">The goto number.</param>
         private static void HandleGpGoTo(string key, char separator, short smartlistNumber, short gotoNumber)
         {
-            var seperators = new[] {separator};
+            var separators = new[] {separator};
             // List numbers with no case here, such as 25, 26 and 33 to 35, do nothing when
             // clicked.
             switch (smartlistNumber)
@@ -596,7 +590,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                 case 6:
                     // Each case expects a key with at least as many separator-split parts as it
                     // indexes; fewer throws and the catch in HandleDynamicsGoto shows it.
-                    var keys2 = key.Split(seperators);
+                    var keys2 = key.Split(separators);
                     SmartList.Procedures.AsiSalesTransactionsGoToButton.Invoke(
                         KeyHelper.FormatKey(keys2[0]),
                         Convert.ToInt16(KeyHelper.FormatKey(keys2[1])),
@@ -605,7 +599,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                         gotoNumber);
                     break;
                 case 7:
-                    var keys3 = key.Split(seperators);
+                    var keys3 = key.Split(separators);
                     SmartView.Procedures.AsiPurchasingTransactionsGoToButton.Invoke(
                         KeyHelper.FormatKey(keys3[0]),
                         Convert.ToInt16(KeyHelper.FormatKey(keys3[1])),
@@ -613,7 +607,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                         gotoNumber);
                     break;
                 case 8:
-                    var keys4 = key.Split(seperators);
+                    var keys4 = key.Split(separators);
                     SmartView.Procedures.ReceivablesTransactionsGoToButton.Invoke(
                         KeyHelper.FormatKey(keys4[0]),
                         Convert.ToInt16(KeyHelper.FormatKey(keys4[1])),
@@ -622,7 +616,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                         gotoNumber);
                     break;
                 case 9:
-                    var keys5 = key.Split(seperators);
+                    var keys5 = key.Split(separators);
                     SmartView.Procedures.PayablesTransactionsGoToButton.Invoke(
                         KeyHelper.FormatKey(keys5[0]),
                         Convert.ToInt16(KeyHelper.FormatKey(keys5[1])),
@@ -631,14 +625,14 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                         gotoNumber);
                     break;
                 case 10:
-                    var keys6 = key.Split(seperators);
+                    var keys6 = key.Split(separators);
                     SmartView.Procedures.UsPayrollTransactionsGoToButton.Invoke(
                         KeyHelper.FormatKey(keys6[0]),
                         Convert.ToInt32(KeyHelper.FormatKey(keys6[1])),
                         gotoNumber);
                     break;
                 case 11:
-                    var keys7 = key.Split(seperators);
+                    var keys7 = key.Split(separators);
                     SmartList.Procedures.AsiItemQtyGoToButton.Invoke(
                         KeyHelper.FormatKey(keys7[0]),
                         Convert.ToInt16(KeyHelper.FormatKey(keys7[1])),
@@ -646,7 +640,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                         gotoNumber);
                     break;
                 case 12:
-                    var keys8 = key.Split(seperators);
+                    var keys8 = key.Split(separators);
                     SmartView.Procedures.GlTransactionGoToButton.Invoke(
                         Convert.ToInt32(KeyHelper.FormatKey(keys8[0])),
                         Convert.ToInt32(KeyHelper.FormatKey(keys8[1])),
@@ -657,14 +651,14 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                         gotoNumber);
                     break;
                 case 13:
-                    var keys9 = key.Split(seperators);
+                    var keys9 = key.Split(separators);
                     SmartList.Procedures.AsiGlSummaryGoToButton.Invoke(
                         Convert.ToInt32(KeyHelper.FormatKey(keys9[0])),
                         KeyHelper.FormatKey(keys9[1]),
                         gotoNumber);
                     break;
                 case 14:
-                    var keys10 = key.Split(seperators);
+                    var keys10 = key.Split(separators);
                     SmartList.Procedures.AsiMdaGoToButton.Invoke(
                         Convert.ToInt16(KeyHelper.FormatKey(keys10[0])),
                         KeyHelper.FormatKey(keys10[1]),
@@ -675,14 +669,14 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                         gotoNumber);
                     break;
                 case 15:
-                    var keys11 = key.Split(seperators);
+                    var keys11 = key.Split(separators);
                     SmartList.Procedures.AsiCustomerAddressGoToButton.Invoke(
                         KeyHelper.FormatKey(keys11[0]),
                         KeyHelper.FormatKey(keys11[1]),
                         gotoNumber);
                     break;
                 case 16:
-                    var keys12 = key.Split(seperators);
+                    var keys12 = key.Split(separators);
                     SmartList.Procedures.AsiVendorAddressGoToButton.Invoke(
                         KeyHelper.FormatKey(keys12[0]),
                         KeyHelper.FormatKey(keys12[1]),
@@ -694,7 +688,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                         gotoNumber);
                     break;
                 case 18:
-                    var keys13 = key.Split(seperators);
+                    var keys13 = key.Split(separators);
                     SmartList.Procedures.AsiUprTrxHistGoToButton.Invoke(
                         KeyHelper.FormatKey(keys13[0]),
                         KeyHelper.FormatKey(keys13[1]),
@@ -702,7 +696,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                         gotoNumber);
                     break;
                 case 19:
-                    var keys14 = key.Split(seperators);
+                    var keys14 = key.Split(separators);
                     SmartView.Procedures.InventoryTransactionsGoToButton.Invoke(
                         KeyHelper.FormatKey(keys14[0]),
                         KeyHelper.FormatKey(keys14[1]),
@@ -710,7 +704,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                         gotoNumber);
                     break;
                 case 20:
-                    var keys15 = key.Split(seperators);
+                    var keys15 = key.Split(separators);
                     SmartView.Procedures.SopLineItemsGoToButton.Invoke(
                         Convert.ToInt16(KeyHelper.FormatKey(keys15[0])),
                         KeyHelper.FormatKey(keys15[1]),
@@ -719,7 +713,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                         gotoNumber);
                     break;
                 case 21:
-                    var keys16 = key.Split(seperators);
+                    var keys16 = key.Split(separators);
                     SmartView.Procedures.PopLineItemsGoToButton.Invoke(
                         KeyHelper.FormatKey(keys16[0]),
                         Convert.ToInt32(KeyHelper.FormatKey(keys16[1])),
@@ -732,14 +726,14 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                         gotoNumber);
                     break;
                 case 23:
-                    var keys17 = key.Split(seperators);
+                    var keys17 = key.Split(separators);
                     SmartList.Procedures.AsiItemVendorGoToButton.Invoke(
                         KeyHelper.FormatKey(keys17[0]),
                         KeyHelper.FormatKey(keys17[1]),
                         gotoNumber);
                     break;
                 case 24:
-                    var keys18 = key.Split(seperators);
+                    var keys18 = key.Split(separators);
                     SmartList.Procedures.AsiItemCustomerGoToButton.Invoke(
                         KeyHelper.FormatKey(keys18[0]),
                         KeyHelper.FormatKey(keys18[1]),
@@ -755,7 +749,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                         gotoNumber);
                     break;
                 case 28:
-                    var keys20 = key.Split(seperators);
+                    var keys20 = key.Split(separators);
                     SmartView.Procedures.PopReceiptLineGoToButton.Invoke(
                         KeyHelper.FormatKey(keys20[0]),
                         Convert.ToInt32(KeyHelper.FormatKey(keys20[1])),
@@ -763,7 +757,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                         gotoNumber);
                     break;
                 case 29:
-                    var keys21 = key.Split(seperators);
+                    var keys21 = key.Split(separators);
                     SmartList.Procedures.AsiTaxDetailTransactionsGoToButton.Invoke(
                         KeyHelper.FormatKey(keys21[0]),
                         KeyHelper.FormatKey(keys21[1]),
@@ -789,7 +783,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                         gotoNumber);
                     break;
                 case 36:
-                    var keys22 = key.Split(seperators);
+                    var keys22 = key.Split(separators);
                     SmartList.Procedures.AsiIvPurchaseReceiptsGoToButton.Invoke(
                         KeyHelper.FormatKey(keys22[0]),
                         KeyHelper.FormatKey(keys22[1]),
@@ -817,40 +811,40 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                     SmartListResource resource = new SmartListResource(smartlistId);
                     switch (resource.ProductId)
                     {
-                        case 0:
+                        case Constants.DynamicsDict:
                             // Only the core product lets the icon table choose the size; unknown
                             // gotos there get a small default icon.
                             imageNumber = GetGpGoToButtonImage(gotoNumber, out smallImage);
                             break;
-                        case 949:
+                        case Constants.FieldServiceDict:
                             smallImage = false;
                             imageNumber = GetFieldServiceGoToButtonImage(gotoNumber);
                             break;
-                        case 258:
+                        case Constants.ProjectAccountingDict:
                             smallImage = false;
                             imageNumber = GetProjectAccountingGoToButtonImage(gotoNumber);
                             break;
-                        case 309:
+                        case Constants.FixedAssetsDict:
                             smallImage = false;
                             imageNumber = GetFixedAssetsGoToButtonImage(gotoNumber);
                             break;
-                        case 346:
+                        case Constants.ManufacturingDict:
                             smallImage = false;
                             imageNumber = GetManufacturingGoToButtonImage(gotoNumber);
                             break;
-                        case 414:
+                        case Constants.HumanResourcesDict:
                             smallImage = false;
                             imageNumber = GetHumanResourcesGoToButtonImage(gotoNumber);
                             break;
                         default:
                             smallImage = true;
-                            imageNumber = 0x1F;
+                            imageNumber = 31;
                             break;
                     }
                     break;
                 case Enums.SmartListType.Extender:
                     smallImage = false;
-                    imageNumber = 0x1F;
+                    imageNumber = 31;
                     break;
                 case Enums.SmartListType.SmartListBuilder:
                     imageNumber = GetSmartListBuilderGotoButtonImage(smartlistId, gotoNumber, out smallImage);
@@ -1018,7 +1012,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                     iconIndex = 115;
                     break;
                 default:
-                    iconIndex = 0x1C;
+                    iconIndex = 28;
                     break;
             }
             return iconIndex;
@@ -1066,7 +1060,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                     iconIndex = 115;
                     break;
                 default:
-                    iconIndex = 0x1C;
+                    iconIndex = 28;
                     break;
             }
             return iconIndex;
@@ -1220,21 +1214,21 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                     var number = SmartView.Functions.GetBuiltInGoToNumber.Invoke(smartListId, (short)gotoNumber, out productKey);
                     switch (productKey)
                     {
-                        case 0:
+                        case Constants.DynamicsDict:
                             return GetGpGoToButtonImage(number, out smallImage);
-                        case 949:
+                        case Constants.FieldServiceDict:
                             smallImage = false;
                             return GetFieldServiceGoToButtonImage(number);
-                        case 258:
+                        case Constants.ProjectAccountingDict:
                             smallImage = false;
                             return GetProjectAccountingGoToButtonImage(number);
-                        case 309:
+                        case Constants.FixedAssetsDict:
                             smallImage = false;
                             return GetFixedAssetsGoToButtonImage(number);
-                        case 346:
+                        case Constants.ManufacturingDict:
                             smallImage = false;
                             return GetManufacturingGoToButtonImage(number);
-                        case 414:
+                        case Constants.HumanResourcesDict:
                             smallImage = false;
                             return GetHumanResourcesGoToButtonImage(number);
                         default:

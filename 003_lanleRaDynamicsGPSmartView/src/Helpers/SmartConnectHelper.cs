@@ -20,7 +20,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
         /// </summary>
         public static bool GetSmartConnectSettings(out WebClient webClient)
         {
-            var returnTrueOnGood = false;
+            var urlStored = false;
             webClient = null;
 
             var smartConnectSetup = Microsoft.Dexterity.Applications.SmartView.Tables.SvSmartConnectSetup;
@@ -30,10 +30,10 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
             if (smartConnectSetup.Get() == TableError.NoError)
             {
 
-                returnTrueOnGood = smartConnectSetup.Url != string.Empty;
-                if (returnTrueOnGood)
+                urlStored = smartConnectSetup.Url != string.Empty;
+                if (urlStored)
                 {
-                    var _webClient = new WebClient()
+                    webClient = new WebClient()
                     {
                         BaseAddress = smartConnectSetup.Url.Value
                     };
@@ -44,14 +44,13 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                         fullUser = smartConnectSetup.SmartConnectDomain.Value + @"\" + fullUser;
                     }
 
-                    _webClient.Credentials = new NetworkCredential(fullUser, smartConnectSetup.SmartConnectPassword.Value);
-                    webClient = _webClient;
+                    webClient.Credentials = new NetworkCredential(fullUser, smartConnectSetup.SmartConnectPassword.Value);
                 }
             }
 
             smartConnectSetup.Close();
 
-            return returnTrueOnGood;
+            return urlStored;
         }
 
         /// <summary>
@@ -61,26 +60,26 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
         /// </summary>
         public static void RunSmartConnectGoTo(string mapId, DataSet dataset, WebClient webClient)
         {
-            var firstClickRequest = WebRequest.Create(string.Format("{0}/runmapdatatable/{1}", webClient.BaseAddress, mapId));
-            firstClickRequest.Credentials = webClient.Credentials;
-            firstClickRequest.Method = "POST";
+            var runMapRequest = WebRequest.Create(string.Format("{0}/runmapdatatable/{1}", webClient.BaseAddress, mapId));
+            runMapRequest.Credentials = webClient.Credentials;
+            runMapRequest.Method = "POST";
 
-            string result;
+            string datasetXml;
             using (var stringWriter = new StringWriter())
             {
                 dataset.WriteXml(stringWriter, XmlWriteMode.WriteSchema);
                 stringWriter.Close();
-                result = stringWriter.ToString();
+                datasetXml = stringWriter.ToString();
             }
-            var resultBytes = Encoding.UTF8.GetBytes(result);
-            firstClickRequest.ContentLength = resultBytes.Length;
-            firstClickRequest.ContentType = "text/xml";
+            var datasetXmlBytes = Encoding.UTF8.GetBytes(datasetXml);
+            runMapRequest.ContentLength = datasetXmlBytes.Length;
+            runMapRequest.ContentType = "text/xml";
 
-            var requestStream = firstClickRequest.GetRequestStream();
-            requestStream.Write(resultBytes, 0, resultBytes.Length);
+            var requestStream = runMapRequest.GetRequestStream();
+            requestStream.Write(datasetXmlBytes, 0, datasetXmlBytes.Length);
             requestStream.Close();
 
-            firstClickRequest.GetResponse().Close();
+            runMapRequest.GetResponse().Close();
         }
 
         /// <summary>

@@ -77,30 +77,30 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
         /// </summary>
         public static void DisplaySqlScript(string sqlScript)
         {
-            var diplaySql = new lanleRa.Dynamics.GP.SmartView.Dialogs.DisplaySqlDialog();
-            diplaySql.Activate();
-            diplaySql.Show();
+            var displaySqlDialog = new lanleRa.Dynamics.GP.SmartView.Dialogs.DisplaySqlDialog();
+            displaySqlDialog.Activate();
+            displaySqlDialog.Show();
             // The text is set after Show, so the dialog appears briefly before its contents are
             // filled.
-            diplaySql.textBox1.Text = sqlScript;
+            displaySqlDialog.textBox1.Text = sqlScript;
         }
 
         private static bool IsCustomConnectionString(string user, string password, string database, out string connectionString)
         {
             // The stored table is only read when it exists in the product's dictionary; otherwise
             // no custom string is used.
-            if (Microsoft.Dexterity.Applications.SmartView.Functions.TableExists.Invoke((FieldReadOnly<short>)(short)4700, (FieldReadOnly<string>)@"SV_Connection_String"))
+            if (Microsoft.Dexterity.Applications.SmartView.Functions.TableExists.Invoke(Constants.SmartViewDict, @"SV_Connection_String"))
             {
                 var data = Microsoft.Dexterity.Applications.SmartView.Tables.SvConnectionString;
-                data.Key = (short)1;
-                data.SetupKey.Value = (short)1;
+                data.Key = 1;
+                data.SetupKey.Value = 1;
 
                 // Any read error is treated the same as an empty stored string, so the caller
                 // falls back to the built connection string.
-                string s = TableError.NoError == data.Get() ? data.TextField.Value : string.Empty;
+                string storedConnectionString = TableError.NoError == data.Get() ? data.TextField.Value : string.Empty;
                 data.Close();
 
-                if (s == string.Empty)
+                if (storedConnectionString == string.Empty)
                 {
                     connectionString = string.Empty;
                     return false;
@@ -108,19 +108,19 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                 // A stored string missing credentials or the catalog is completed from the
                 // caller's values, but any of these keys already present in the stored text takes
                 // precedence.
-                if(!s.Contains(@"User Id="))
+                if(!storedConnectionString.Contains(@"User Id="))
                 {
-                    s = (s + @"; User Id=" + user);
+                    storedConnectionString = (storedConnectionString + @"; User Id=" + user);
                 }
-                if (!s.Contains(@"Password="))
+                if (!storedConnectionString.Contains(@"Password="))
                 {
-                    s = (s + @"; Password=" + password);
+                    storedConnectionString = (storedConnectionString + @"; Password=" + password);
                 }
-                if (!s.Contains(@"Initial Catalog="))
+                if (!storedConnectionString.Contains(@"Initial Catalog="))
                 {
-                    s = (s + @"; Initial Catalog=" + database);
+                    storedConnectionString = (storedConnectionString + @"; Initial Catalog=" + database);
                 }
-                connectionString = s;
+                connectionString = storedConnectionString;
                 return true;
             }
             connectionString = string.Empty;
