@@ -583,7 +583,7 @@ namespace lanleRa.Dynamics.GP.SmartView
                     // short favourite number.
                     if (node.Level == 2)
                     {
-                        object o = new DevExpress.XtraTreeList.ViewInfo.TreeListCellToolTipInfo(hit.Node, hit.Column, null);
+                        object cellInfo = new DevExpress.XtraTreeList.ViewInfo.TreeListCellToolTipInfo(hit.Node, hit.Column, null);
                         string toolTip = FavoriteHelper.GetFavoriteLongDescription(Convert.ToInt16(node.Tag.ToString()));
 
                         // Favourites with a blank long description get no tooltip rather than an
@@ -593,7 +593,7 @@ namespace lanleRa.Dynamics.GP.SmartView
                             DevExpress.XtraTreeList.Columns.TreeListColumn column = SmartListTreeList.Columns["FavoriteName"];
                             string cellText = node.GetDisplayText(column);
 
-                            e.Info = new DevExpress.Utils.ToolTipControlInfo(o, toolTip, cellText);
+                            e.Info = new DevExpress.Utils.ToolTipControlInfo(cellInfo, toolTip, cellText);
                         }
                     }
                 }

@@ -21,15 +21,15 @@ namespace lanleRa.Dynamics.GP.SmartView
                 //Nothing to do if we have not displayed the grid yet
                 if (gridView1.Columns.Count <= 0) return;
                 gridView1.GroupSummary.Clear();
-                int x = 0;
+                int index = 0;
                 displayGroupSummaryAreaToolStripMenuItem.Checked = false;
                 // The count is read once, and the counter is declared outside the loop. Sort items
                 // with a negative column index have no grid column and are skipped.
-                for (int i = DataObject.GetSortItemCount(false); x < i; x++)
+                for (int sortItemCount = DataObject.GetSortItemCount(false); index < sortItemCount; index++)
                 {
-                    int intColumnNumber = DataObject.GetSortItemColumnIndex(x, false);
-                    if (intColumnNumber >= 0)
-                        SetColumnFormat(gridView1, intColumnNumber, false);
+                    int columnIndex = DataObject.GetSortItemColumnIndex(index, false);
+                    if (columnIndex >= 0)
+                        SetColumnFormat(gridView1, columnIndex, false);
                 }
             }
             catch (Exception e)
@@ -590,10 +590,10 @@ namespace lanleRa.Dynamics.GP.SmartView
         {
             try
             {
-                bool sltAccess;
-                Helpers.SmartListHelper.LoadSmartLists(SmartListTreeList, out sltAccess, DataObject.UserId, DataObject.CurrentCompanyNumber);
+                bool smartListBuilderAccess;
+                Helpers.SmartListHelper.LoadSmartLists(SmartListTreeList, out smartListBuilderAccess, DataObject.UserId, DataObject.CurrentCompanyNumber);
 
-                if (!sltAccess)
+                if (!smartListBuilderAccess)
                 {
                     // Without builder access the builder ribbon group stays hidden.
                     pagegroupSmartListBuilder.Visible = false;
@@ -620,8 +620,8 @@ namespace lanleRa.Dynamics.GP.SmartView
                 if (SmartListTreeList.FocusedNode != null)
                 {
                     //Set the id to nothing whenever we start because it's used to tell if it was found or not
-                    string smartListID = string.Empty;
-                    int favNumber = 0;
+                    string smartListId = string.Empty;
+                    int favoriteNumber = 0;
 
                     //Clear the group list id
                     _currentFilter = string.Empty;
@@ -645,12 +645,12 @@ namespace lanleRa.Dynamics.GP.SmartView
                             ((System.Windows.Forms.Control) SmartViewGrid).Text = smartlist;
                             
                             //Get the smart list
-                            smartListID = SmartListTreeList.FocusedNode.Tag.ToString();
+                            smartListId = SmartListTreeList.FocusedNode.Tag.ToString();
 
-                            if (Helpers.SmartListHelper.SmartListExists(smartListID))
+                            if (Helpers.SmartListHelper.SmartListExists(smartListId))
                             {
                                 //Display the data
-                                DisplaySmartList(smartListID, 0);
+                                DisplaySmartList(smartListId, 0);
 
                                 EnableFavoriteButtons(false);
                                 EnableRibbonButtons(true);
@@ -686,17 +686,17 @@ namespace lanleRa.Dynamics.GP.SmartView
                             SetApplicationTitle(smartlist, favorite);
                             _viewName = favorite;
                             //Get the smart list
-                            smartListID = SmartListTreeList.FocusedNode.ParentNode.Tag.ToString();
-                            if (Helpers.SmartListHelper.SmartListExists(smartListID))
+                            smartListId = SmartListTreeList.FocusedNode.ParentNode.Tag.ToString();
+                            if (Helpers.SmartListHelper.SmartListExists(smartListId))
                             {
                                 // The favorite tag must parse as a 16-bit number. Otherwise the
                                 // exception is shown by the catch below.
-                                favNumber = Convert.ToInt16(SmartListTreeList.FocusedNode.Tag.ToString());
+                                favoriteNumber = Convert.ToInt16(SmartListTreeList.FocusedNode.Tag.ToString());
 
-                                if (Helpers.FavoriteHelper.FavoriteExists(favNumber))
+                                if (Helpers.FavoriteHelper.FavoriteExists(favoriteNumber))
                                 {
                                     //Display the data
-                                    DisplaySmartList(smartListID, favNumber);
+                                    DisplaySmartList(smartListId, favoriteNumber);
 
                                     EnableFavoriteButtons(true);
                                     EnableRibbonButtons(true);
@@ -743,8 +743,8 @@ namespace lanleRa.Dynamics.GP.SmartView
                     EnableGroupButtons();
 
                     //Remember these so we don't reload it if they save over themselves
-                    _currentSmartList = smartListID;
-                    _currentFavoriteNumber = favNumber;
+                    _currentSmartList = smartListId;
+                    _currentFavoriteNumber = favoriteNumber;
                 }
             }
             catch (Exception e)
@@ -781,10 +781,10 @@ namespace lanleRa.Dynamics.GP.SmartView
             {
                 //Find the product category it belongs to
                 short productType;
-                // A non-zero refresh product overrides the product returned through the out
+                // A non-zero product overrides the product type returned through the out
                 // parameter.
-                short refreshProduct = Helpers.SmartListHelper.GetSmartListProduct(smartListId, out productType);
-                if (refreshProduct != 0) productType = refreshProduct;
+                short productId = Helpers.SmartListHelper.GetSmartListProduct(smartListId, out productType);
+                if (productId != 0) productType = productId;
 
                 // is this Great Plains smart list now in a different tree (GL, AR, ...)
                 if (smartListNode.ParentNode.Tag.ToString() != productType.ToString(System.Globalization.CultureInfo.InvariantCulture))

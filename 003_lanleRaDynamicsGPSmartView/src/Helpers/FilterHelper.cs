@@ -335,100 +335,100 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
              * [STRING DATA], or any And Or | &&& ||| # string data cuts the string up
              **********************************************************************************/
             //SmartView data can contain And/Or within '' so mask them, split, then change back
-            string tempString = clauseString;
+            string maskedString = clauseString;
 
             // Quoted values may contain " And " or " Or ", which must not split a clause. Inside
             // quotes they are masked as " &&& " and " ||| " and unmasked after the split.
-            if (tempString.Contains("'"))
+            if (maskedString.Contains("'"))
             {
                 //remove all double quote lines (they dont need to be put back later)
                 //since they are unimportant
                 //e.g. ([CustomerName] = 'You''re A Star Wager Account')
-                string tempClauseString = clauseString.Replace("''", "");
+                string scanString = clauseString.Replace("''", "");
                 // Escaped quotes ('') are removed only from this scanning copy, so the pairing of
-                // opening and closing quotes stays correct. tempString keeps the original text.
-                while (tempClauseString.Contains("'"))
+                // opening and closing quotes stays correct. maskedString keeps the original text.
+                while (scanString.Contains("'"))
                 {
-                    int tempIndex1 = tempClauseString.IndexOf("'", StringComparison.Ordinal);
-                    int tempIndex2 = tempClauseString.IndexOf("'", tempIndex1 + 1, StringComparison.Ordinal);
+                    int openingQuote = scanString.IndexOf("'", StringComparison.Ordinal);
+                    int closingQuote = scanString.IndexOf("'", openingQuote + 1, StringComparison.Ordinal);
 
-                    // An unmatched quote leaves tempIndex2 at -1. Clearing the copy ends the loop,
+                    // An unmatched quote leaves closingQuote at -1. Clearing the copy ends the loop,
                     // and the text is split without masking.
-                    if (tempIndex1 < tempIndex2)
+                    if (openingQuote < closingQuote)
                     {
-                        string tempString1 = tempClauseString.Substring(tempIndex1, (tempIndex2 - tempIndex1) + 1);
+                        string quotedValue = scanString.Substring(openingQuote, (closingQuote - openingQuote) + 1);
 
-                        if (tempString1.Contains(" And "))
+                        if (quotedValue.Contains(" And "))
                         {
-                            tempString = tempString.Replace(tempString1, tempString1.Replace(" And ", " &&& "));
-                            tempString1 = tempString1.Replace(" And ", " &&& ");
+                            maskedString = maskedString.Replace(quotedValue, quotedValue.Replace(" And ", " &&& "));
+                            quotedValue = quotedValue.Replace(" And ", " &&& ");
                         }
-                        if (tempString1.Contains(" Or "))
+                        if (quotedValue.Contains(" Or "))
                         {
-                            tempString = tempString.Replace(tempString1, tempString1.Replace(" Or ", " ||| "));
+                            maskedString = maskedString.Replace(quotedValue, quotedValue.Replace(" Or ", " ||| "));
                         }
 
                         // The scan copy is cut past the closing quote, so the next iteration finds
                         // the next quoted value.
-                        tempClauseString = tempClauseString.Remove(0, tempIndex2 + 1);
+                        scanString = scanString.Remove(0, closingQuote + 1);
                     }
                     else
                     {
                         //there are odd numbers of ' in the string and errors occurred further down in this split method
                         //basically this means that the string is garbage so just clear it
-                        tempClauseString = string.Empty;
+                        scanString = string.Empty;
                     }
                 }
             }
 
             // "Between(x, a And b)"-style text joins its bounds with " And ". That And is masked
             // so the range stays in one clause.
-            if (tempString.Contains("Between"))
+            if (maskedString.Contains("Between"))
             {
-                string tempClauseString = tempString;
-                while (tempClauseString.Contains("Between"))
+                string scanString = maskedString;
+                while (scanString.Contains("Between"))
                 {
-                    int tempIndex1 = tempClauseString.IndexOf("Between", StringComparison.Ordinal);
+                    int betweenStart = scanString.IndexOf("Between", StringComparison.Ordinal);
                     // The end of the substring is just past " And ", so the whole " And " is in
-                    // tempString1 for the masking Replace. If no " And " follows, IndexOf gives -1,
+                    // range for the masking Replace. If no " And " follows, IndexOf gives -1,
                     // the sum is 4, and the guard below ends the loop.
-                    int tempIndex2 = tempClauseString.IndexOf(" And ", tempIndex1, StringComparison.Ordinal) + " And ".Length;
+                    int rangeEnd = scanString.IndexOf(" And ", betweenStart, StringComparison.Ordinal) + " And ".Length;
 
-                    if (tempIndex1 < tempIndex2)
+                    if (betweenStart < rangeEnd)
                     {
-                        string tempString1 = tempClauseString.Substring(tempIndex1, tempIndex2 - tempIndex1);
+                        string range = scanString.Substring(betweenStart, rangeEnd - betweenStart);
                         // An And after the range's closing bracket, as in "Between(1, 5) And ...",
                         // joins the next clause and is left for the split.
-                        if (!tempString1.Contains(")"))
+                        if (!range.Contains(")"))
                         {
-                            tempString = tempString.Replace(tempString1, tempString1.Replace(" And ", " &&& "));
+                            maskedString = maskedString.Replace(range, range.Replace(" And ", " &&& "));
                         }
-                        tempClauseString = tempClauseString.Remove(0, tempIndex2);
+                        scanString = scanString.Remove(0, rangeEnd);
                     }
                     else
                     {
-                        tempClauseString = string.Empty;
+                        scanString = string.Empty;
                     }
                 }
             }
 
-            string[] andOrStr = new[] { " And ", " Or " };
+            string[] joiningWords = new[] { " And ", " Or " };
             // Empty entries are dropped, so leading or doubled joining words add no blank clauses.
-            string[] tempStrings = tempString.Split(andOrStr, StringSplitOptions.RemoveEmptyEntries);
-            for (int i = 0; i < tempStrings.Length; i++)
+            string[] clauses = maskedString.Split(joiningWords, StringSplitOptions.RemoveEmptyEntries);
+            for (int i = 0; i < clauses.Length; i++)
             {
-                if (tempStrings[i].Contains(" &&& "))
+                if (clauses[i].Contains(" &&& "))
                 {
-                    tempStrings[i] = tempStrings[i].Replace(" &&& ", " And ");
+                    clauses[i] = clauses[i].Replace(" &&& ", " And ");
                 }
 
-                if (tempStrings[i].Contains(" ||| "))
+                if (clauses[i].Contains(" ||| "))
                 {
-                    tempStrings[i] = tempStrings[i].Replace(" ||| ", " Or ");
+                    clauses[i] = clauses[i].Replace(" ||| ", " Or ");
                 }
             }
 
-            return tempStrings;
+            return clauses;
         }
 
         /// <summary>
@@ -629,7 +629,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
             //while the string still contains Contains, etc
             //just run it through again and continue until contains etc is missing.   
             string modFilterPart = filterPart;
-            int locationContains = 0, locationOfFirstColon = 0, locationOfLastBracket = 0, locationOfNot = 0, locationOfLike2 = 0;
+            int locationContains = 0, locationOfFirstComma = 0, locationOfLastBracket = 0, locationOfNot = 0, locationOfLike2 = 0;
 
             while (locationContains != -1)
             {
@@ -643,16 +643,16 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
 
                 if (locationContains != -1)
                 {
-                    locationOfFirstColon = modFilterPart.IndexOf(", '", locationContains);
+                    locationOfFirstComma = modFilterPart.IndexOf(", '", locationContains);
                     locationOfLastBracket = modFilterPart.IndexOf("')", locationContains);
                     locationOfNot = modFilterPart.IndexOf("Not " + likeType + "(");
 
-                    if ((locationOfFirstColon != -1) && (locationOfLastBracket != -1))
+                    if ((locationOfFirstComma != -1) && (locationOfLastBracket != -1))
                     {
                         if ((likeType == "Contains") || (likeType == "StartsWith"))
                         {
                             // The closing "')" is replaced first because it lies after the comma.
-                            // Editing the later position first keeps locationOfFirstColon valid.
+                            // Editing the later position first keeps locationOfFirstComma valid.
                             modFilterPart = ReplaceAt(modFilterPart, locationOfLastBracket, "')".Length, "%'");
                         }
                         else
@@ -662,13 +662,13 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
 
                         if ((likeType == "Contains") || (likeType == "EndsWith"))
                         {
-                            modFilterPart = ReplaceAt(modFilterPart, locationOfFirstColon, ", '".Length, " like '%");
+                            modFilterPart = ReplaceAt(modFilterPart, locationOfFirstComma, ", '".Length, " like '%");
                         }
                         else
                         {
                             // For StartsWith only the comma is replaced. The opening quote stays,
                             // giving " like 'x%'".
-                            modFilterPart = ReplaceAt(modFilterPart, locationOfFirstColon, ",".Length, " like ");
+                            modFilterPart = ReplaceAt(modFilterPart, locationOfFirstComma, ",".Length, " like ");
                         }
 
                         //special replace for not wild cards, both comma and apostrophe changed above...
