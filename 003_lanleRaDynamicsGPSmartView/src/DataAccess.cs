@@ -617,13 +617,13 @@ namespace lanleRa.Dynamics.GP.SmartView
 			var status = syPeriodHdr.GetFirst();
 			while (status == TableError.NoError)
 			{
-				var firstFiscalday = syPeriodHdr.FirstFiscalDay.Value;
+				var firstFiscalDay = syPeriodHdr.FirstFiscalDay.Value;
 				var lastFiscalDay = syPeriodHdr.LastFiscalDay.Value;
 
-				if (firstFiscalday <= UserDate && lastFiscalDay >= UserDate)
+				if (firstFiscalDay <= UserDate && lastFiscalDay >= UserDate)
 				{
 					currentFiscalYear = syPeriodHdr.Year.Value;
-					_fiscalPeriodSettings.StartOfCurrentFiscalYear = firstFiscalday;
+					_fiscalPeriodSettings.StartOfCurrentFiscalYear = firstFiscalDay;
 					_fiscalPeriodSettings.EndOfCurrentFiscalYear = lastFiscalDay;
 					break;
 				}
@@ -686,11 +686,10 @@ namespace lanleRa.Dynamics.GP.SmartView
 
 			// A year that is missing yields 0 periods.
 			var numberOfPeriods = syPeriodHdr.Get() != TableError.NoError ? 0 : syPeriodHdr.NumberOfPeriods.Value;
-			var numberOfPeriodsShort = (short)numberOfPeriods;
 
 			syPeriodHdr.Close();
 
-			return numberOfPeriodsShort;
+			return (short)numberOfPeriods;
 		}
 
 		/// <summary>
@@ -1056,7 +1055,7 @@ namespace lanleRa.Dynamics.GP.SmartView
 			{
 				case Enums.SmartListType.Dynamics:
 					var dynamicsSmartList = new SmartListResource(smartlistId);
-					if (dynamicsSmartList.ProductId == 346 && dynamicsSmartList.Number == 1)
+					if (dynamicsSmartList.ProductId == Constants.ManufacturingDict && dynamicsSmartList.Number == 1)
 					{
 						return "MANUFACTUREORDER_I <> ''";
 					}
@@ -1189,7 +1188,7 @@ namespace lanleRa.Dynamics.GP.SmartView
 		{
 			if (smartlistNumber >=1 && smartlistNumber <= 5)
 			{
-				return SmartListHelper.IsProductInstalled(3180) && ColumnSettings.Any(columnSetting => columnSetting.ProductId == 3180);
+				return SmartListHelper.IsProductInstalled(Constants.AnalyticalAccountingDict) && ColumnSettings.Any(columnSetting => columnSetting.ProductId == Constants.AnalyticalAccountingDict);
 			}
 
 			return false;
@@ -1200,7 +1199,7 @@ namespace lanleRa.Dynamics.GP.SmartView
 			if (SmartListHelper.GetSmartListType(smartlistId) == Enums.SmartListType.Dynamics)
 			{
 				var dynamicsSmartList = new SmartListResource(smartlistId);
-				return dynamicsSmartList.ProductId == 0 && TableSqlHelper.HasGpStatus(dynamicsSmartList.Number);
+				return dynamicsSmartList.ProductId == Constants.DynamicsDict && TableSqlHelper.HasGpStatus(dynamicsSmartList.Number);
 			}
 			return false;
 		}
@@ -1368,11 +1367,11 @@ namespace lanleRa.Dynamics.GP.SmartView
 
 			switch(detailsNumber)
 			{
-				case 101:
+				case Constants.GpAgedTrialBalanceReceivables:
 					sql += "select CUSTNMBR";
 					break;
 
-				case 102:
+				case Constants.GpAgedTrialBalancePayables:
 					sql += "select VENDORID";
 					break;
 			}
@@ -1408,7 +1407,7 @@ namespace lanleRa.Dynamics.GP.SmartView
 
 						switch (dynamicsSmartList.ProductId)
 						{
-							case 0:
+							case Constants.DynamicsDict:
 								string sql;
 
 								// There are three status flags, in the same order as the nodes
@@ -1434,7 +1433,7 @@ namespace lanleRa.Dynamics.GP.SmartView
 
 									// Extender window fields are appended only when product 3107
 									// is installed.
-									if (SmartListHelper.IsProductInstalled(3107))
+									if (SmartListHelper.IsProductInstalled(Constants.ExtenderDict))
 									{
 										sql = AddExtenderFields(sql, dynamicsSmartList.Number);
 									}
@@ -1442,28 +1441,28 @@ namespace lanleRa.Dynamics.GP.SmartView
 
 							    return sql;
 
-							case 949:
+							case Constants.FieldServiceDict:
 								return TableSqlHelper.GetFieldServiceTableSql(dynamicsSmartList.Number, DatabaseName);
 
-							case 258:
+							case Constants.ProjectAccountingDict:
 								return TableSqlHelper.GetProjectAccountingTableSql(dynamicsSmartList.Number, DatabaseName);
 
-							case 414:
+							case Constants.HumanResourcesDict:
 								return TableSqlHelper.GetHumanResourcesTableSql(dynamicsSmartList.Number, DatabaseName, SystemDatabase);
 
-							case 309:
+							case Constants.FixedAssetsDict:
 								return TableSqlHelper.GetFixedAssetsTableSql(dynamicsSmartList.Number, DatabaseName);
 
-							case 3180:
+							case Constants.AnalyticalAccountingDict:
 								return TableSqlHelper.GetAnalyticalAccountingTableSql(dynamicsSmartList.Number, DatabaseName);
 
-							case 346:
+							case Constants.ManufacturingDict:
 								return TableSqlHelper.GetManufacturingTableSql(dynamicsSmartList.Number, DatabaseName);
 
-							case 1157:
+							case Constants.CollectionsManagementDict:
 								return TableSqlHelper.GetCollectionsManagementTableSql(dynamicsSmartList.Number, DatabaseName);
 
-							case 7131:
+							case Constants.CanadianPayrollDict:
 								return TableSqlHelper.GetCanadianPayrollTableSql(dynamicsSmartList.Number, DatabaseName);
 
 							default:
@@ -1518,7 +1517,7 @@ namespace lanleRa.Dynamics.GP.SmartView
 			{
 				string name;
 				// Only list-builder lists have named tables. Table 0 holds calculated fields.
-				return SmartListHelper.GetSmartListType(smartListId, out name) != Enums.SmartListType.SmartListBuilder ? string.Empty : (tableNumber == 0 ? "Calculated fields" : Microsoft.Dexterity.Applications.SmartView.Functions.GetTableName.Invoke(name, tableNumber));
+				return SmartListHelper.GetSmartListType(smartListId, out name) != Enums.SmartListType.SmartListBuilder ? string.Empty : (tableNumber == 0 ? Constants.CalculatedFieldsTable : Microsoft.Dexterity.Applications.SmartView.Functions.GetTableName.Invoke(name, tableNumber));
 			}
 			catch (Exception ex)
 			{
@@ -1582,18 +1581,18 @@ namespace lanleRa.Dynamics.GP.SmartView
 		{
 			switch (fieldType)
 			{
-				case 1:
-				case 2:
+				case Constants.FieldTypeInteger:
+				case Constants.FieldTypeLongInteger:
 					return NumberDisplayFormats.GetNumberFormat(false, true, false, 0);
 
-				case 4:
+				case Constants.FieldTypeCurrency:
 					return NumberDisplayFormats.GetNumberFormat(true, true, false, _defaultDecimals);
 
-				case 15:
-				case 17:
+				case Constants.FieldTypeQuantity:
+				case Constants.FieldTypeMulticurrency:
 					return NumberDisplayFormats.GetNumberFormat(false, true, false, _defaultDecimals);
 
-				case 14:
+				case Constants.FieldTypePercentage:
 					return NumberDisplayFormats.GetNumberFormat(false, true, true, 2);
 			}
 			return string.Empty;
@@ -1603,7 +1602,7 @@ namespace lanleRa.Dynamics.GP.SmartView
 		/// With a favourite, the stored selection and layout are used. Without one, the field's
 		/// default flag decides and the column number is -1.
 		/// </summary>
-		private static bool IsColumnSelected(int favoriteNumber, short tableNumber, int fieldNumber, bool Default, out short columnNumber, out short sortColumn, out short sortOrder, out short footerSummaryMethod, out short groupSummaryMethod)
+		private static bool IsColumnSelected(int favoriteNumber, short tableNumber, int fieldNumber, bool isDefault, out short columnNumber, out short sortColumn, out short sortOrder, out short footerSummaryMethod, out short groupSummaryMethod)
 		{
 			if (favoriteNumber != 0)
 			{
@@ -1615,7 +1614,7 @@ namespace lanleRa.Dynamics.GP.SmartView
 			sortOrder = 0;
 			footerSummaryMethod = 0;
 			groupSummaryMethod = 0;
-			return Default;
+			return isDefault;
 		}
 
 		/// <summary>
@@ -1626,34 +1625,34 @@ namespace lanleRa.Dynamics.GP.SmartView
 		{
 			switch (fieldType)
 			{
-				case 9:
+				case Constants.FieldTypeAccount:
 					return GetAccountNumberSql(fieldSql);
 
-				case 8:
+				case Constants.FieldTypeIndex:
 					return GetAccountIndexSql(fieldSql, DatabaseName);
 
-				case 13:
+				case Constants.FieldTypeAccountCategory:
 					// Category numbers with no matching GL00102 row show as '0'.
 					return string.Format("isnull((select top 1 rtrim(ACCATDSC) from {0}..GL00102 where ACCATNUM = {1}),'0') ", DatabaseName, fieldSql);
 
-				case 6:
+				case Constants.FieldTypeBoolean:
 					return GetBooleanSql(fieldSql);
 
-				case 7:
+				case Constants.FieldTypeList:
 					return Microsoft.Dexterity.Applications.SmartView.Functions.GetDynamicsListSql.Invoke(fieldSql, listId);
 
-				case 10:
+				case Constants.FieldTypePhone:
 					return GetStringSql(fieldSql, _maskPhoneNumber);
 
-				case 14:
+				case Constants.FieldTypePercentage:
 					// The stored integer is cast to a decimal and divided by 10000, so 12500
 					// becomes 1.25. The cast keeps SQL Server from using integer division.
 					return string.Format("cast({0} as numeric(19,5))/10000", fieldSql);
 
-				case 11:
+				case Constants.FieldTypeSsn:
 					return GetStringSql(fieldSql, _maskSsn);
 
-				case 3:
+				case Constants.FieldTypeDate:
 					// Dynamics stores an empty date as 1900-01-01, and this shows it as NULL.
 					return string.Format("case when {0} = '1900-01-01' then NULL else {0} end ", fieldSql);
 
@@ -1842,13 +1841,13 @@ namespace lanleRa.Dynamics.GP.SmartView
 		{
 			switch (extenderFieldType)
 			{
-				case 4:
+				case Constants.ExtenderFieldTypeCurrency:
 					return NumberDisplayFormats.GetNumberFormat(true, true, false, decimalPlaces);
 
-				case 10:
+				case Constants.ExtenderFieldTypeQuantity:
 					return NumberDisplayFormats.GetNumberFormat(false, true, false, decimalPlaces);
 
-				case 9:
+				case Constants.ExtenderFieldTypePercentage:
 					return NumberDisplayFormats.GetNumberFormat(false, true, true, decimalPlaces);
 			}
 			return string.Empty;
@@ -1994,12 +1993,12 @@ namespace lanleRa.Dynamics.GP.SmartView
 			foreach (DataRow myRow in dataTable.Rows)
 			{
 				var fieldDisplayName = myRow["Field_Display_Name"].ToString().Trim();
-				foreach (TreeListNode cNode in allChildNodes)
+				foreach (TreeListNode node in allChildNodes)
 				{
-					if (cNode.GetDisplayText(0).Trim() == fieldDisplayName)
+					if (node.GetDisplayText(0).Trim() == fieldDisplayName)
 					{
-						var index = Convert.ToInt32(cNode.Tag);
-						cNode.Visible = false;
+						var index = Convert.ToInt32(node.Tag);
+						node.Visible = false;
 						AddSortItem(index, 0, 0, 0, false);
 					}
 				}
@@ -2021,12 +2020,12 @@ namespace lanleRa.Dynamics.GP.SmartView
 			foreach (DataRow myRow in dataTable.Rows)
 			{
 				var fieldDisplayName = myRow["SmartList_Display_Name"].ToString().Trim();
-				foreach (TreeListNode cNode in allChildNodes)
+				foreach (TreeListNode node in allChildNodes)
 				{
-					if (cNode.GetDisplayText(0).Trim() == fieldDisplayName)
+					if (node.GetDisplayText(0).Trim() == fieldDisplayName)
 					{
-						cNode.Visible = false;
-						var index = Convert.ToInt32(cNode.Tag);
+						node.Visible = false;
+						var index = Convert.ToInt32(node.Tag);
 						AddSortItem(index, 0, 0, 0, false);
 					}
 				}
@@ -2038,10 +2037,10 @@ namespace lanleRa.Dynamics.GP.SmartView
 		/// </summary>
 		public void SelectDefaultExtenderFields(TreeList treeFieldList, string smartlistId)
 		{
-			foreach (TreeListNode cNode in treeFieldList.Nodes)
+			foreach (TreeListNode node in treeFieldList.Nodes)
 			{
-				cNode.Visible = false;
-				var index = Convert.ToInt32(cNode.Tag);
+				node.Visible = false;
+				var index = Convert.ToInt32(node.Tag);
 				AddSortItem(index, 0, 0, 0, false);
 			}
 		}
@@ -2133,7 +2132,7 @@ namespace lanleRa.Dynamics.GP.SmartView
 					case Enums.SmartListType.Dynamics:
 						var dynamicsSmartList = new SmartListResource(smartlistId);
 						LoadDynamicsFields(treeFieldList, dynamicsSmartList, favoriteNumber, sqlConnection);
-						if (SmartListHelper.IsProductInstalled(3107) && dynamicsSmartList.ProductId == 0)
+						if (SmartListHelper.IsProductInstalled(Constants.ExtenderDict) && dynamicsSmartList.ProductId == Constants.DynamicsDict)
 						{
 							LoadExtenderWindowFields(treeFieldList, dynamicsSmartList.Number, favoriteNumber);
 						}
@@ -2146,7 +2145,7 @@ namespace lanleRa.Dynamics.GP.SmartView
 
 					case Enums.SmartListType.SmartListBuilder:
 					    LoadSmartListBuilderFields(treeFieldList, name, favoriteNumber);
-					    if (SmartListHelper.IsProductInstalled(3107))
+					    if (SmartListHelper.IsProductInstalled(Constants.ExtenderDict))
 					    {
 					        var smartListNumber = SmartListHelper.GetSmartListBuilderSmartListNumber(name);
 					        LoadExtenderWindowFields(treeFieldList, smartListNumber, favoriteNumber);
@@ -2215,25 +2214,25 @@ namespace lanleRa.Dynamics.GP.SmartView
 
 				switch (fieldType)
 				{
-					case 5: // string
-						var thisMask = GetStringMask(stringFormat, mask);
-						if (!string.IsNullOrWhiteSpace(thisMask))
+					case Constants.FieldTypeString: // string
+						var stringMask = GetStringMask(stringFormat, mask);
+						if (!string.IsNullOrWhiteSpace(stringMask))
 						{
-							sqlScript = GetStringSql(sqlScript, thisMask);
+							sqlScript = GetStringSql(sqlScript, stringMask);
 						}
 						sqlScript = string.Format("rtrim({0})", sqlScript);
 						break;
 
-					case 6: // boolean
+					case Constants.FieldTypeBoolean: // boolean
 						sqlScript = GetBooleanSql(sqlScript);
 						break;
 
-					case 7: // list
+					case Constants.FieldTypeList: // list
 						sqlScript = GetSmartListBuilderListSql(sqlScript, smartListId, tableNumber, fieldNumber);
 						break;
 
-					case 1:
-					case 2:
+					case Constants.FieldTypeInteger:
+					case Constants.FieldTypeLongInteger:
 						// The divisor is built from text: "/1" followed by one zero per decimal
 						// place and two more for a percent. For example, 2 decimals gives /100,
 						// and 2 decimals with a percent gives /10000. That turns a stored integer
@@ -2257,7 +2256,7 @@ namespace lanleRa.Dynamics.GP.SmartView
 						numberFormat = NumberDisplayFormats.GetNumberFormat(useCurrencySymbol, useThousands, usePercentSymbol, decimals);
 						break;
 
-					case 4:
+					case Constants.FieldTypeCurrency:
 						if (usePercentSymbol)
 						{
 							// Currency-type percentages are divided by 100 so the percent format,
@@ -2271,7 +2270,7 @@ namespace lanleRa.Dynamics.GP.SmartView
 						numberFormat = NumberDisplayFormats.GetNumberFormat(useCurrencySymbol, useThousands, usePercentSymbol, decimals);
 						break;
 
-					case 3: // date
+					case Constants.FieldTypeDate: // date
 						if (displayBlankDates)
 						{
 							// A date of 1900-01-01 becomes NULL so it shows as blank.

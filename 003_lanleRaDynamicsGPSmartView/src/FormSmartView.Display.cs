@@ -222,7 +222,7 @@ namespace lanleRa.Dynamics.GP.SmartView
                         string columnName = DataObject.GetColumnName(columnIndex);
                         // Field type 3 is the date type, matching the date case in
                         // SetColumnFormat.
-                        if (DataObject.GetFieldType(columnIndex) == 3)
+                        if (DataObject.GetFieldType(columnIndex) == Constants.FieldTypeDate)
                             gridView1.Columns[columnName].OptionsFilter.FilterPopupMode = filterMode;
                     }
                 }
@@ -744,8 +744,8 @@ namespace lanleRa.Dynamics.GP.SmartView
             string columnName = DataObject.GetColumnName(index);
             switch (DataObject.GetFieldType(index))
             {
-                case 1:
-                case 2:
+                case Constants.FieldTypeInteger:
+                case Constants.FieldTypeLongInteger:
                     grid.Columns[columnName].DisplayFormat.FormatType =
                         DevExpress.Utils.FormatType.Numeric;
                     grid.Columns[columnName].DisplayFormat.FormatString =
@@ -753,14 +753,14 @@ namespace lanleRa.Dynamics.GP.SmartView
                     grid.Columns[columnName].OptionsFilter.FilterPopupMode =
                         FilterPopupMode.CheckedList;
                     break;
-                case 3:
+                case Constants.FieldTypeDate:
                     grid.Columns[columnName].DisplayFormat.FormatType =
                         DevExpress.Utils.FormatType.DateTime;
                     grid.Columns[columnName].OptionsFilter.FilterPopupMode = _dateFilterMode;
                     break;
                 // Time values are filtered by display text, so the checked-list filter groups rows
                 // by the shown time rather than by the full stored value.
-                case 12:
+                case Constants.FieldTypeTime:
                     grid.Columns[columnName].DisplayFormat.FormatType =
                         DevExpress.Utils.FormatType.DateTime;
                     grid.Columns[columnName].DisplayFormat.FormatString =
@@ -776,9 +776,9 @@ namespace lanleRa.Dynamics.GP.SmartView
                     SmartViewGrid.RepositoryItems.Add(repoTimeEdit);
                     grid.Columns[columnName].ColumnEdit = repoTimeEdit;
                     break;
-                case 4:
-                case 14:
-                case 15:
+                case Constants.FieldTypeCurrency:
+                case Constants.FieldTypePercentage:
+                case Constants.FieldTypeQuantity:
                     grid.Columns[columnName].DisplayFormat.FormatType =
                         DevExpress.Utils.FormatType.Numeric;
                     string format = DataObject.GetFormat(index);

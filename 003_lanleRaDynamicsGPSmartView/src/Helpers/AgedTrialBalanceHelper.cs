@@ -10,8 +10,8 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
         {
             // SmartList Number 101 - Aged Trial Balance From Aged Trial Balance
             // SmartList Number 102 - Aged Trial Balance From Customer Number
-            if (smartlistNumber == 101 
-                || smartlistNumber == 102)
+            if (smartlistNumber == Constants.GpAgedTrialBalanceReceivables 
+                || smartlistNumber == Constants.GpAgedTrialBalancePayables)
             {
                 return true;
             }
@@ -28,7 +28,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
             if (SmartListHelper.GetSmartListType(smartlistId) == Enums.SmartListType.Dynamics)
             {
                 var smartList = new Classes.SmartListResource(smartlistId);
-                return IsAgedTrialBalance((int) smartList.Number);
+                return IsAgedTrialBalance(smartList.Number);
             }
 
             return false;
@@ -54,7 +54,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
             if (SmartListHelper.GetSmartListType(smartlistId) == Enums.SmartListType.Dynamics)
             {
                 var smartList = new Classes.SmartListResource(smartlistId);
-                if (smartList.Number == 101)
+                if (smartList.Number == Constants.GpAgedTrialBalanceReceivables)
                 {
                     return true;
                 }

@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.Windows.Forms;
 using lanleRa.Dynamics.GP.SmartView.Classes;
+using Microsoft.Dexterity.Bridge;
 using static lanleRa.Dynamics.GP.SmartView.Enums;
 using Functions = Microsoft.Dexterity.Applications.SmartView.Functions;
 using Procedures = Microsoft.Dexterity.Applications.SmartView.Procedures;
@@ -47,7 +48,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
 
                 // Get returns 0 on success. A missing favorite therefore reads as false, not as
                 // whatever the buffer last held.
-                var allUsers = (favorites.Get() == 0) && favorites.AllUsers.Value;
+                var allUsers = (favorites.Get() == TableError.NoError) && favorites.AllUsers.Value;
                 // The table buffer is closed before returning so the next caller starts from a
                 // fresh read.
                 favorites.Close();
@@ -68,7 +69,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                 favorites.Key = 1;
                 favorites.FavoriteNumber.Value = favoriteNumber;
 
-                var allCompanies = (favorites.Get() == 0) && favorites.AllCompanies.Value;
+                var allCompanies = (favorites.Get() == TableError.NoError) && favorites.AllCompanies.Value;
                 favorites.Close();
                 return allCompanies;
             }
@@ -94,7 +95,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                     favorites.Key = 1;
                     favorites.FavoriteNumber.Value = favoriteNumber;
 
-                    if (favorites.Get() == 0)
+                    if (favorites.Get() == TableError.NoError)
                     {
                         maxRecords = favorites.MaxRecords.Value;
                     }
@@ -136,7 +137,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
             favorites.Key = 1;
             favorites.FavoriteNumber.Value = favoriteNumber;
 
-            var description = favorites.Get() == 0 ? favorites.RestrictionDescription.Value : string.Empty;
+            var description = favorites.Get() == TableError.NoError ? favorites.RestrictionDescription.Value : string.Empty;
 
             favorites.Close();
             return description;
@@ -193,7 +194,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                 // discarded.
                 treeCompanies.Nodes.Clear();
                 var getStatus = companies.GetFirst();
-                while (getStatus == 0)
+                while (getStatus == TableError.NoError)
                 {
                     var companyNode = new TreeNode
                     {
@@ -241,22 +242,22 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
 
                 // The top-level Tag values 1, 2 and 3 mark the roles, users and SmartView-users
                 // groups. Saved entries are matched back by these values.
-                var userOrRoleNode = new TreeNode
+                var rolesNode = new TreeNode
                 {
-                    Text = DynamicsGpHelper.GetDynamicsGpMessage(0, 11321),
-                    Tag = 1
+                    Text = DynamicsGpHelper.GetDynamicsGpMessage(Constants.DynamicsDict, 11321),
+                    Tag = Constants.SecurityTypeRole
                 };
-                treeUsers.Nodes.Add(userOrRoleNode);
+                treeUsers.Nodes.Add(rolesNode);
 
-                var spUserNode = new TreeNode
+                var usersNode = new TreeNode
                 {
-                    Text = DynamicsGpHelper.GetDynamicsGpMessage(0, 884),
-                    Tag = 2
+                    Text = DynamicsGpHelper.GetDynamicsGpMessage(Constants.DynamicsDict, 884),
+                    Tag = Constants.SecurityTypeUser
                 };
-                treeUsers.Nodes.Add(spUserNode);
+                treeUsers.Nodes.Add(usersNode);
 
                 var getStatus = roles.GetFirst();
-                while (getStatus == 0)
+                while (getStatus == TableError.NoError)
                 {
                     var node = new TreeNode
                     {
@@ -267,13 +268,13 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
 
                     // Children are added through the group's Index, so the group node must already
                     // be in the tree.
-                    treeUsers.Nodes[userOrRoleNode.Index].Nodes.Add(node);
+                    treeUsers.Nodes[rolesNode.Index].Nodes.Add(node);
                     getStatus = roles.GetNext();
                 }
                 roles.Close();
 
                 getStatus = users.GetFirst();
-                while (getStatus == 0)
+                while (getStatus == TableError.NoError)
                 {
                     var node = new TreeNode
                     {
@@ -292,21 +293,21 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                         node.Checked = Functions.IsUserSelectedForFavorite.Invoke(favoriteNumber, users.UserId.Value);
                     }
 
-                    treeUsers.Nodes[spUserNode.Index].Nodes.Add(node);
+                    treeUsers.Nodes[usersNode.Index].Nodes.Add(node);
                     getStatus = users.GetNext();
                 }
                 users.Close();
 
-                var extUserNode = new TreeNode
+                var smartViewUsersNode = new TreeNode
                 {
                     Text = @"SmartView Users",
-                    Tag = 3
+                    Tag = Constants.SecurityTypeSmartViewUser
                 };
-                treeUsers.Nodes.Add(extUserNode);
+                treeUsers.Nodes.Add(smartViewUsersNode);
 
                 var extUsers = Tables.SvExternalUsers;
                 getStatus = extUsers.GetFirst();
-                while (getStatus == 0)
+                while (getStatus == TableError.NoError)
                 {
                     var node = new TreeNode
                     {
@@ -323,7 +324,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                         node.Checked = Functions.IsSmartViewUserSelectedForFavorite.Invoke(favoriteNumber, extUsers.UserId.Value);
                     }
 
-                    treeUsers.Nodes[extUserNode.Index].Nodes.Add(node);
+                    treeUsers.Nodes[smartViewUsersNode.Index].Nodes.Add(node);
                     getStatus = extUsers.GetNext();
                 }
                 extUsers.Close();

@@ -10,33 +10,33 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
         {
             switch (fieldType)
             {
-                case 1:
-                case 2:
+                case Constants.FieldTypeInteger:
+                case Constants.FieldTypeLongInteger:
                     return "Integer";
-                case 3:
+                case Constants.FieldTypeDate:
                     return "Date";
-                case 4:
-                case 17:
+                case Constants.FieldTypeCurrency:
+                case Constants.FieldTypeMulticurrency:
                     return "Currency";
-                case 5:
-                case 10:
-                case 11:
-                case 13:
+                case Constants.FieldTypeString:
+                case Constants.FieldTypePhone:
+                case Constants.FieldTypeSsn:
+                case Constants.FieldTypeAccountCategory:
                     return "String";
-                case 6:
+                case Constants.FieldTypeBoolean:
                     return "Yes/No";
-                case 7:
+                case Constants.FieldTypeList:
                     return "List";
-                case 8:
-                case 9:
+                case Constants.FieldTypeIndex:
+                case Constants.FieldTypeAccount:
                     return "Account Number";
-                case 12:
+                case Constants.FieldTypeTime:
                     return "Time";
-                case 14:
+                case Constants.FieldTypePercentage:
                     return "Percentage";
-                case 15:
+                case Constants.FieldTypeQuantity:
                     return "Quantity";
-                case 16:
+                case Constants.FieldTypeText:
                     return "Text";
             }
             return string.Empty;

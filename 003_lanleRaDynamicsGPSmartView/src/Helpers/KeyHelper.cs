@@ -29,7 +29,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                 {
                     // The key comes from the focused row, not from each selected row, so a
                     // multi-row selection still yields one key.
-                    var dr = gridView.GetDataRow(gridView.FocusedRowHandle);
+                    var focusedRow = gridView.GetDataRow(gridView.FocusedRowHandle);
                     // The key columns must come first in the row's ItemArray and in the same order
                     // as GetKeySql lists them, or the key is built from the wrong cells.
                     for (var i = 0; i < numberOfKeys; i++)
@@ -38,7 +38,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                             key = key + keySeparator;
                         // Throws if numberOfKeys is greater than the column count; the catch below
                         // turns that into an empty key.
-                        key = key + dr.ItemArray[i].ToString().Trim();
+                        key = key + focusedRow.ItemArray[i].ToString().Trim();
                     }
                 }
 
@@ -111,7 +111,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
         {
             switch (smartlist.ProductId)
             {
-                case 0: //System
+                case Constants.DynamicsDict: //System
                     switch (smartlist.Number)
                     {
                         case 1: //General Ledger - Chart of Accounts
@@ -125,8 +125,8 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                         case 30: //Landed Cost
                         case 31: //Landed Cost Groups
                         case 32: //Payroll Employee Maintenance
-                        case 101: //User-defined AgedTrialBalance for Receivables Management
-                        case 102: //User-defined AgedTrialBalance for Payables Management
+                        case Constants.GpAgedTrialBalanceReceivables: //User-defined AgedTrialBalance for Receivables Management
+                        case Constants.GpAgedTrialBalancePayables: //User-defined AgedTrialBalance for Payables Management
                             return 1;
 
                         case 10: //Payroll Transaction Entry
@@ -169,7 +169,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                             return 0;
                     }
 
-                case 258: //Project Accounting 
+                case Constants.ProjectAccountingDict: //Project Accounting 
                     switch (smartlist.Number)
                     {
                         case 1: //Employee
@@ -199,7 +199,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                             return 0;
                     }
 
-                case 309: //Fixed Assets
+                case Constants.FixedAssetsDict: //Fixed Assets
                     switch (smartlist.Number)
                     {
                         case 1: //Asset Maintenance
@@ -213,7 +213,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                             return 0;
                     }
 
-                case 414: //Human Resources
+                case Constants.HumanResourcesDict: //Human Resources
                     switch (smartlist.Number)
                     {
                         case 20: //Application
@@ -230,7 +230,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                             return 0;
                     }
 
-                case 949: //Field Service
+                case Constants.FieldServiceDict: //Field Service
                     switch (smartlist.Number)
                     {
                         case 26006: //Equipment Transaction Entry
@@ -261,7 +261,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
 
                 // Alternates and BOM need three columns; the other work order lists are keyed by
                 // one column.
-                case 346: //Manufacturing work orders
+                case Constants.ManufacturingDict: //Manufacturing work orders
                     switch (smartlist.Number)
                     {
                         //Work Order SmartLists
@@ -283,7 +283,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
 
                 // Lists 6 and 7 have no key, and so do numbers not listed here; both return 0
                 // through the fall-through below.
-                case 3180: //Analytical Accounting
+                case Constants.AnalyticalAccountingDict: //Analytical Accounting
                     switch (smartlist.Number)
                     {
                         case 1: //Transacion Dimension
@@ -321,7 +321,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
         {
             switch (smartlist.ProductId)
             {
-                case 0: //System
+                case Constants.DynamicsDict: //System
                     switch (smartlist.Number)
                     {
                         case 1: //General Ledger - Chart of Accounts
@@ -389,15 +389,15 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                             case 36: //Bin Quantities
                             return "IV10200.ITEMNMBR, IV10200.TRXLOCTN, ";
                  
-                            case 101: //User-defined AgedTrialBalance for Receivables Management
+                            case Constants.GpAgedTrialBalanceReceivables: //User-defined AgedTrialBalance for Receivables Management
                             return "RM00101.CUSTNMBR, ";
-                        case 102: //User-defined AgedTrialBalance for Payables Management
+                        case Constants.GpAgedTrialBalancePayables: //User-defined AgedTrialBalance for Payables Management
                             return "PM00200.VENDORID, ";
                         default:
                             return string.Empty;
                     }
 
-                case 258: //Project Accounting 
+                case Constants.ProjectAccountingDict: //Project Accounting 
                     switch (smartlist.Number)
                     {
                         case 1: //Employee
@@ -444,7 +444,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                             return string.Empty;
                     }
 
-                case 309: //Fixed Assets
+                case Constants.FixedAssetsDict: //Fixed Assets
                     switch (smartlist.Number)
                     {
                         case 1: //Asset Maintenance
@@ -457,7 +457,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                             return string.Empty;
                     }
 
-                case 414: //Human Resources
+                case Constants.HumanResourcesDict: //Human Resources
                     switch (smartlist.Number)
                     {
                         case 20: //Application
@@ -478,7 +478,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                             return string.Empty;
                     }
 
-                case 949: //Field Service
+                case Constants.FieldServiceDict: //Field Service
                     switch (smartlist.Number)
                     {
                         case 26005: //Call Maintenance
@@ -522,7 +522,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                             return string.Empty;
                     }
 
-                case 346: //Manufacturing work orders
+                case Constants.ManufacturingDict: //Manufacturing work orders
                     switch (smartlist.Number)
                     {
                         //Work Order SmartLists			
@@ -548,7 +548,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                             return string.Empty;
                     }
 
-                case 3180: //Analytical Accounting
+                case Constants.AnalyticalAccountingDict: //Analytical Accounting
                     switch (smartlist.Number)
                     {
                         case 1: //Transaction Dimension
@@ -613,9 +613,9 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
         {
             switch (smartlistNumber)
             {
-                case 101:
+                case Constants.GpAgedTrialBalanceReceivables:
                     return "CUSTNMBR";
-                case 102:
+                case Constants.GpAgedTrialBalancePayables:
                     return "VENDORID";
                 default:
                     return string.Empty;

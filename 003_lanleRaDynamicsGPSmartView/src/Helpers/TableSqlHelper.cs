@@ -1396,7 +1396,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
             // product 0 and PA01101 for 258.
             switch (smartlist.ProductId)
             {
-                case 0:
+                case Constants.DynamicsDict:
                     switch (smartlist.Number)
                     {
                         case 1://General Ledger Account
@@ -1465,7 +1465,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                     // List numbers without a case fall out of the inner switch and end with an
                     // empty string.
                     break;
-                case 258:
+                case Constants.ProjectAccountingDict:
                     switch (smartlist.Number)
                     {
                         case 1://PA_Project_Setup
@@ -1508,7 +1508,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                             return "PA23100";
                     }
                     break;
-                case 309:
+                case Constants.FixedAssetsDict:
                     switch (smartlist.Number)
                     {
                         case 1://FA_Asset_Master
@@ -1519,7 +1519,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                             return "FA01400";
 					}
 					break;
-                case 414:
+                case Constants.HumanResourcesDict:
                     switch (smartlist.Number)
                     {
                         case 20://HR_Candidate
@@ -1537,7 +1537,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                             break;
                     }
                     break;
-                case 949:
+                case Constants.FieldServiceDict:
                     switch (smartlist.Number)
                     {
                         case 26005://FS_Call
@@ -1574,7 +1574,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                             return "SVC30601";
                     }
                     break;
-                case 346:
+                case Constants.ManufacturingDict:
                     switch (smartlist.Number)
                     {
                         case 1://MA_Template_Item_Master
@@ -1597,7 +1597,7 @@ namespace lanleRa.Dynamics.GP.SmartView.Helpers
                             return "EXPV1003";
                     }
                     break;
-                case 3180:
+                case Constants.AnalyticalAccountingDict:
                     switch (smartlist.Number)
                     {
                         case 1://AA_Dimension
