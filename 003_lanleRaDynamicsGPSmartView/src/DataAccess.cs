@@ -288,7 +288,7 @@ namespace lanleRa.Dynamics.GP.SmartView
 		/// A column's Index is always its position in ColumnSettings. That keeps
 		/// ColumnSettings[index] valid until the list is cleared, as LoadFields does.
 		/// </summary>
-		public int AddColumnSetting(string columnName, string sqlScript, string format, string summaryMethod, short fieldType, short tableNumber, int fieldNumber, short productId, int columnNumber, short sortColumn, short sortOrder, string smartconnectName, bool defaultColumn)
+		public int AddColumnSetting(string columnName, string sqlScript, string format, string summaryMethod, short fieldType, short tableNumber, int fieldNumber, short productId, int columnNumber, short sortColumn, short sortOrder, string smartConnectName, bool defaultColumn)
 		{
 			var itemIndex = ColumnSettings.Count;
 			var columnSetting = new ColumnSettings
@@ -305,7 +305,7 @@ namespace lanleRa.Dynamics.GP.SmartView
 			        TableNumber = tableNumber,
 			        SummaryMethod = summaryMethod,
 			        ProductId = productId,
-			        SmartConnectColumnName = smartconnectName,
+			        SmartConnectColumnName = smartConnectName,
 			        Default = defaultColumn
 			    };
 			ColumnSettings.Add(columnSetting);
@@ -1543,7 +1543,7 @@ namespace lanleRa.Dynamics.GP.SmartView
 		/// string, which the Select methods read back with Convert.ToInt32. Selected fields are
 		/// hidden in the tree and added to _sortItems.
 		/// </summary>
-		private void LoadField(TreeList treeFieldList, string fieldName, string displayName, short fieldType, string currencyFormat, short tableNumber, int fieldNumber, bool columnSelected, int columnNumber, short sortColumn, short sortOrder, short footerSummaryMethod, short fieldProductId, short summaryMethod, string smartconnectName, bool defaultField)
+		private void LoadField(TreeList treeFieldList, string fieldName, string displayName, short fieldType, string currencyFormat, short tableNumber, int fieldNumber, bool columnSelected, int columnNumber, short sortColumn, short sortOrder, short footerSummaryMethod, short fieldProductId, short summaryMethod, string smartConnectName, bool defaultField)
 		{
 			try
 			{
@@ -1552,7 +1552,7 @@ namespace lanleRa.Dynamics.GP.SmartView
 				{
 					trimmedName = trimmedName.Substring(0, (trimmedName.Length - 1));
 				}
-				var index = AddColumnSetting(trimmedName, fieldName, currencyFormat, SqlHelper.GetSummaryMethodSql(summaryMethod), fieldType, tableNumber, fieldNumber, fieldProductId, columnNumber, 0, 0, smartconnectName, defaultField);
+				var index = AddColumnSetting(trimmedName, fieldName, currencyFormat, SqlHelper.GetSummaryMethodSql(summaryMethod), fieldType, tableNumber, fieldNumber, fieldProductId, columnNumber, 0, 0, smartConnectName, defaultField);
 
 				var fieldTypeDescription = FieldHelper.GetFieldTypeDescription(fieldType);
 				var node = treeFieldList.AppendNode(new object[] { trimmedName, fieldTypeDescription }, null);
@@ -1797,7 +1797,7 @@ namespace lanleRa.Dynamics.GP.SmartView
 					bool displayBlankDates;
 
 					Microsoft.Dexterity.Applications.SmartView.Procedures.GetSmartListBuilderFieldDetails.Invoke(fieldIndex, smartlistId, out tableNumber, out fieldNumber, out fieldType, out decimals, out calculation, out physicalName, out usePercentSymbol, out useCurrencySymbol, out useThousands, out stringFormat, out mask, out displayAsAccount, out displayAsNote, out negativeValues, out negativeTable, out negativeField, out displayName, out fieldSelected, out summaryMethod, out calculationMethod, out displayBlankDates);
-					var smartconnectName = string.Empty;
+					var smartConnectName = string.Empty;
 
 					// The stored decimal setting is one higher than the places used, so it is
 					// reduced by one before use.
@@ -1815,7 +1815,7 @@ namespace lanleRa.Dynamics.GP.SmartView
 
 					const short productId = 3830;
 
-					LoadField(treeFieldList, sqlScript, displayName, fieldType, numberFormat, tableNumber, fieldNumber, columnSelected, columnNumber, sortColumn, sortOrder, footerSummaryMethod, productId, summaryMethod, smartconnectName, fieldSelected);
+					LoadField(treeFieldList, sqlScript, displayName, fieldType, numberFormat, tableNumber, fieldNumber, columnSelected, columnNumber, sortColumn, sortOrder, footerSummaryMethod, productId, summaryMethod, smartConnectName, fieldSelected);
 				}
 			}
 			catch (Exception ex)
@@ -1899,8 +1899,8 @@ namespace lanleRa.Dynamics.GP.SmartView
 					IsColumnSelected(favoriteNumber, tableNumber, fieldNumber, true, out columnNumber, out sortColumn, out sortOrder, out footerSummaryMethod, out groupSummaryMethod);
 
 					const short productId = 3107;
-					var smartconnectName = displayName.Replace(" ", "");
-					LoadField(treeFieldList, sqlScript, displayName, extenderFieldType, numberFormat, tableNumber, fieldNumber, true, columnNumber, sortColumn, sortOrder, footerSummaryMethod, productId, 0, smartconnectName, true);
+					var smartConnectName = displayName.Replace(" ", "");
+					LoadField(treeFieldList, sqlScript, displayName, extenderFieldType, numberFormat, tableNumber, fieldNumber, true, columnNumber, sortColumn, sortOrder, footerSummaryMethod, productId, 0, smartConnectName, true);
 				}
 			}
 			catch (Exception ex)
@@ -1955,8 +1955,8 @@ namespace lanleRa.Dynamics.GP.SmartView
 					var columnSelected = IsColumnSelected(favoriteNumber, tableNumber, fieldNumber, false, out columnNumber, out sortColumn, out sortOrder, out footerSummaryMethod, out groupSummaryMethod);
 
 					const short productId = 3107;
-					var smartconnectName = displayName.Replace(" ", "");
-					LoadField(treeFieldList, sqlScript, displayName, extenderFieldType, numberFormat, tableNumber, fieldNumber, columnSelected, columnNumber, sortColumn, sortOrder, footerSummaryMethod, productId, 0, smartconnectName, false);
+					var smartConnectName = displayName.Replace(" ", "");
+					LoadField(treeFieldList, sqlScript, displayName, extenderFieldType, numberFormat, tableNumber, fieldNumber, columnSelected, columnNumber, sortColumn, sortOrder, footerSummaryMethod, productId, 0, smartConnectName, false);
 				}
 			}
 		}

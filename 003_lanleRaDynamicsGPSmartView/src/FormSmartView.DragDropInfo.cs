@@ -9,7 +9,7 @@ namespace lanleRa.Dynamics.GP.SmartView
 
         public class DragDropInfo
         {
-            #region Instatiation
+            #region Instantiation
 
             public DragDropInfo(List<int> fields)
             {

@@ -289,7 +289,7 @@ namespace lanleRa.Dynamics.GP.SmartView
                 {
                     // Every summary on the column is stored, each with its own type and display
                     // format.
-                    int summaryCount = (int)(gridView1.Columns[fieldName].Summary).Count;
+                    int summaryCount = gridView1.Columns[fieldName].Summary.Count;
                     if (summaryCount > 0)
                     {
                         for (ix = 0; ix < summaryCount; ix++)
@@ -365,7 +365,7 @@ namespace lanleRa.Dynamics.GP.SmartView
             {
                 foreach (DevExpress.XtraGrid.Columns.GridColumn column in gridView1.Columns)
                 {
-                    int summaryCount = (int) (column.Summary).Count;
+                    int summaryCount = column.Summary.Count;
                     // Only columns whose summaries are not yet in the stored list are copied in,
                     // so existing entries are not duplicated.
                     if (summaryCount > 0 && DataObject.IsSummaryMissing(column.FieldName))

@@ -678,13 +678,13 @@ namespace lanleRa.Dynamics.GP.SmartView
                 var sqlScript = DataObject.GetSqlScript(_tableSql, smartListId, 0, string.Empty, out hasLists);
                 if (hasLists)
                 {
-                    var displaySQLForm = new Dialogs.DisplaySqlDialog();
+                    var displaySqlDialog = new Dialogs.DisplaySqlDialog();
                     
-                    displaySQLForm.Activate();
-                    displaySQLForm.Show();
+                    displaySqlDialog.Activate();
+                    displaySqlDialog.Show();
                     // The text is set after Show, so the dialog already exists on screen when its
                     // text box is filled.
-                    displaySQLForm.textBox1.Text = sqlScript;
+                    displaySqlDialog.textBox1.Text = sqlScript;
                 }
                 else
                 {
