@@ -373,20 +373,20 @@ namespace lanleRa.Dynamics.GP.SmartView
             {
                 // 0 means the column is not a detail field. If several nodes share the name, the
                 // last match wins.
-                int detailColumn = 0;
+                int detailFieldId = 0;
                 foreach (DevExpress.XtraTreeList.Nodes.TreeListNode node in
                     DetailFieldList.Nodes)
                 {
                     if (node.GetDisplayText(0) == column.FieldName)
                     {
                         // The node Tag holds the detail field id.
-                        detailColumn = Convert.ToInt32(node.Tag);
+                        detailFieldId = Convert.ToInt32(node.Tag);
                     }
                 }
-                if (detailColumn != 0)
+                if (detailFieldId != 0)
                 {
-                    HideColumn(detailColumn, false, true);
-                    DataObject.RemoveSortItem(detailColumn, true);
+                    HideColumn(detailFieldId, false, true);
+                    DataObject.RemoveSortItem(detailFieldId, true);
                 }
             }
         }

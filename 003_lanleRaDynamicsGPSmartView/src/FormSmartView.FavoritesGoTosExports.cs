@@ -435,9 +435,9 @@ namespace lanleRa.Dynamics.GP.SmartView
                     columnNames.Add(gridView1.Columns[i].FieldName);
                 }
 
-                foreach (var row in gridView1.GetSelectedRows())
+                foreach (var rowHandle in gridView1.GetSelectedRows())
                 {
-                    var dataRow = gridView1.GetDataRow(row);
+                    var dataRow = gridView1.GetDataRow(rowHandle);
 
                     var key = new List<string>();
                     for (var i = 0; i < NumberOfKeys; i++)
