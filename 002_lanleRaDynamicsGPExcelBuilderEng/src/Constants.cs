@@ -23,36 +23,36 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder.Engine
         /// Relationship types written into the package's .rels parts. They must match the
         /// SpreadsheetML schema URIs exactly, or the parts they point to are not recognised.
         /// </summary>
-        public const string RelofficeDocument = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument";
-        public const string Relworksheet = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/worksheet";
-        public const string Relconnections = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/connections";
-        public const string Relcalcchain = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/calcChain";
-        public const string Reltable = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/table";
-        public const string RelqueryTable = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/queryTable";
-        public const string RelpivotCacheDefinition = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotCacheDefinition";
-        public const string RelpivotCacheRecords = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotCacheRecords";
-        public const string RelpivotTable = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotTable";
-        public const string RelsharedStrings = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/sharedStrings";
+        public const string RelOfficeDocument = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument";
+        public const string RelWorksheet = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/worksheet";
+        public const string RelConnections = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/connections";
+        public const string RelCalcChain = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/calcChain";
+        public const string RelTable = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/table";
+        public const string RelQueryTable = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/queryTable";
+        public const string RelPivotCacheDefinition = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotCacheDefinition";
+        public const string RelPivotCacheRecords = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotCacheRecords";
+        public const string RelPivotTable = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotTable";
+        public const string RelSharedStrings = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/sharedStrings";
 
 
         /// <summary>
         /// Content type of the placeholder part that is created first and deleted before the
         /// package closes.
         /// </summary>
-        public const string Contenttypeappxml = "application/xml";
+        public const string ContentTypeAppXml = "application/xml";
 
         /// <summary>
         /// Content type recorded for each part. Each one must pair with the kind of part it labels.
         /// </summary>
-        public const string Contenttypesheetmain = "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet.main+xml";
-        public const string Contenttypeworksheet = "application/vnd.openxmlformats-officedocument.spreadsheetml.worksheet+xml";
-        public const string Contenttypeconnections = "application/vnd.openxmlformats-officedocument.spreadsheetml.connections+xml";
-        public const string Contenttypecalcchain = "application/vnd.openxmlformats-officedocument.spreadsheetml.calcChain+xml";
-        public const string Contenttypetable = "application/vnd.openxmlformats-officedocument.spreadsheetml.table+xml";
-        public const string ContenttypequeryTable = "application/vnd.openxmlformats-officedocument.spreadsheetml.queryTable+xml";
-        public const string ContenttypesharedStrings = "application/vnd.openxmlformats-officedocument.spreadsheetml.sharedStrings+xml";
-        public const string ContenttypepivotTable = "application/vnd.openxmlformats-officedocument.spreadsheetml.pivotTable+xml";
-        public const string Contenttypepivotcachedefinition = "application/vnd.openxmlformats-officedocument.spreadsheetml.pivotCacheDefinition+xml";
-        public const string Contenttypepivotcacherecords = "application/vnd.openxmlformats-officedocument.spreadsheetml.pivotCacheRecords+xml";
+        public const string ContentTypeSheetMain = "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet.main+xml";
+        public const string ContentTypeWorksheet = "application/vnd.openxmlformats-officedocument.spreadsheetml.worksheet+xml";
+        public const string ContentTypeConnections = "application/vnd.openxmlformats-officedocument.spreadsheetml.connections+xml";
+        public const string ContentTypeCalcChain = "application/vnd.openxmlformats-officedocument.spreadsheetml.calcChain+xml";
+        public const string ContentTypeTable = "application/vnd.openxmlformats-officedocument.spreadsheetml.table+xml";
+        public const string ContentTypeQueryTable = "application/vnd.openxmlformats-officedocument.spreadsheetml.queryTable+xml";
+        public const string ContentTypeSharedStrings = "application/vnd.openxmlformats-officedocument.spreadsheetml.sharedStrings+xml";
+        public const string ContentTypePivotTable = "application/vnd.openxmlformats-officedocument.spreadsheetml.pivotTable+xml";
+        public const string ContentTypePivotCacheDefinition = "application/vnd.openxmlformats-officedocument.spreadsheetml.pivotCacheDefinition+xml";
+        public const string ContentTypePivotCacheRecords = "application/vnd.openxmlformats-officedocument.spreadsheetml.pivotCacheRecords+xml";
     }
 }

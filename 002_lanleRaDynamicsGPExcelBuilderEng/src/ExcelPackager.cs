@@ -32,16 +32,16 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder.Engine
             Package myPackage = CreatePackageWithName(fileToCreate);
 
             //First add a default part
-            WriteDefaultExcelDocumentPart(myPackage, "/default.xml", Constants.Contenttypeappxml);
+            WriteDefaultExcelDocumentPart(myPackage, "/default.xml", Constants.ContentTypeAppXml);
 
             // A null XmlResolver stops the parser from fetching external DTDs or entities while
             // loading a part.
             XmlDocument xmLtowrite = new XmlDocument {XmlResolver = null, InnerXml = workbookxmlstring};
-            WriteExcelDocumentPart(myPackage, "/xl/workbook.xml", Constants.Contenttypesheetmain, xmLtowrite);
+            WriteExcelDocumentPart(myPackage, "/xl/workbook.xml", Constants.ContentTypeSheetMain, xmLtowrite);
 
             // This package-level relationship is what marks workbook.xml as the main document. Its
             // rId1 is separate from the workbook's own relationship ids.
-            CreatePackageRelationship(myPackage, "/xl/workbook.xml", "xl/workbook.xml", Constants.RelofficeDocument, "rId1");
+            CreatePackageRelationship(myPackage, "/xl/workbook.xml", "xl/workbook.xml", Constants.RelOfficeDocument, "rId1");
 
             DirectoryInfo di = new DirectoryInfo(folderToZip + @"\xl\worksheets\");
             FileInfo[] fiArr = di.GetFiles("*.xml", SearchOption.TopDirectoryOnly);
@@ -62,9 +62,9 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder.Engine
                 sr.Close();
 
                 XmlDocument xmLtowrite2 = new XmlDocument {XmlResolver = null, InnerXml = xmlstring};
-                WriteExcelDocumentPart(myPackage, "/xl/worksheets/" + fri.Name, Constants.Contenttypeworksheet,
+                WriteExcelDocumentPart(myPackage, "/xl/worksheets/" + fri.Name, Constants.ContentTypeWorksheet,
                     xmLtowrite2);
-                CreatePackagePartRelationship(myPackage, "/xl/workbook.xml", "worksheets/" + fri.Name, Constants.Relworksheet,
+                CreatePackagePartRelationship(myPackage, "/xl/workbook.xml", "worksheets/" + fri.Name, Constants.RelWorksheet,
                     "rId" + ridCounter);
 
                 ridCounter++;
@@ -85,9 +85,9 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder.Engine
                     sr.Close();
 
                     XmlDocument xmLtowrite2 = new XmlDocument {XmlResolver = null, InnerXml = xmlstring};
-                    WriteExcelDocumentPart(myPackage, "/xl/tables/" + fri.Name, Constants.Contenttypetable, xmLtowrite2);
+                    WriteExcelDocumentPart(myPackage, "/xl/tables/" + fri.Name, Constants.ContentTypeTable, xmLtowrite2);
                     CreatePackagePartRelationship(myPackage, "/xl/worksheets/" + fri.Name.Replace("table", "sheet"),
-                        @"../tables/" + fri.Name, Constants.Reltable, "rId1");
+                        @"../tables/" + fri.Name, Constants.RelTable, "rId1");
                 }
             }
 
@@ -105,10 +105,10 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder.Engine
                     sr.Close();
 
                     XmlDocument xmLtowrite2 = new XmlDocument {XmlResolver = null, InnerXml = xmlstring};
-                    WriteExcelDocumentPart(myPackage, "/xl/queryTables/" + fri.Name, Constants.ContenttypequeryTable,
+                    WriteExcelDocumentPart(myPackage, "/xl/queryTables/" + fri.Name, Constants.ContentTypeQueryTable,
                         xmLtowrite2);
                     CreatePackagePartRelationship(myPackage, "/xl/tables/" + fri.Name.Replace("queryTable", "table"),
-                        @"../queryTables/" + fri.Name, Constants.RelqueryTable, "rId1");
+                        @"../queryTables/" + fri.Name, Constants.RelQueryTable, "rId1");
                 }
             }
 
@@ -126,9 +126,9 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder.Engine
                     sr.Close();
 
                     XmlDocument xmLtowrite2 = new XmlDocument {XmlResolver = null, InnerXml = xmlstring};
-                    WriteExcelDocumentPart(myPackage, "/xl/pivotTables/" + fri.Name, Constants.ContenttypepivotTable, xmLtowrite2);
+                    WriteExcelDocumentPart(myPackage, "/xl/pivotTables/" + fri.Name, Constants.ContentTypePivotTable, xmLtowrite2);
                     CreatePackagePartRelationship(myPackage, "/xl/worksheets/" + fri.Name.Replace("pivotTable", "sheet"),
-                        @"../pivotTables/" + fri.Name, Constants.RelpivotTable, "rId1");
+                        @"../pivotTables/" + fri.Name, Constants.RelPivotTable, "rId1");
                 }
             }
 
@@ -147,11 +147,11 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder.Engine
                     sr.Close();
 
                     XmlDocument xmLtowrite2 = new XmlDocument {XmlResolver = null, InnerXml = xmlstring};
-                    WriteExcelDocumentPart(myPackage, "/xl/pivotCache/" + fri.Name, Constants.Contenttypepivotcachedefinition,
+                    WriteExcelDocumentPart(myPackage, "/xl/pivotCache/" + fri.Name, Constants.ContentTypePivotCacheDefinition,
                         xmLtowrite2);
                     CreatePackagePartRelationship(myPackage, "/xl/pivotTables/" + fri.Name.Replace("pivotCacheDefinition", "pivotTable"),
-                        @"../pivotCache/" + fri.Name, Constants.RelpivotCacheDefinition, "rId1");
-                    CreatePackagePartRelationship(myPackage, "/xl/workbook.xml", "pivotCache/" + fri.Name, Constants.RelpivotCacheDefinition,
+                        @"../pivotCache/" + fri.Name, Constants.RelPivotCacheDefinition, "rId1");
+                    CreatePackagePartRelationship(myPackage, "/xl/workbook.xml", "pivotCache/" + fri.Name, Constants.RelPivotCacheDefinition,
                         "rId" + ridCounter);
 
                     ridCounter++;
@@ -165,8 +165,8 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder.Engine
             sr.Close();
 
             XmlDocument xmLtowrite3 = new XmlDocument {XmlResolver = null, InnerXml = sharedstringsxmlstring};
-            WriteExcelDocumentPart(myPackage, "/xl/sharedStrings.xml", Constants.ContenttypesharedStrings, xmLtowrite3);
-            CreatePackagePartRelationship(myPackage, "/xl/workbook.xml", "sharedStrings.xml", Constants.RelsharedStrings,
+            WriteExcelDocumentPart(myPackage, "/xl/sharedStrings.xml", Constants.ContentTypeSharedStrings, xmLtowrite3);
+            CreatePackagePartRelationship(myPackage, "/xl/workbook.xml", "sharedStrings.xml", Constants.RelSharedStrings,
                 "rId" + ridCounter);
 
             ridCounter++;
@@ -180,8 +180,8 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder.Engine
                 sr.Close();
 
                 XmlDocument xmLtowrite4 = new XmlDocument {XmlResolver = null, InnerXml = calcxmlstring};
-                WriteExcelDocumentPart(myPackage, "/xl/calcChain.xml", Constants.Contenttypecalcchain, xmLtowrite4);
-                CreatePackagePartRelationship(myPackage, "/xl/workbook.xml", "calcChain.xml", Constants.Relcalcchain,
+                WriteExcelDocumentPart(myPackage, "/xl/calcChain.xml", Constants.ContentTypeCalcChain, xmLtowrite4);
+                CreatePackagePartRelationship(myPackage, "/xl/workbook.xml", "calcChain.xml", Constants.RelCalcChain,
                     "rId" + ridCounter);
 
                 ridCounter++;
@@ -194,8 +194,8 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder.Engine
             sr.Close();
 
             XmlDocument xmLtowrite5 = new XmlDocument {XmlResolver = null, InnerXml = connectionsxmlstring};
-            WriteExcelDocumentPart(myPackage, "/xl/connections.xml", Constants.Contenttypeconnections, xmLtowrite5);
-            CreatePackagePartRelationship(myPackage, "/xl/workbook.xml", "connections.xml", Constants.Relconnections,
+            WriteExcelDocumentPart(myPackage, "/xl/connections.xml", Constants.ContentTypeConnections, xmLtowrite5);
+            CreatePackagePartRelationship(myPackage, "/xl/workbook.xml", "connections.xml", Constants.RelConnections,
                 "rId" + ridCounter);
 
             // Records come after their definitions because a relationship's source part must
@@ -213,10 +213,10 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder.Engine
                     sr.Close();
 
                     XmlDocument xmLtowrite7 = new XmlDocument {XmlResolver = null, InnerXml = xmlstring};
-                    WriteExcelDocumentPart(myPackage, "/xl/pivotCache/" + fri.Name, Constants.Contenttypepivotcacherecords,
+                    WriteExcelDocumentPart(myPackage, "/xl/pivotCache/" + fri.Name, Constants.ContentTypePivotCacheRecords,
                         xmLtowrite7);
                     CreatePackagePartRelationship(myPackage, "/xl/pivotCache/" + fri.Name.Replace("pivotCacheRecords", "pivotCacheDefinition"),
-                        fri.Name, Constants.RelpivotCacheRecords, "rId1");
+                        fri.Name, Constants.RelPivotCacheRecords, "rId1");
                 }
             }
 

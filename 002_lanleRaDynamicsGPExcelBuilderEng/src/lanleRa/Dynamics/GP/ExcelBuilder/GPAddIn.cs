@@ -118,34 +118,34 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder
 		/*
 		 * Relationships
 		 */
-		private const string relofficeDocument = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument";
-		private const string relstyles = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/styles";
-		private const string relworksheet = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/worksheet";
-		private const string relconnections = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/connections";
-		private const string relcalcchain = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/calcChain";
-		private const string reltable = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/table";
-		private const string relqueryTable = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/queryTable";
-		private const string relpivotCacheDefinition = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotCacheDefinition";
-		private const string relpivotCacheRecords = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotCacheRecords";
-		private const string relpivotTable = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotTable";
-		private const string relsharedStrings = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/sharedStrings";
-		private const string relstyle = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/styles";
+		private const string relOfficeDocument = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument";
+		private const string relStyles = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/styles";
+		private const string relWorksheet = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/worksheet";
+		private const string relConnections = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/connections";
+		private const string relCalcChain = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/calcChain";
+		private const string relTable = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/table";
+		private const string relQueryTable = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/queryTable";
+		private const string relPivotCacheDefinition = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotCacheDefinition";
+		private const string relPivotCacheRecords = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotCacheRecords";
+		private const string relPivotTable = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotTable";
+		private const string relSharedStrings = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/sharedStrings";
+		private const string relStyle = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/styles";
 
 		/*
 		 * Content Types
 		 */
-		private const string contenttypeappxml = "application/xml";
-		private const string contenttypesheetmain = "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet.main+xml";
-		private const string contenttypestyles = "application/vnd.openxmlformats-officedocument.spreadsheetml.styles+xml";
-		private const string contenttypeworksheet = "application/vnd.openxmlformats-officedocument.spreadsheetml.worksheet+xml";
-		private const string contenttypeconnections = "application/vnd.openxmlformats-officedocument.spreadsheetml.connections+xml";
-		private const string contenttypecalcchain = "application/vnd.openxmlformats-officedocument.spreadsheetml.calcChain+xml";
-		private const string contenttypetable = "application/vnd.openxmlformats-officedocument.spreadsheetml.table+xml";
-		private const string contenttypequeryTable = "application/vnd.openxmlformats-officedocument.spreadsheetml.queryTable+xml";
-		private const string contenttypesharedStrings = "application/vnd.openxmlformats-officedocument.spreadsheetml.sharedStrings+xml";
-		private const string contenttypepivotTable = "application/vnd.openxmlformats-officedocument.spreadsheetml.pivotTable+xml";
-		private const string contenttypepivotcachedefinition = "application/vnd.openxmlformats-officedocument.spreadsheetml.pivotCacheDefinition+xml";
-		private const string contenttypepivotcacherecords = "application/vnd.openxmlformats-officedocument.spreadsheetml.pivotCacheRecords+xml";
+		private const string contentTypeAppXml = "application/xml";
+		private const string contentTypeSheetMain = "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet.main+xml";
+		private const string contentTypeStyles = "application/vnd.openxmlformats-officedocument.spreadsheetml.styles+xml";
+		private const string contentTypeWorksheet = "application/vnd.openxmlformats-officedocument.spreadsheetml.worksheet+xml";
+		private const string contentTypeConnections = "application/vnd.openxmlformats-officedocument.spreadsheetml.connections+xml";
+		private const string contentTypeCalcChain = "application/vnd.openxmlformats-officedocument.spreadsheetml.calcChain+xml";
+		private const string contentTypeTable = "application/vnd.openxmlformats-officedocument.spreadsheetml.table+xml";
+		private const string contentTypeQueryTable = "application/vnd.openxmlformats-officedocument.spreadsheetml.queryTable+xml";
+		private const string contentTypeSharedStrings = "application/vnd.openxmlformats-officedocument.spreadsheetml.sharedStrings+xml";
+		private const string contentTypePivotTable = "application/vnd.openxmlformats-officedocument.spreadsheetml.pivotTable+xml";
+		private const string contentTypePivotCacheDefinition = "application/vnd.openxmlformats-officedocument.spreadsheetml.pivotCacheDefinition+xml";
+		private const string contentTypePivotCacheRecords = "application/vnd.openxmlformats-officedocument.spreadsheetml.pivotCacheRecords+xml";
 
 		/*
 		 * Variables
@@ -536,14 +536,14 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder
 			Package myPackage = CreatePackageWithName(fileToCreate);
 			// A placeholder part is created as soon as the package is opened and is deleted again
 			// before closing, so it never appears in the saved workbook.
-			WriteDefaultExcelDocumentPart(myPackage, "/default.xml", contenttypeappxml);
+			WriteDefaultExcelDocumentPart(myPackage, "/default.xml", contentTypeAppXml);
 
 			XmlDocument sheetXMLSortOnlyDoc = new XmlDocument();
 			sheetXMLSortOnlyDoc.InnerXml = sheetXMLSortData;
-			WriteExcelDocumentPart(myPackage, "/xl/workbook.xml", contenttypesheetmain, sheetXMLSortOnlyDoc);
+			WriteExcelDocumentPart(myPackage, "/xl/workbook.xml", contentTypeSheetMain, sheetXMLSortOnlyDoc);
 			// The package-level relationship to the workbook uses rId1. It lives in the package's
 			// own relationship part, so it cannot clash with the workbook's rId numbers below.
-			CreatePackageRelationship(myPackage, "/xl/workbook.xml", "xl/workbook.xml", relofficeDocument, "rId1");
+			CreatePackageRelationship(myPackage, "/xl/workbook.xml", "xl/workbook.xml", relOfficeDocument, "rId1");
 
 			DirectoryInfo sheetFolder = new DirectoryInfo(folderToZip + @"\xl\worksheets\");
 			// GetFiles returns no set order, so the files are sorted by number (sheet2.xml before
@@ -563,8 +563,8 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder
 
 				XmlDocument sheetXMLDataDoc = new XmlDocument();
 				sheetXMLDataDoc.InnerXml = sheetXMLData;
-				WriteExcelDocumentPart(myPackage, "/xl/worksheets/" + wFile.Name, contenttypeworksheet, sheetXMLDataDoc);
-				CreatePackagePartRelationship(myPackage, "/xl/workbook.xml", "worksheets/" + wFile.Name, relworksheet, "rId" + counter.ToString());
+				WriteExcelDocumentPart(myPackage, "/xl/worksheets/" + wFile.Name, contentTypeWorksheet, sheetXMLDataDoc);
+				CreatePackagePartRelationship(myPackage, "/xl/workbook.xml", "worksheets/" + wFile.Name, relWorksheet, "rId" + counter.ToString());
 				counter++;
 			}
 
@@ -585,11 +585,11 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder
 					XmlDocument sheetXMLDataDoc = new XmlDocument();
 					sheetXMLDataDoc.InnerXml = sheetXMLData;
 
-					WriteExcelDocumentPart(myPackage, "/xl/tables/" + wFile.Name, contenttypetable, sheetXMLDataDoc);
+					WriteExcelDocumentPart(myPackage, "/xl/tables/" + wFile.Name, contentTypeTable, sheetXMLDataDoc);
 					// The owning sheet is found from the file name, for example table1.xml becomes
 					// sheet1.xml. Each sheet therefore takes at most one table, and that table is
 					// always rId1 on the sheet.
-					CreatePackagePartRelationship(myPackage, "/xl/worksheets/" + wFile.Name.Replace("table", "sheet"), "../tables/" + wFile.Name, reltable, "rId1");
+					CreatePackagePartRelationship(myPackage, "/xl/worksheets/" + wFile.Name.Replace("table", "sheet"), "../tables/" + wFile.Name, relTable, "rId1");
 				}
 			}
 
@@ -606,10 +606,10 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder
 					XmlDocument sheetXMLDataDoc = new XmlDocument();
 					sheetXMLDataDoc.InnerXml = sheetXMLData;
 
-					WriteExcelDocumentPart(myPackage, "/xl/queryTables/" + wFile.Name, contenttypequeryTable, sheetXMLDataDoc);
+					WriteExcelDocumentPart(myPackage, "/xl/queryTables/" + wFile.Name, contentTypeQueryTable, sheetXMLDataDoc);
 					// Query tables must come after tables: queryTable2.xml attaches to the already
 					// written table2.xml.
-					CreatePackagePartRelationship(myPackage, "/xl/tables/" + wFile.Name.Replace("queryTable", "table"), "../queryTables/" + wFile.Name, relqueryTable, "rId1");
+					CreatePackagePartRelationship(myPackage, "/xl/tables/" + wFile.Name.Replace("queryTable", "table"), "../queryTables/" + wFile.Name, relQueryTable, "rId1");
 				}
 			}
 
@@ -627,10 +627,10 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder
 					XmlDocument sheetXMLDataDoc = new XmlDocument();
 					sheetXMLDataDoc.InnerXml = sheetXMLData;
 
-					WriteExcelDocumentPart(myPackage, "/xl/pivotTables/" + wFile.Name, contenttypepivotTable, sheetXMLDataDoc);
+					WriteExcelDocumentPart(myPackage, "/xl/pivotTables/" + wFile.Name, contentTypePivotTable, sheetXMLDataDoc);
 					// For example, pivotTable1.xml attaches to sheet1.xml as its rId1. The sheet
 					// part must already exist.
-					CreatePackagePartRelationship(myPackage, "/xl/worksheets/" + wFile.Name.Replace("pivotTable", "sheet"), "../pivotTables/" + wFile.Name, relpivotTable, "rId1");
+					CreatePackagePartRelationship(myPackage, "/xl/worksheets/" + wFile.Name.Replace("pivotTable", "sheet"), "../pivotTables/" + wFile.Name, relPivotTable, "rId1");
 				}
 			}
 
@@ -650,12 +650,12 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder
 					XmlDocument sheetXMLDataDoc = new XmlDocument();
 					sheetXMLDataDoc.InnerXml = sheetXMLData;
 
-					WriteExcelDocumentPart(myPackage, "/xl/pivotCache/" + wFile.Name, contenttypepivotcachedefinition, sheetXMLDataDoc);
+					WriteExcelDocumentPart(myPackage, "/xl/pivotCache/" + wFile.Name, contentTypePivotCacheDefinition, sheetXMLDataDoc);
 					// The definition is linked twice: from its pivot table
 					// (pivotCacheDefinition1.xml goes to pivotTable1.xml) and from the workbook
 					// under the next shared counter id.
-					CreatePackagePartRelationship(myPackage, "/xl/pivotTables/" + wFile.Name.Replace("pivotCacheDefinition", "pivotTable"), "../pivotCache/" + wFile.Name, relpivotCacheDefinition, "rId1");
-					CreatePackagePartRelationship(myPackage, "/xl/workbook.xml", "pivotCache/" + wFile.Name, relpivotCacheDefinition, "rId" + counter.ToString());
+					CreatePackagePartRelationship(myPackage, "/xl/pivotTables/" + wFile.Name.Replace("pivotCacheDefinition", "pivotTable"), "../pivotCache/" + wFile.Name, relPivotCacheDefinition, "rId1");
+					CreatePackagePartRelationship(myPackage, "/xl/workbook.xml", "pivotCache/" + wFile.Name, relPivotCacheDefinition, "rId" + counter.ToString());
 					counter++;
 				}
 			}
@@ -667,8 +667,8 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder
 
 			XmlDocument sheetXMLDataDocString = new XmlDocument();
 			sheetXMLDataDocString.InnerXml = sheetXMLDataString;
-			WriteExcelDocumentPart(myPackage, "/xl/sharedStrings.xml", contenttypesharedStrings, sheetXMLDataDocString);
-			CreatePackagePartRelationship(myPackage, "/xl/workbook.xml", "sharedStrings.xml", relsharedStrings, "rId" + counter.ToString());
+			WriteExcelDocumentPart(myPackage, "/xl/sharedStrings.xml", contentTypeSharedStrings, sheetXMLDataDocString);
+			CreatePackagePartRelationship(myPackage, "/xl/workbook.xml", "sharedStrings.xml", relSharedStrings, "rId" + counter.ToString());
 			counter++;
 
 			//Calc chain
@@ -680,8 +680,8 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder
 
 				XmlDocument sheetXMLDataDocCalc = new XmlDocument();
 				sheetXMLDataDocCalc.InnerXml = sheetXMLDataCalc;
-				WriteExcelDocumentPart(myPackage, "/xl/calcChain.xml", contenttypecalcchain, sheetXMLDataDocCalc);
-				CreatePackagePartRelationship(myPackage, "/xl/workbook.xml", "calcChain.xml", relcalcchain, "rId" + counter.ToString());
+				WriteExcelDocumentPart(myPackage, "/xl/calcChain.xml", contentTypeCalcChain, sheetXMLDataDocCalc);
+				CreatePackagePartRelationship(myPackage, "/xl/workbook.xml", "calcChain.xml", relCalcChain, "rId" + counter.ToString());
 				counter++;
 			}
 
@@ -692,8 +692,8 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder
 
 			XmlDocument sheetXMLDataDocConnections = new XmlDocument();
 			sheetXMLDataDocConnections.InnerXml = sheetXMLDataConnections;
-			WriteExcelDocumentPart(myPackage, "/xl/connections.xml", contenttypeconnections, sheetXMLDataDocConnections);
-			CreatePackagePartRelationship(myPackage, "/xl/workbook.xml", "connections.xml", relconnections, "rId" + counter.ToString());
+			WriteExcelDocumentPart(myPackage, "/xl/connections.xml", contentTypeConnections, sheetXMLDataDocConnections);
+			CreatePackagePartRelationship(myPackage, "/xl/workbook.xml", "connections.xml", relConnections, "rId" + counter.ToString());
 
 			if (_windowPublish.ExcelReportType.Value == 2)
 			{
@@ -708,11 +708,11 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder
 					XmlDocument sheetXMLDataDoc = new XmlDocument();
 					sheetXMLDataDoc.InnerXml = sheetXMLData;
 
-					WriteExcelDocumentPart(myPackage, "/xl/pivotCache/" + wFile.Name, contenttypepivotcacherecords, sheetXMLDataDoc);
+					WriteExcelDocumentPart(myPackage, "/xl/pivotCache/" + wFile.Name, contentTypePivotCacheRecords, sheetXMLDataDoc);
 					// The target has no folder because the records file sits in the same
 					// pivotCache folder as its definition. For example, pivotCacheRecords1.xml is
 					// linked from pivotCacheDefinition1.xml.
-					CreatePackagePartRelationship(myPackage, "/xl/pivotCache/" + wFile.Name.Replace("pivotCacheRecords", "pivotCacheDefinition"), wFile.Name, relpivotCacheRecords, "rId1");
+					CreatePackagePartRelationship(myPackage, "/xl/pivotCache/" + wFile.Name.Replace("pivotCacheRecords", "pivotCacheDefinition"), wFile.Name, relPivotCacheRecords, "rId1");
 				}
 			}
 
