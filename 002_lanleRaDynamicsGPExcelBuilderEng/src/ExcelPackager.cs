@@ -23,31 +23,31 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder.Engine
             // Needs xl\workbook.xml, xl\sharedStrings.xml, xl\connections.xml and an xl\worksheets
             // folder; a missing one throws. Every source part is read as code page 1252 text and
             // reparsed before it is written.
-            StreamReader sr = new StreamReader(folderToZip + @"\xl\workbook.xml", Encoding.GetEncoding(1252));
+            StreamReader reader = new StreamReader(folderToZip + @"\xl\workbook.xml", Encoding.GetEncoding(1252));
 
-            string workbookxmlstring = sr.ReadToEnd();
-            sr.Close();
+            string workbookXml = reader.ReadToEnd();
+            reader.Close();
 
             // Create the package
-            Package myPackage = CreatePackageWithName(fileToCreate);
+            Package package = CreatePackageWithName(fileToCreate);
 
             //First add a default part
-            WriteDefaultExcelDocumentPart(myPackage, "/default.xml", Constants.ContentTypeAppXml);
+            WriteDefaultExcelDocumentPart(package, "/default.xml", Constants.ContentTypeAppXml);
 
             // A null XmlResolver stops the parser from fetching external DTDs or entities while
             // loading a part.
-            XmlDocument xmLtowrite = new XmlDocument {XmlResolver = null, InnerXml = workbookxmlstring};
-            WriteExcelDocumentPart(myPackage, "/xl/workbook.xml", Constants.ContentTypeSheetMain, xmLtowrite);
+            XmlDocument workbookDocument = new XmlDocument {XmlResolver = null, InnerXml = workbookXml};
+            WriteExcelDocumentPart(package, "/xl/workbook.xml", Constants.ContentTypeSheetMain, workbookDocument);
 
             // This package-level relationship is what marks workbook.xml as the main document. Its
             // rId1 is separate from the workbook's own relationship ids.
-            CreatePackageRelationship(myPackage, "/xl/workbook.xml", "xl/workbook.xml", Constants.RelOfficeDocument, "rId1");
+            CreatePackageRelationship(package, "/xl/workbook.xml", "xl/workbook.xml", Constants.RelOfficeDocument, "rId1");
 
-            DirectoryInfo di = new DirectoryInfo(folderToZip + @"\xl\worksheets\");
-            FileInfo[] fiArr = di.GetFiles("*.xml", SearchOption.TopDirectoryOnly);
+            DirectoryInfo partFolder = new DirectoryInfo(folderToZip + @"\xl\worksheets\");
+            FileInfo[] partFiles = partFolder.GetFiles("*.xml", SearchOption.TopDirectoryOnly);
             // GetFiles returns no set order, so the files are sorted by number (sheet2.xml before
             // sheet10.xml) to give the ids that workbook.xml names.
-            Array.Sort(fiArr, (a, b) => a.Name.Length == b.Name.Length ? string.CompareOrdinal(a.Name, b.Name) : a.Name.Length - b.Name.Length);
+            Array.Sort(partFiles, (a, b) => a.Name.Length == b.Name.Length ? string.CompareOrdinal(a.Name, b.Name) : a.Name.Length - b.Name.Length);
 
             // Workbook relationship ids are numbered from 1 in the order parts are added:
             // worksheets, cache definitions, shared strings, calc chain, connections. For example,
@@ -55,16 +55,16 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder.Engine
             // unique and match the ids referenced inside workbook.xml.
             int ridCounter = 1;
 
-            foreach (FileInfo fri in fiArr)
+            foreach (FileInfo partFile in partFiles)
             {
-                sr = new StreamReader(fri.FullName, Encoding.GetEncoding(1252));
-                string xmlstring = sr.ReadToEnd();
-                sr.Close();
+                reader = new StreamReader(partFile.FullName, Encoding.GetEncoding(1252));
+                string partXml = reader.ReadToEnd();
+                reader.Close();
 
-                XmlDocument xmLtowrite2 = new XmlDocument {XmlResolver = null, InnerXml = xmlstring};
-                WriteExcelDocumentPart(myPackage, "/xl/worksheets/" + fri.Name, Constants.ContentTypeWorksheet,
-                    xmLtowrite2);
-                CreatePackagePartRelationship(myPackage, "/xl/workbook.xml", "worksheets/" + fri.Name, Constants.RelWorksheet,
+                XmlDocument partDocument = new XmlDocument {XmlResolver = null, InnerXml = partXml};
+                WriteExcelDocumentPart(package, "/xl/worksheets/" + partFile.Name, Constants.ContentTypeWorksheet,
+                    partDocument);
+                CreatePackagePartRelationship(package, "/xl/workbook.xml", "worksheets/" + partFile.Name, Constants.RelWorksheet,
                     "rId" + ridCounter);
 
                 ridCounter++;
@@ -75,19 +75,19 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder.Engine
             // single table under rId1.
             if (excelReportType == Constants.ExcelReportTypeList)
             {
-                di = new DirectoryInfo(folderToZip + @"\xl\tables\");
-                fiArr = di.GetFiles("*.xml", SearchOption.TopDirectoryOnly);
+                partFolder = new DirectoryInfo(folderToZip + @"\xl\tables\");
+                partFiles = partFolder.GetFiles("*.xml", SearchOption.TopDirectoryOnly);
 
-                foreach (FileInfo fri in fiArr)
+                foreach (FileInfo partFile in partFiles)
                 {
-                    sr = new StreamReader(fri.FullName, Encoding.GetEncoding(1252));
-                    string xmlstring = sr.ReadToEnd();
-                    sr.Close();
+                    reader = new StreamReader(partFile.FullName, Encoding.GetEncoding(1252));
+                    string partXml = reader.ReadToEnd();
+                    reader.Close();
 
-                    XmlDocument xmLtowrite2 = new XmlDocument {XmlResolver = null, InnerXml = xmlstring};
-                    WriteExcelDocumentPart(myPackage, "/xl/tables/" + fri.Name, Constants.ContentTypeTable, xmLtowrite2);
-                    CreatePackagePartRelationship(myPackage, "/xl/worksheets/" + fri.Name.Replace("table", "sheet"),
-                        @"../tables/" + fri.Name, Constants.RelTable, "rId1");
+                    XmlDocument partDocument = new XmlDocument {XmlResolver = null, InnerXml = partXml};
+                    WriteExcelDocumentPart(package, "/xl/tables/" + partFile.Name, Constants.ContentTypeTable, partDocument);
+                    CreatePackagePartRelationship(package, "/xl/worksheets/" + partFile.Name.Replace("table", "sheet"),
+                        @"../tables/" + partFile.Name, Constants.RelTable, "rId1");
                 }
             }
 
@@ -95,20 +95,20 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder.Engine
             // table2.xml. Tables must therefore be added first.
             if (excelReportType == Constants.ExcelReportTypeList)
             {
-                di = new DirectoryInfo(folderToZip + @"\xl\queryTables\");
-                fiArr = di.GetFiles("*.xml", SearchOption.TopDirectoryOnly);
+                partFolder = new DirectoryInfo(folderToZip + @"\xl\queryTables\");
+                partFiles = partFolder.GetFiles("*.xml", SearchOption.TopDirectoryOnly);
 
-                foreach (FileInfo fri in fiArr)
+                foreach (FileInfo partFile in partFiles)
                 {
-                    sr = new StreamReader(fri.FullName, Encoding.GetEncoding(1252));
-                    string xmlstring = sr.ReadToEnd();
-                    sr.Close();
+                    reader = new StreamReader(partFile.FullName, Encoding.GetEncoding(1252));
+                    string partXml = reader.ReadToEnd();
+                    reader.Close();
 
-                    XmlDocument xmLtowrite2 = new XmlDocument {XmlResolver = null, InnerXml = xmlstring};
-                    WriteExcelDocumentPart(myPackage, "/xl/queryTables/" + fri.Name, Constants.ContentTypeQueryTable,
-                        xmLtowrite2);
-                    CreatePackagePartRelationship(myPackage, "/xl/tables/" + fri.Name.Replace("queryTable", "table"),
-                        @"../queryTables/" + fri.Name, Constants.RelQueryTable, "rId1");
+                    XmlDocument partDocument = new XmlDocument {XmlResolver = null, InnerXml = partXml};
+                    WriteExcelDocumentPart(package, "/xl/queryTables/" + partFile.Name, Constants.ContentTypeQueryTable,
+                        partDocument);
+                    CreatePackagePartRelationship(package, "/xl/tables/" + partFile.Name.Replace("queryTable", "table"),
+                        @"../queryTables/" + partFile.Name, Constants.RelQueryTable, "rId1");
                 }
             }
 
@@ -116,19 +116,19 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder.Engine
             // sheet1.xml, under rId1.
             if (excelReportType == Constants.ExcelReportTypePivotTable)
             {
-                di = new DirectoryInfo(folderToZip + @"\xl\pivotTables\");
-                fiArr = di.GetFiles("*.xml", SearchOption.TopDirectoryOnly);
+                partFolder = new DirectoryInfo(folderToZip + @"\xl\pivotTables\");
+                partFiles = partFolder.GetFiles("*.xml", SearchOption.TopDirectoryOnly);
 
-                foreach (FileInfo fri in fiArr)
+                foreach (FileInfo partFile in partFiles)
                 {
-                    sr = new StreamReader(fri.FullName, Encoding.GetEncoding(1252));
-                    string xmlstring = sr.ReadToEnd();
-                    sr.Close();
+                    reader = new StreamReader(partFile.FullName, Encoding.GetEncoding(1252));
+                    string partXml = reader.ReadToEnd();
+                    reader.Close();
 
-                    XmlDocument xmLtowrite2 = new XmlDocument {XmlResolver = null, InnerXml = xmlstring};
-                    WriteExcelDocumentPart(myPackage, "/xl/pivotTables/" + fri.Name, Constants.ContentTypePivotTable, xmLtowrite2);
-                    CreatePackagePartRelationship(myPackage, "/xl/worksheets/" + fri.Name.Replace("pivotTable", "sheet"),
-                        @"../pivotTables/" + fri.Name, Constants.RelPivotTable, "rId1");
+                    XmlDocument partDocument = new XmlDocument {XmlResolver = null, InnerXml = partXml};
+                    WriteExcelDocumentPart(package, "/xl/pivotTables/" + partFile.Name, Constants.ContentTypePivotTable, partDocument);
+                    CreatePackagePartRelationship(package, "/xl/worksheets/" + partFile.Name.Replace("pivotTable", "sheet"),
+                        @"../pivotTables/" + partFile.Name, Constants.RelPivotTable, "rId1");
                 }
             }
 
@@ -136,22 +136,22 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder.Engine
             // pivotTable1) and also from the workbook, which gives it the next workbook rId.
             if (excelReportType == Constants.ExcelReportTypePivotTable)
             {
-                di = new DirectoryInfo(folderToZip + @"\xl\pivotCache\");
-                fiArr = di.GetFiles("pivotCacheDefinition*.xml", SearchOption.TopDirectoryOnly);
-                Array.Sort(fiArr, (a, b) => a.Name.Length == b.Name.Length ? string.CompareOrdinal(a.Name, b.Name) : a.Name.Length - b.Name.Length);
+                partFolder = new DirectoryInfo(folderToZip + @"\xl\pivotCache\");
+                partFiles = partFolder.GetFiles("pivotCacheDefinition*.xml", SearchOption.TopDirectoryOnly);
+                Array.Sort(partFiles, (a, b) => a.Name.Length == b.Name.Length ? string.CompareOrdinal(a.Name, b.Name) : a.Name.Length - b.Name.Length);
 
-                foreach (FileInfo fri in fiArr)
+                foreach (FileInfo partFile in partFiles)
                 {
-                    sr = new StreamReader(fri.FullName, Encoding.GetEncoding(1252));
-                    string xmlstring = sr.ReadToEnd();
-                    sr.Close();
+                    reader = new StreamReader(partFile.FullName, Encoding.GetEncoding(1252));
+                    string partXml = reader.ReadToEnd();
+                    reader.Close();
 
-                    XmlDocument xmLtowrite2 = new XmlDocument {XmlResolver = null, InnerXml = xmlstring};
-                    WriteExcelDocumentPart(myPackage, "/xl/pivotCache/" + fri.Name, Constants.ContentTypePivotCacheDefinition,
-                        xmLtowrite2);
-                    CreatePackagePartRelationship(myPackage, "/xl/pivotTables/" + fri.Name.Replace("pivotCacheDefinition", "pivotTable"),
-                        @"../pivotCache/" + fri.Name, Constants.RelPivotCacheDefinition, "rId1");
-                    CreatePackagePartRelationship(myPackage, "/xl/workbook.xml", "pivotCache/" + fri.Name, Constants.RelPivotCacheDefinition,
+                    XmlDocument partDocument = new XmlDocument {XmlResolver = null, InnerXml = partXml};
+                    WriteExcelDocumentPart(package, "/xl/pivotCache/" + partFile.Name, Constants.ContentTypePivotCacheDefinition,
+                        partDocument);
+                    CreatePackagePartRelationship(package, "/xl/pivotTables/" + partFile.Name.Replace("pivotCacheDefinition", "pivotTable"),
+                        @"../pivotCache/" + partFile.Name, Constants.RelPivotCacheDefinition, "rId1");
+                    CreatePackagePartRelationship(package, "/xl/workbook.xml", "pivotCache/" + partFile.Name, Constants.RelPivotCacheDefinition,
                         "rId" + ridCounter);
 
                     ridCounter++;
@@ -160,13 +160,13 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder.Engine
 
             // Shared strings are required for both report types. They take the rId after the last
             // worksheet or cache definition.
-            sr = new StreamReader(folderToZip + @"\xl\sharedStrings.xml", Encoding.GetEncoding(1252));
-            string sharedstringsxmlstring = sr.ReadToEnd();
-            sr.Close();
+            reader = new StreamReader(folderToZip + @"\xl\sharedStrings.xml", Encoding.GetEncoding(1252));
+            string sharedStringsXml = reader.ReadToEnd();
+            reader.Close();
 
-            XmlDocument xmLtowrite3 = new XmlDocument {XmlResolver = null, InnerXml = sharedstringsxmlstring};
-            WriteExcelDocumentPart(myPackage, "/xl/sharedStrings.xml", Constants.ContentTypeSharedStrings, xmLtowrite3);
-            CreatePackagePartRelationship(myPackage, "/xl/workbook.xml", "sharedStrings.xml", Constants.RelSharedStrings,
+            XmlDocument sharedStringsDocument = new XmlDocument {XmlResolver = null, InnerXml = sharedStringsXml};
+            WriteExcelDocumentPart(package, "/xl/sharedStrings.xml", Constants.ContentTypeSharedStrings, sharedStringsDocument);
+            CreatePackagePartRelationship(package, "/xl/workbook.xml", "sharedStrings.xml", Constants.RelSharedStrings,
                 "rId" + ridCounter);
 
             ridCounter++;
@@ -175,13 +175,13 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder.Engine
             // have used.
             if (File.Exists(folderToZip + @"\xl\calcChain.xml"))
             {
-                sr = new StreamReader(folderToZip + @"\xl\calcChain.xml", Encoding.GetEncoding(1252));
-                string calcxmlstring = sr.ReadToEnd();
-                sr.Close();
+                reader = new StreamReader(folderToZip + @"\xl\calcChain.xml", Encoding.GetEncoding(1252));
+                string calcChainXml = reader.ReadToEnd();
+                reader.Close();
 
-                XmlDocument xmLtowrite4 = new XmlDocument {XmlResolver = null, InnerXml = calcxmlstring};
-                WriteExcelDocumentPart(myPackage, "/xl/calcChain.xml", Constants.ContentTypeCalcChain, xmLtowrite4);
-                CreatePackagePartRelationship(myPackage, "/xl/workbook.xml", "calcChain.xml", Constants.RelCalcChain,
+                XmlDocument calcChainDocument = new XmlDocument {XmlResolver = null, InnerXml = calcChainXml};
+                WriteExcelDocumentPart(package, "/xl/calcChain.xml", Constants.ContentTypeCalcChain, calcChainDocument);
+                CreatePackagePartRelationship(package, "/xl/workbook.xml", "calcChain.xml", Constants.RelCalcChain,
                     "rId" + ridCounter);
 
                 ridCounter++;
@@ -189,13 +189,13 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder.Engine
 
             // Connections takes the last workbook rId handed out, so the counter is not advanced
             // afterwards.
-            sr = new StreamReader(folderToZip + @"\xl\connections.xml", Encoding.GetEncoding(1252));
-            string connectionsxmlstring = sr.ReadToEnd();
-            sr.Close();
+            reader = new StreamReader(folderToZip + @"\xl\connections.xml", Encoding.GetEncoding(1252));
+            string connectionsXml = reader.ReadToEnd();
+            reader.Close();
 
-            XmlDocument xmLtowrite5 = new XmlDocument {XmlResolver = null, InnerXml = connectionsxmlstring};
-            WriteExcelDocumentPart(myPackage, "/xl/connections.xml", Constants.ContentTypeConnections, xmLtowrite5);
-            CreatePackagePartRelationship(myPackage, "/xl/workbook.xml", "connections.xml", Constants.RelConnections,
+            XmlDocument connectionsDocument = new XmlDocument {XmlResolver = null, InnerXml = connectionsXml};
+            WriteExcelDocumentPart(package, "/xl/connections.xml", Constants.ContentTypeConnections, connectionsDocument);
+            CreatePackagePartRelationship(package, "/xl/workbook.xml", "connections.xml", Constants.RelConnections,
                 "rId" + ridCounter);
 
             // Records come after their definitions because a relationship's source part must
@@ -203,27 +203,27 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder.Engine
             // xl/pivotCache.
             if (excelReportType == Constants.ExcelReportTypePivotTable)
             {
-                di = new DirectoryInfo(folderToZip + @"\xl\pivotCache\");
-                fiArr = di.GetFiles("pivotCacheRecords*.xml", SearchOption.TopDirectoryOnly);
+                partFolder = new DirectoryInfo(folderToZip + @"\xl\pivotCache\");
+                partFiles = partFolder.GetFiles("pivotCacheRecords*.xml", SearchOption.TopDirectoryOnly);
 
-                foreach (FileInfo fri in fiArr)
+                foreach (FileInfo partFile in partFiles)
                 {
-                    sr = new StreamReader(fri.FullName, Encoding.GetEncoding(1252));
-                    string xmlstring = sr.ReadToEnd();
-                    sr.Close();
+                    reader = new StreamReader(partFile.FullName, Encoding.GetEncoding(1252));
+                    string partXml = reader.ReadToEnd();
+                    reader.Close();
 
-                    XmlDocument xmLtowrite7 = new XmlDocument {XmlResolver = null, InnerXml = xmlstring};
-                    WriteExcelDocumentPart(myPackage, "/xl/pivotCache/" + fri.Name, Constants.ContentTypePivotCacheRecords,
-                        xmLtowrite7);
-                    CreatePackagePartRelationship(myPackage, "/xl/pivotCache/" + fri.Name.Replace("pivotCacheRecords", "pivotCacheDefinition"),
-                        fri.Name, Constants.RelPivotCacheRecords, "rId1");
+                    XmlDocument partDocument = new XmlDocument {XmlResolver = null, InnerXml = partXml};
+                    WriteExcelDocumentPart(package, "/xl/pivotCache/" + partFile.Name, Constants.ContentTypePivotCacheRecords,
+                        partDocument);
+                    CreatePackagePartRelationship(package, "/xl/pivotCache/" + partFile.Name.Replace("pivotCacheRecords", "pivotCacheDefinition"),
+                        partFile.Name, Constants.RelPivotCacheRecords, "rId1");
                 }
             }
 
             // The placeholder part is removed before closing, so it is not saved in the file.
-            DeletePackagePart(myPackage, "/default.xml");
+            DeletePackagePart(package, "/default.xml");
 
-            myPackage.Close();
+            package.Close();
 
             // The source folder is deleted recursively only after the package is closed. Any
             // exception before this leaves the folder in place.
@@ -231,62 +231,60 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder.Engine
             directoryInfoToDelete.Delete(true);
         }
 
-        private static Package CreatePackageWithName(string pname)
+        private static Package CreatePackageWithName(string fileName)
         {
             // FileMode.Create overwrites an existing file with the same name.
-            Package package = Package.Open(pname, FileMode.Create);
-            return package;
+            return Package.Open(fileName, FileMode.Create);
         }
 
-        private static PackagePart CreatePackagePart(Package package, Uri uri, string part)
+        private static PackagePart CreatePackagePart(Package package, Uri uri, string contentType)
         {
-            PackagePart packagepart = package.CreatePart(uri, part);
-            return packagepart;
+            return package.CreatePart(uri, contentType);
         }
 
-        private static void CreatePackagePartRelationship(Package mypackage, string uritargetstring, string uristring, string reltowrite, string relid)
+        private static void CreatePackagePartRelationship(Package package, string partName, string targetName, string relationshipType, string relationshipId)
         {
             // GetPart throws if the source part has not been added yet.
-            Uri targetUri = new Uri(uritargetstring, UriKind.Relative);
-            Uri Relfile = new Uri(uristring, UriKind.Relative);
-            PackagePart part = mypackage.GetPart(targetUri);
-            part.CreateRelationship(Relfile, TargetMode.Internal, reltowrite, relid);
+            Uri partUri = new Uri(partName, UriKind.Relative);
+            Uri targetUri = new Uri(targetName, UriKind.Relative);
+            PackagePart part = package.GetPart(partUri);
+            part.CreateRelationship(targetUri, TargetMode.Internal, relationshipType, relationshipId);
         }
 
-        private static void CreatePackageRelationship(Package mypackage, string uritargetstring, string uristring, string reltowrite, string relid)
+        private static void CreatePackageRelationship(Package package, string partName, string targetName, string relationshipType, string relationshipId)
         {
-            Uri targetUri = new Uri(uritargetstring, UriKind.Relative);
-            Uri fileuri = new Uri(uristring, UriKind.Relative);
+            Uri partUri = new Uri(partName, UriKind.Relative);
+            Uri targetUri = new Uri(targetName, UriKind.Relative);
             // The lookup only requires that the part exists (it throws otherwise). The
             // relationship itself belongs to the package, not the part.
-            mypackage.GetPart(targetUri);
-            mypackage.CreateRelationship(fileuri, TargetMode.Internal, reltowrite, relid);
+            package.GetPart(partUri);
+            package.CreateRelationship(targetUri, TargetMode.Internal, relationshipType, relationshipId);
         }
 
-        private static void DeletePackagePart(Package mypackage, string urideletestring)
+        private static void DeletePackagePart(Package package, string partName)
         {
-            Uri deleteUri = new Uri(urideletestring, UriKind.Relative);
-            mypackage.DeletePart(deleteUri);
+            Uri partUri = new Uri(partName, UriKind.Relative);
+            package.DeletePart(partUri);
         }
 
-        private static void WriteDefaultExcelDocumentPart(Package packagetowrite, string uriString, string packagePartStringtowrite)
+        private static void WriteDefaultExcelDocumentPart(Package package, string uriString, string contentType)
         {
             Uri partUri = new Uri(uriString, UriKind.Relative);
-            packagetowrite.CreatePart(partUri, packagePartStringtowrite);
+            package.CreatePart(partUri, contentType);
         }
 
         /// <summary>
         /// CreatePart throws if a part with the same URI already exists, so each file can be added
         /// only once.
         /// </summary>
-        private static void WriteExcelDocumentPart(Package packagetowrite, string uriString, string packagePartStringtowrite, XmlDocument xmLtowrite)
+        private static void WriteExcelDocumentPart(Package package, string uriString, string contentType, XmlDocument document)
         {
             Uri partUri = new Uri(uriString, UriKind.Relative);
-            PackagePart packagepart = CreatePackagePart(packagetowrite, partUri, packagePartStringtowrite);
-            StreamWriter streamwriter = new StreamWriter(packagepart.GetStream(FileMode.Create, FileAccess.Write));
-            xmLtowrite.Save(streamwriter);
+            PackagePart part = CreatePackagePart(package, partUri, contentType);
+            StreamWriter streamWriter = new StreamWriter(part.GetStream(FileMode.Create, FileAccess.Write));
+            document.Save(streamWriter);
             // Closing the writer also closes the part stream.
-            streamwriter.Close();
+            streamWriter.Close();
         }
     }
 }
