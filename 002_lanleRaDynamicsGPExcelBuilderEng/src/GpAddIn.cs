@@ -72,20 +72,19 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder.Engine
             // Entries are separated by carriage returns and take the form "name|function", so
             // "Amount|SUM" gives column Amount with function SUM. Empty entries are skipped, and
             // an entry without "|" throws.
-            string[] sCols = WindowPublish.LocalSummaryFields.Value.Split(System.Convert.ToChar("\r"));
-            _summaryColumns = null;
+            string[] summaryEntries = WindowPublish.LocalSummaryFields.Value.Split('\r');
             // Rebuilt on every publish, so entries from an earlier run do not carry over.
             _summaryColumns = new List<Column>();
-            foreach (var col in sCols)
+            foreach (var entry in summaryEntries)
             {
-                if (col != string.Empty)
+                if (entry != string.Empty)
                 {
-                    string[] sarr = col.Split(System.Convert.ToChar("|"));
-                    string column = sarr[0];
-                    string function = sarr[1];
+                    string[] parts = entry.Split('|');
+                    string columnName = parts[0];
+                    string function = parts[1];
 
-                    Column c = new Column(column) {Function = function, IsSummary = true};
-                    _summaryColumns.Add(c);
+                    Column column = new Column(columnName) {Function = function, IsSummary = true};
+                    _summaryColumns.Add(column);
                 }
             }
         }
@@ -93,25 +92,24 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder.Engine
         private static void GetCompanies()
         {
             // Entries take the form "databaseId|companyName", separated by carriage returns.
-            string[] compArr = WindowPublish.LocalCompanies.Value.Split(System.Convert.ToChar("\r"));
-            _gpCompanies = null;
+            string[] companyEntries = WindowPublish.LocalCompanies.Value.Split('\r');
             _gpCompanies = new List<GpCompany>();
-            foreach (var comp in compArr)
+            foreach (var entry in companyEntries)
             {
-                if (comp != string.Empty)
+                if (entry != string.Empty)
                 {
-                    string[] sarr = comp.Split(System.Convert.ToChar("|"));
-                    string databaseId = sarr[0];
-                    string companyName = sarr[1];
+                    string[] parts = entry.Split('|');
+                    string databaseId = parts[0];
+                    string companyName = parts[1];
                     string connectionString = GetConnectionString(databaseId);
 
                     // The execute text has "[[COMPANY]].dbo" reduced to "dbo". The connection
                     // string has "[[COMPANY]]" replaced by the database id.
-                    GpCompany c = new GpCompany(databaseId, companyName, connectionString, WindowPublish.TextField.Value.Replace("[[COMPANY]].dbo", "dbo"))
+                    GpCompany gpCompany = new GpCompany(databaseId, companyName, connectionString, WindowPublish.TextField.Value.Replace("[[COMPANY]].dbo", "dbo"))
                     {
                         Columns = GetColumns()
                     };
-                    _gpCompanies.Add(c);
+                    _gpCompanies.Add(gpCompany);
                 }
             }
         }
@@ -127,8 +125,8 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder.Engine
                 {
                     case Constants.PublishTypeFile:
                     {
-                        string f = RemoveTrailing(WindowPublish.ExcelReportLocation.Value.Trim());
-                        string excelReportLocation = f + "\\" + WindowPublish.ExcelReportFilename.Value + ".xlsx";
+                        string folder = RemoveTrailing(WindowPublish.ExcelReportLocation.Value.Trim());
+                        string excelReportLocation = folder + "\\" + WindowPublish.ExcelReportFilename.Value + ".xlsx";
                         // The source folder is the output path without ".xlsx", so
                         // "C:\Out\Sales.xlsx" packages the folder "C:\Out\Sales".
                         ExcelPackager.PackageFile(excelReportLocation, excelReportLocation.Replace(".xlsx", string.Empty), WindowPublish.ExcelReportType.Value);
@@ -140,8 +138,8 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder.Engine
                     {
                         foreach (var gpCompany in _gpCompanies)
                         {
-                            string f = RemoveTrailing(WindowPublish.ExcelReportLocation.Value + "\\" + gpCompany.DatabaseId + "\\" + WindowPublish.LocalSubfolder.Value);
-                            string excelReportLocation = f + "\\" + WindowPublish.ExcelReportFilename.Value + ".xlsx";
+                            string folder = RemoveTrailing(WindowPublish.ExcelReportLocation.Value + "\\" + gpCompany.DatabaseId + "\\" + WindowPublish.LocalSubfolder.Value);
+                            string excelReportLocation = folder + "\\" + WindowPublish.ExcelReportFilename.Value + ".xlsx";
                             ExcelPackager.PackageFile(excelReportLocation, excelReportLocation.Replace(".xlsx", string.Empty), WindowPublish.ExcelReportType.Value);
                         }
                         break;
@@ -151,18 +149,18 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder.Engine
                         // The workbook is built in the current directory, then uploaded with one
                         // "<databaseId> <name>.odc" per company. The .odc files are read from that
                         // same directory.
-                        string f = RemoveTrailing(Environment.CurrentDirectory);
-                        string excelReportLocation = f + "\\" + WindowPublish.ExcelReportFilename.Value + ".xlsx";
+                        string folder = RemoveTrailing(Environment.CurrentDirectory);
+                        string excelReportLocation = folder + "\\" + WindowPublish.ExcelReportFilename.Value + ".xlsx";
                         ExcelPackager.PackageFile(excelReportLocation, excelReportLocation.Replace(".xlsx", string.Empty), WindowPublish.ExcelReportType.Value);
 
                         string filePath = WindowPublish.ExcelReportLocation.Value;
                         string fileName = WindowPublish.ExcelReportFilename.Value + ".xlsx";
-                        SharePoint.CopyFileToSharePoint(fileName, f, filePath);
+                        SharePoint.CopyFileToSharePoint(fileName, folder, filePath);
 
                         foreach (var gpCompany in _gpCompanies)
                         {
                             string fileToMove = gpCompany.DatabaseId + " " + WindowPublish.DataConnectionFilename.Value + ".odc";
-                            SharePoint.CopyFileToSharePoint(fileToMove, f, filePath);
+                            SharePoint.CopyFileToSharePoint(fileToMove, folder, filePath);
                         }
                         break;
                     }
@@ -223,27 +221,27 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder.Engine
         {
             var returnColumns = new List<Column>();
 
-            var columns = WindowPublish.LocalFields.Value.Split(System.Convert.ToChar("\r"));
-            foreach (var column in columns)
+            var fields = WindowPublish.LocalFields.Value.Split('\r');
+            foreach (var field in fields)
             {
-                if (column != string.Empty)
+                if (field != string.Empty)
                 {
-                    Column c = new Column(column);
+                    Column column = new Column(field);
 
                     // BinarySearch relies on this sort and matches by name only, using
                     // Column.CompareTo.
                     _summaryColumns.Sort();
-                    int found = _summaryColumns.BinarySearch(c);
+                    int found = _summaryColumns.BinarySearch(column);
 
                     if (found >= 0)
                     {
                         // A matching field takes its summary function. Any other field stays
                         // non-summary with no function.
-                        c.IsSummary = _summaryColumns[found].IsSummary;
-                        c.Function = _summaryColumns[found].Function;
+                        column.IsSummary = _summaryColumns[found].IsSummary;
+                        column.Function = _summaryColumns[found].Function;
                     }
 
-                    returnColumns.Add(c);
+                    returnColumns.Add(column);
                 }
             }
             return returnColumns;
