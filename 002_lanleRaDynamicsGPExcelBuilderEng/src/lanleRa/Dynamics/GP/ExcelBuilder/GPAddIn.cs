@@ -74,10 +74,10 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder
 		/// <summary>
 		/// Constructor
 		/// </summary>
-		/// <param name="ColumnName">Column name</param>
-		public Column(string ColumnName)
+		/// <param name="columnName">Column name</param>
+		public Column(string columnName)
 		{
-			_columnName = ColumnName;
+			_columnName = columnName;
 		}
 		#endregion
 
@@ -225,9 +225,9 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder
 				// because the message is lowercased first.
 				if (ex.Message.ToLower().Contains(dotNetMessage))
 				{
-					using (FormMessage fm = new FormMessage())
+					using (FormMessage formMessage = new FormMessage())
 					{
-						fm.ShowDialog();
+						formMessage.ShowDialog();
 					}
 				}
 				else
@@ -265,8 +265,8 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder
 			bool result;
 			FileInfo fileInfo;
 
-			string tempDoc;
-			string tempOdcDoc;
+			string odcPath;
+			string sharePointOdcPath;
 			FileInfo fileInfoOdc;
 
 			//File Directory
@@ -285,12 +285,12 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder
 				}
 				else if (_windowPublish.LocalPublishType.Value == Convert.ToInt16(PublishType.ReportList))
 				{
-					foreach (GpCompany gpCompany1 in _gpCompanies)
+					foreach (GpCompany gpCompany in _gpCompanies)
 					{
 						// RemoveTrailing runs after the subfolder is appended, so only the
 						// separator at the very end is removed. An empty subfolder gives
 						// location\DBID.
-						outputPath = RemoveTrailing(_windowPublish.ExcelReportLocation.Value + "\\" + gpCompany1.DatabaseId + "\\" + _windowPublish.LocalSubfolder.Value);
+						outputPath = RemoveTrailing(_windowPublish.ExcelReportLocation.Value + "\\" + gpCompany.DatabaseId + "\\" + _windowPublish.LocalSubfolder.Value);
 						fullOutputPath = outputPath + "\\" + _windowPublish.ExcelReportFilename.Value + ".xlsx";
 						PackageFile(fullOutputPath, fullOutputPath.Replace(".xlsx", String.Empty));
 					}
@@ -312,18 +312,18 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder
 					fileInfo = new FileInfo(fullOutputPath);
 					fileInfo.Delete();
 
-					foreach (GpCompany gpCompany1 in _gpCompanies)
+					foreach (GpCompany gpCompany in _gpCompanies)
 					{
 						// The .odc file is expected in the current directory as "DBID name.odc"
 						// and is uploaded as "DBID_name.odc". For example, TWO Sales.odc is
 						// uploaded as TWO_Sales.odc. The local file is deleted afterwards.
-						tempDoc = fullOutputPath = System.Environment.CurrentDirectory + "\\" + gpCompany1.DatabaseId + " " + _windowPublish.DataConnectionFilename.Value + ".odc";
-						tempOdcDoc =
-							_windowPublish.DataConnectionLocation.Value + "/" + gpCompany1.DatabaseId + "_" + _windowPublish.DataConnectionFilename.Value + ".odc";
+						odcPath = fullOutputPath = System.Environment.CurrentDirectory + "\\" + gpCompany.DatabaseId + " " + _windowPublish.DataConnectionFilename.Value + ".odc";
+						sharePointOdcPath =
+							_windowPublish.DataConnectionLocation.Value + "/" + gpCompany.DatabaseId + "_" + _windowPublish.DataConnectionFilename.Value + ".odc";
 
-						result = frontPageRPC.PutDocument(tempOdcDoc, tempDoc);
-						if (!result) throw new Exception("Could not upload " + tempDoc + " to " + tempOdcDoc);
-						fileInfoOdc = new FileInfo(tempDoc);
+						result = frontPageRPC.PutDocument(sharePointOdcPath, odcPath);
+						if (!result) throw new Exception("Could not upload " + odcPath + " to " + sharePointOdcPath);
+						fileInfoOdc = new FileInfo(odcPath);
 						fileInfoOdc.Delete();
 					}
 				}
@@ -331,30 +331,30 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder
 			else
 			{
 				//Perform for each company
-				foreach (GpCompany gpCompany1 in _gpCompanies)
+				foreach (GpCompany gpCompany in _gpCompanies)
 				{
 					fullOutputPath = string.Empty;
-					tempDoc = string.Empty;
+					odcPath = string.Empty;
 					outputPath = string.Empty;
 
 					//File Directory
 					if (_windowPublish.LocalPublishType.Value == Convert.ToInt16(PublishType.File))
 					{
 						outputPath = RemoveTrailing(_windowPublish.ExcelReportLocation.Value);
-						fullOutputPath = outputPath + "\\" + gpCompany1.DatabaseId + " " + _windowPublish.ExcelReportFilename.Value + ".xlsx";
+						fullOutputPath = outputPath + "\\" + gpCompany.DatabaseId + " " + _windowPublish.ExcelReportFilename.Value + ".xlsx";
 
 					}
 					else if (_windowPublish.LocalPublishType.Value == Convert.ToInt16(PublishType.ReportList))
 					{
 						outputPath =
-							RemoveTrailing(_windowPublish.ExcelReportLocation.Value + "\\" + gpCompany1.DatabaseId + "\\" + _windowPublish.LocalSubfolder.Value);
+							RemoveTrailing(_windowPublish.ExcelReportLocation.Value + "\\" + gpCompany.DatabaseId + "\\" + _windowPublish.LocalSubfolder.Value);
 
-						fullOutputPath = outputPath + "\\" + gpCompany1.DatabaseId + " " + _windowPublish.ExcelReportFilename.Value + ".xlsx";
+						fullOutputPath = outputPath + "\\" + gpCompany.DatabaseId + " " + _windowPublish.ExcelReportFilename.Value + ".xlsx";
 					}
 					else if (_windowPublish.LocalPublishType.Value == Convert.ToInt16(PublishType.Sharepoint))
 					{
 						// for SP we need to create a temp file and send it up
-						outputPath = RemoveTrailing(System.Environment.CurrentDirectory + "\\" + gpCompany1.DatabaseId);
+						outputPath = RemoveTrailing(System.Environment.CurrentDirectory + "\\" + gpCompany.DatabaseId);
 						// For example, company TWO and file name Sales give <current dir>\TWO
 						// Sales.xlsx.
 						fullOutputPath = outputPath + " " + _windowPublish.ExcelReportFilename.Value + ".xlsx";
@@ -367,19 +367,19 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder
 						frontPageRPC = new FrontPageRPC();
 						// For example, location/TWO/sub/TWO_Sales.xlsx, with the same folder
 						// layout as the report list.
-						sharePointPath = _windowPublish.ExcelReportLocation.Value + "/" + gpCompany1.DatabaseId + "/" + _windowPublish.LocalSubfolder.Value + "/" + gpCompany1.DatabaseId + "_" + _windowPublish.ExcelReportFilename.Value + ".xlsx";
+						sharePointPath = _windowPublish.ExcelReportLocation.Value + "/" + gpCompany.DatabaseId + "/" + _windowPublish.LocalSubfolder.Value + "/" + gpCompany.DatabaseId + "_" + _windowPublish.ExcelReportFilename.Value + ".xlsx";
 						result = frontPageRPC.PutDocument(sharePointPath, fullOutputPath);
 						if (!result) throw new Exception("Could not upload " + fullOutputPath + " to " + sharePointPath);
 						fileInfo = new FileInfo(fullOutputPath);
 						fileInfo.Delete();
 
-						tempDoc = fullOutputPath = System.Environment.CurrentDirectory + "\\" + gpCompany1.DatabaseId + " " + _windowPublish.DataConnectionFilename.Value + ".odc";
-						tempOdcDoc =
-							_windowPublish.DataConnectionLocation.Value + "/" + gpCompany1.DatabaseId + "/" + _windowPublish.LocalSubfolder.Value + "/" + gpCompany1.DatabaseId + "_" + _windowPublish.DataConnectionFilename.Value + ".odc";
+						odcPath = fullOutputPath = System.Environment.CurrentDirectory + "\\" + gpCompany.DatabaseId + " " + _windowPublish.DataConnectionFilename.Value + ".odc";
+						sharePointOdcPath =
+							_windowPublish.DataConnectionLocation.Value + "/" + gpCompany.DatabaseId + "/" + _windowPublish.LocalSubfolder.Value + "/" + gpCompany.DatabaseId + "_" + _windowPublish.DataConnectionFilename.Value + ".odc";
 
-						result = frontPageRPC.PutDocument(tempOdcDoc, tempDoc);
-						if (!result) throw new Exception("Could not upload " + tempDoc + " to " + tempOdcDoc);
-						fileInfoOdc = new FileInfo(tempDoc);
+						result = frontPageRPC.PutDocument(sharePointOdcPath, odcPath);
+						if (!result) throw new Exception("Could not upload " + odcPath + " to " + sharePointOdcPath);
+						fileInfoOdc = new FileInfo(odcPath);
 						fileInfoOdc.Delete();
 					}
 				}
@@ -392,29 +392,27 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder
 		private void GetCompanies()
 		{
 			//Get the value of the hidden field
-			string valueCompany = _windowPublish.LocalCompanies.Value.ToString();
+			string valueCompany = _windowPublish.LocalCompanies.Value;
 			// Companies are separated by carriage returns only. Each entry must be "DBID|Name": an
 			// entry with fewer than two fields throws IndexOutOfRangeException. Empty entries are
 			// skipped.
-			string[] valueGrid = valueCompany.Split(Convert.ToChar("\r"));
+			string[] entries = valueCompany.Split('\r');
 
 			//Initialize the global list
-			_gpCompanies = null;
 			_gpCompanies = new List<GpCompany>();
 
 			//Get the fields for each company
-			foreach (string tempString in valueGrid)
+			foreach (string entry in entries)
 			{
 				//Skip empty items
-				if (tempString == String.Empty)
+				if (entry == String.Empty)
 					continue;
 
 				//Get the a wrapper company object
-				string tempStr = tempString;
-				string[] tempArr = tempStr.Split(Convert.ToChar("|"));
+				string[] parts = entry.Split('|');
 
-				string dataBaseId = tempArr[0];
-				string name = tempArr[1];
+				string dataBaseId = parts[0];
+				string name = parts[1];
 
 				string connectionString = GetConnectionString(dataBaseId);
 				// "[[COMPANY]].dbo" is reduced to "dbo", so the query text does not name a company
@@ -433,30 +431,28 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder
 		private void GetSummaryColumns()
 		{
 			//Get the value of the hidden field
-			string valueSummaryColumn = _windowPublish.LocalSummaryFields.Value.ToString();
+			string valueSummaryColumn = _windowPublish.LocalSummaryFields.Value;
 			// Each entry is "column|function". An entry without a "|" throws
 			// IndexOutOfRangeException.
-			string[] valueGrid = valueSummaryColumn.Split(Convert.ToChar("\r"));
+			string[] entries = valueSummaryColumn.Split('\r');
 
 			//Initialize the global list
-			_summaryColumns = null;
 			_summaryColumns = new List<Column>();
 
 			//Get each summary column
-			foreach (string tempString in valueGrid)
+			foreach (string entry in entries)
 			{
 				//Skip empty items
-				if (tempString == String.Empty)
+				if (entry == String.Empty)
 					continue;
 
 				//Get the a wrapper column object
-				string tempStr = tempString;
-				string[] tempArr = tempStr.Split(Convert.ToChar("|"));
+				string[] parts = entry.Split('|');
 
-				string dataBaseId = tempArr[0];
-				string expression = tempArr[1];
+				string columnName = parts[0];
+				string expression = parts[1];
 
-				Column column = new Column(dataBaseId);
+				Column column = new Column(columnName);
 				column.Function = expression;
 				column.IsSummary = true;
 				_summaryColumns.Add(column);
@@ -466,14 +462,14 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder
 		/// <summary>
 		/// Get the connection string
 		/// </summary>
-		/// <param name="DataBaseID">The database id of the company</param>
+		/// <param name="databaseId">The database id of the company</param>
 		/// <returns></returns>
-		private string GetConnectionString(string DataBaseID)
+		private string GetConnectionString(string databaseId)
 		{
 			string result = _windowPublish.LocalConnectionString.Value;
 			// Every "[[COMPANY]]" is replaced. For example, "Database=[[COMPANY]]" with TWO gives
 			// "Database=TWO".
-			result = result.Replace("[[COMPANY]]", DataBaseID);
+			result = result.Replace("[[COMPANY]]", databaseId);
 			return result;
 		}
 
@@ -489,16 +485,16 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder
 			string columns = _windowPublish.LocalFields.Value;
 			// Fields are separated by carriage returns only. Each non-empty entry becomes one
 			// column, in the order given.
-			string[] tempArray = columns.Split(Convert.ToChar("\r"));
+			string[] fields = columns.Split('\r');
 
 			//Get each field and build the object
-			foreach (string tempString in tempArray)
+			foreach (string field in fields)
 			{
 				//Skip empty items
-				if (tempString == String.Empty)
+				if (field == String.Empty)
 					continue;
 
-				Column column = new Column(tempString);
+				Column column = new Column(field);
 
 				// BinarySearch only gives correct results on a list sorted by the same CompareTo,
 				// so the summary list must be sorted before the search.
@@ -528,19 +524,19 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder
 			 * will read in that order from the folder
 			 */
 
-			StreamReader myreader = new StreamReader(folderToZip + @"\xl\workbook.xml", Encoding.GetEncoding(1252));
+			StreamReader reader = new StreamReader(folderToZip + @"\xl\workbook.xml", Encoding.GetEncoding(1252));
 			// All part files are read as code page 1252 and re-saved through XmlDocument.
-			string sheetXMLSortData = myreader.ReadToEnd();
-			myreader.Close();
+			string workbookXMLData = reader.ReadToEnd();
+			reader.Close();
 
 			Package myPackage = CreatePackageWithName(fileToCreate);
 			// A placeholder part is created as soon as the package is opened and is deleted again
 			// before closing, so it never appears in the saved workbook.
 			WriteDefaultExcelDocumentPart(myPackage, "/default.xml", contentTypeAppXml);
 
-			XmlDocument sheetXMLSortOnlyDoc = new XmlDocument();
-			sheetXMLSortOnlyDoc.InnerXml = sheetXMLSortData;
-			WriteExcelDocumentPart(myPackage, "/xl/workbook.xml", contentTypeSheetMain, sheetXMLSortOnlyDoc);
+			XmlDocument workbookXMLDataDoc = new XmlDocument();
+			workbookXMLDataDoc.InnerXml = workbookXMLData;
+			WriteExcelDocumentPart(myPackage, "/xl/workbook.xml", contentTypeSheetMain, workbookXMLDataDoc);
 			// The package-level relationship to the workbook uses rId1. It lives in the package's
 			// own relationship part, so it cannot clash with the workbook's rId numbers below.
 			CreatePackageRelationship(myPackage, "/xl/workbook.xml", "xl/workbook.xml", relOfficeDocument, "rId1");
@@ -548,23 +544,23 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder
 			DirectoryInfo sheetFolder = new DirectoryInfo(folderToZip + @"\xl\worksheets\");
 			// GetFiles returns no set order, so the files are sorted by number (sheet2.xml before
 			// sheet10.xml) to give the ids that workbook.xml names.
-			FileInfo[] worksheetsFiles = sheetFolder.GetFiles("*.xml", SearchOption.TopDirectoryOnly);
-			Array.Sort(worksheetsFiles, (a, b) => a.Name.Length == b.Name.Length ? string.CompareOrdinal(a.Name, b.Name) : a.Name.Length - b.Name.Length);
+			FileInfo[] partFiles = sheetFolder.GetFiles("*.xml", SearchOption.TopDirectoryOnly);
+			Array.Sort(partFiles, (a, b) => a.Name.Length == b.Name.Length ? string.CompareOrdinal(a.Name, b.Name) : a.Name.Length - b.Name.Length);
 			// One counter numbers every relationship from workbook.xml: worksheets, pivot cache
 			// definitions, shared strings, calc chain and connections. This keeps their ids
 			// unique. For example, with three sheets, no pivot and a calc chain: sheets get
 			// rId1-rId3, sharedStrings rId4, calcChain rId5 and connections rId6.
 			int counter = 1;
-			foreach (FileInfo wFile in worksheetsFiles)
+			foreach (FileInfo partFile in partFiles)
 			{
-				myreader = new StreamReader(wFile.FullName, Encoding.GetEncoding(1252));
-				string sheetXMLData = myreader.ReadToEnd();
-				myreader.Close();
+				reader = new StreamReader(partFile.FullName, Encoding.GetEncoding(1252));
+				string partXMLData = reader.ReadToEnd();
+				reader.Close();
 
-				XmlDocument sheetXMLDataDoc = new XmlDocument();
-				sheetXMLDataDoc.InnerXml = sheetXMLData;
-				WriteExcelDocumentPart(myPackage, "/xl/worksheets/" + wFile.Name, contentTypeWorksheet, sheetXMLDataDoc);
-				CreatePackagePartRelationship(myPackage, "/xl/workbook.xml", "worksheets/" + wFile.Name, relWorksheet, "rId" + counter.ToString());
+				XmlDocument partXMLDataDoc = new XmlDocument();
+				partXMLDataDoc.InnerXml = partXMLData;
+				WriteExcelDocumentPart(myPackage, "/xl/worksheets/" + partFile.Name, contentTypeWorksheet, partXMLDataDoc);
+				CreatePackagePartRelationship(myPackage, "/xl/workbook.xml", "worksheets/" + partFile.Name, relWorksheet, "rId" + counter.ToString());
 				counter++;
 			}
 
@@ -574,63 +570,63 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder
 			if (_windowPublish.ExcelReportType.Value == 1)
 			{
 				DirectoryInfo tableFolder = new DirectoryInfo(folderToZip + @"\xl\tables\");
-				worksheetsFiles = tableFolder.GetFiles("*.xml", SearchOption.TopDirectoryOnly);
-				foreach (FileInfo wFile in worksheetsFiles)
+				partFiles = tableFolder.GetFiles("*.xml", SearchOption.TopDirectoryOnly);
+				foreach (FileInfo partFile in partFiles)
 				{
 
-					myreader = new StreamReader(wFile.FullName, Encoding.GetEncoding(1252));
-					string sheetXMLData = myreader.ReadToEnd();
-					myreader.Close();
+					reader = new StreamReader(partFile.FullName, Encoding.GetEncoding(1252));
+					string partXMLData = reader.ReadToEnd();
+					reader.Close();
 
-					XmlDocument sheetXMLDataDoc = new XmlDocument();
-					sheetXMLDataDoc.InnerXml = sheetXMLData;
+					XmlDocument partXMLDataDoc = new XmlDocument();
+					partXMLDataDoc.InnerXml = partXMLData;
 
-					WriteExcelDocumentPart(myPackage, "/xl/tables/" + wFile.Name, contentTypeTable, sheetXMLDataDoc);
+					WriteExcelDocumentPart(myPackage, "/xl/tables/" + partFile.Name, contentTypeTable, partXMLDataDoc);
 					// The owning sheet is found from the file name, for example table1.xml becomes
 					// sheet1.xml. Each sheet therefore takes at most one table, and that table is
 					// always rId1 on the sheet.
-					CreatePackagePartRelationship(myPackage, "/xl/worksheets/" + wFile.Name.Replace("table", "sheet"), "../tables/" + wFile.Name, relTable, "rId1");
+					CreatePackagePartRelationship(myPackage, "/xl/worksheets/" + partFile.Name.Replace("table", "sheet"), "../tables/" + partFile.Name, relTable, "rId1");
 				}
 			}
 
 			if (_windowPublish.ExcelReportType.Value == 1)
 			{
 				DirectoryInfo queryTableFolder = new DirectoryInfo(folderToZip + @"\xl\queryTables\");
-				worksheetsFiles = queryTableFolder.GetFiles("*.xml", SearchOption.TopDirectoryOnly);
-				foreach (FileInfo wFile in worksheetsFiles)
+				partFiles = queryTableFolder.GetFiles("*.xml", SearchOption.TopDirectoryOnly);
+				foreach (FileInfo partFile in partFiles)
 				{
-					myreader = new StreamReader(wFile.FullName, Encoding.GetEncoding(1252));
-					string sheetXMLData = myreader.ReadToEnd();
-					myreader.Close();
+					reader = new StreamReader(partFile.FullName, Encoding.GetEncoding(1252));
+					string partXMLData = reader.ReadToEnd();
+					reader.Close();
 
-					XmlDocument sheetXMLDataDoc = new XmlDocument();
-					sheetXMLDataDoc.InnerXml = sheetXMLData;
+					XmlDocument partXMLDataDoc = new XmlDocument();
+					partXMLDataDoc.InnerXml = partXMLData;
 
-					WriteExcelDocumentPart(myPackage, "/xl/queryTables/" + wFile.Name, contentTypeQueryTable, sheetXMLDataDoc);
+					WriteExcelDocumentPart(myPackage, "/xl/queryTables/" + partFile.Name, contentTypeQueryTable, partXMLDataDoc);
 					// Query tables must come after tables: queryTable2.xml attaches to the already
 					// written table2.xml.
-					CreatePackagePartRelationship(myPackage, "/xl/tables/" + wFile.Name.Replace("queryTable", "table"), "../queryTables/" + wFile.Name, relQueryTable, "rId1");
+					CreatePackagePartRelationship(myPackage, "/xl/tables/" + partFile.Name.Replace("queryTable", "table"), "../queryTables/" + partFile.Name, relQueryTable, "rId1");
 				}
 			}
 
 			if (_windowPublish.ExcelReportType.Value == 2)
 			{
 				DirectoryInfo pivotTableFolder = new DirectoryInfo(folderToZip + @"\xl\pivotTables\");
-				worksheetsFiles = pivotTableFolder.GetFiles("*.xml", SearchOption.TopDirectoryOnly);
+				partFiles = pivotTableFolder.GetFiles("*.xml", SearchOption.TopDirectoryOnly);
 
-				foreach (FileInfo wFile in worksheetsFiles)
+				foreach (FileInfo partFile in partFiles)
 				{
-					myreader = new StreamReader(wFile.FullName, Encoding.GetEncoding(1252));
-					string sheetXMLData = myreader.ReadToEnd();
-					myreader.Close();
+					reader = new StreamReader(partFile.FullName, Encoding.GetEncoding(1252));
+					string partXMLData = reader.ReadToEnd();
+					reader.Close();
 
-					XmlDocument sheetXMLDataDoc = new XmlDocument();
-					sheetXMLDataDoc.InnerXml = sheetXMLData;
+					XmlDocument partXMLDataDoc = new XmlDocument();
+					partXMLDataDoc.InnerXml = partXMLData;
 
-					WriteExcelDocumentPart(myPackage, "/xl/pivotTables/" + wFile.Name, contentTypePivotTable, sheetXMLDataDoc);
+					WriteExcelDocumentPart(myPackage, "/xl/pivotTables/" + partFile.Name, contentTypePivotTable, partXMLDataDoc);
 					// For example, pivotTable1.xml attaches to sheet1.xml as its rId1. The sheet
 					// part must already exist.
-					CreatePackagePartRelationship(myPackage, "/xl/worksheets/" + wFile.Name.Replace("pivotTable", "sheet"), "../pivotTables/" + wFile.Name, relPivotTable, "rId1");
+					CreatePackagePartRelationship(myPackage, "/xl/worksheets/" + partFile.Name.Replace("pivotTable", "sheet"), "../pivotTables/" + partFile.Name, relPivotTable, "rId1");
 				}
 			}
 
@@ -639,80 +635,80 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder
 				DirectoryInfo pivotCacheFolder = new DirectoryInfo(folderToZip + @"\xl\pivotCache\");
 				// Only definition files are read here. Record files are added after connections,
 				// because they attach to these definition parts.
-				worksheetsFiles = pivotCacheFolder.GetFiles("pivotCacheDefinition*.xml", SearchOption.TopDirectoryOnly);
-				Array.Sort(worksheetsFiles, (a, b) => a.Name.Length == b.Name.Length ? string.CompareOrdinal(a.Name, b.Name) : a.Name.Length - b.Name.Length);
-				foreach (FileInfo wFile in worksheetsFiles)
+				partFiles = pivotCacheFolder.GetFiles("pivotCacheDefinition*.xml", SearchOption.TopDirectoryOnly);
+				Array.Sort(partFiles, (a, b) => a.Name.Length == b.Name.Length ? string.CompareOrdinal(a.Name, b.Name) : a.Name.Length - b.Name.Length);
+				foreach (FileInfo partFile in partFiles)
 				{
-					myreader = new StreamReader(wFile.FullName, Encoding.GetEncoding(1252));
-					string sheetXMLData = myreader.ReadToEnd();
-					myreader.Close();
+					reader = new StreamReader(partFile.FullName, Encoding.GetEncoding(1252));
+					string partXMLData = reader.ReadToEnd();
+					reader.Close();
 
-					XmlDocument sheetXMLDataDoc = new XmlDocument();
-					sheetXMLDataDoc.InnerXml = sheetXMLData;
+					XmlDocument partXMLDataDoc = new XmlDocument();
+					partXMLDataDoc.InnerXml = partXMLData;
 
-					WriteExcelDocumentPart(myPackage, "/xl/pivotCache/" + wFile.Name, contentTypePivotCacheDefinition, sheetXMLDataDoc);
+					WriteExcelDocumentPart(myPackage, "/xl/pivotCache/" + partFile.Name, contentTypePivotCacheDefinition, partXMLDataDoc);
 					// The definition is linked twice: from its pivot table
 					// (pivotCacheDefinition1.xml goes to pivotTable1.xml) and from the workbook
 					// under the next shared counter id.
-					CreatePackagePartRelationship(myPackage, "/xl/pivotTables/" + wFile.Name.Replace("pivotCacheDefinition", "pivotTable"), "../pivotCache/" + wFile.Name, relPivotCacheDefinition, "rId1");
-					CreatePackagePartRelationship(myPackage, "/xl/workbook.xml", "pivotCache/" + wFile.Name, relPivotCacheDefinition, "rId" + counter.ToString());
+					CreatePackagePartRelationship(myPackage, "/xl/pivotTables/" + partFile.Name.Replace("pivotCacheDefinition", "pivotTable"), "../pivotCache/" + partFile.Name, relPivotCacheDefinition, "rId1");
+					CreatePackagePartRelationship(myPackage, "/xl/workbook.xml", "pivotCache/" + partFile.Name, relPivotCacheDefinition, "rId" + counter.ToString());
 					counter++;
 				}
 			}
 
 			//Write the string table
-			myreader = new StreamReader(folderToZip + @"\xl\sharedStrings.xml", Encoding.GetEncoding(1252));
-			string sheetXMLDataString = myreader.ReadToEnd();
-			myreader.Close();
+			reader = new StreamReader(folderToZip + @"\xl\sharedStrings.xml", Encoding.GetEncoding(1252));
+			string sharedStringsXMLData = reader.ReadToEnd();
+			reader.Close();
 
-			XmlDocument sheetXMLDataDocString = new XmlDocument();
-			sheetXMLDataDocString.InnerXml = sheetXMLDataString;
-			WriteExcelDocumentPart(myPackage, "/xl/sharedStrings.xml", contentTypeSharedStrings, sheetXMLDataDocString);
+			XmlDocument sharedStringsXMLDataDoc = new XmlDocument();
+			sharedStringsXMLDataDoc.InnerXml = sharedStringsXMLData;
+			WriteExcelDocumentPart(myPackage, "/xl/sharedStrings.xml", contentTypeSharedStrings, sharedStringsXMLDataDoc);
 			CreatePackagePartRelationship(myPackage, "/xl/workbook.xml", "sharedStrings.xml", relSharedStrings, "rId" + counter.ToString());
 			counter++;
 
 			//Calc chain
 			if (File.Exists(folderToZip + @"\xl\calcChain.xml"))
 			{
-				myreader = new StreamReader(folderToZip + @"\xl\calcChain.xml", Encoding.GetEncoding(1252));
-				string sheetXMLDataCalc = myreader.ReadToEnd();
-				myreader.Close();
+				reader = new StreamReader(folderToZip + @"\xl\calcChain.xml", Encoding.GetEncoding(1252));
+				string calcChainXMLData = reader.ReadToEnd();
+				reader.Close();
 
-				XmlDocument sheetXMLDataDocCalc = new XmlDocument();
-				sheetXMLDataDocCalc.InnerXml = sheetXMLDataCalc;
-				WriteExcelDocumentPart(myPackage, "/xl/calcChain.xml", contentTypeCalcChain, sheetXMLDataDocCalc);
+				XmlDocument calcChainXMLDataDoc = new XmlDocument();
+				calcChainXMLDataDoc.InnerXml = calcChainXMLData;
+				WriteExcelDocumentPart(myPackage, "/xl/calcChain.xml", contentTypeCalcChain, calcChainXMLDataDoc);
 				CreatePackagePartRelationship(myPackage, "/xl/workbook.xml", "calcChain.xml", relCalcChain, "rId" + counter.ToString());
 				counter++;
 			}
 
 			//Connections
-			myreader = new StreamReader(folderToZip + @"\xl\connections.xml", Encoding.GetEncoding(1252));
-			string sheetXMLDataConnections = myreader.ReadToEnd();
-			myreader.Close();
+			reader = new StreamReader(folderToZip + @"\xl\connections.xml", Encoding.GetEncoding(1252));
+			string connectionsXMLData = reader.ReadToEnd();
+			reader.Close();
 
-			XmlDocument sheetXMLDataDocConnections = new XmlDocument();
-			sheetXMLDataDocConnections.InnerXml = sheetXMLDataConnections;
-			WriteExcelDocumentPart(myPackage, "/xl/connections.xml", contentTypeConnections, sheetXMLDataDocConnections);
+			XmlDocument connectionsXMLDataDoc = new XmlDocument();
+			connectionsXMLDataDoc.InnerXml = connectionsXMLData;
+			WriteExcelDocumentPart(myPackage, "/xl/connections.xml", contentTypeConnections, connectionsXMLDataDoc);
 			CreatePackagePartRelationship(myPackage, "/xl/workbook.xml", "connections.xml", relConnections, "rId" + counter.ToString());
 
 			if (_windowPublish.ExcelReportType.Value == 2)
 			{
 				DirectoryInfo pivotCacheFolder = new DirectoryInfo(folderToZip + @"\xl\pivotCache\");
-				worksheetsFiles = pivotCacheFolder.GetFiles("pivotCacheRecords*.xml", SearchOption.TopDirectoryOnly);
-				foreach (FileInfo wFile in worksheetsFiles)
+				partFiles = pivotCacheFolder.GetFiles("pivotCacheRecords*.xml", SearchOption.TopDirectoryOnly);
+				foreach (FileInfo partFile in partFiles)
 				{
-					myreader = new StreamReader(wFile.FullName, Encoding.GetEncoding(1252));
-					string sheetXMLData = myreader.ReadToEnd();
-					myreader.Close();
+					reader = new StreamReader(partFile.FullName, Encoding.GetEncoding(1252));
+					string partXMLData = reader.ReadToEnd();
+					reader.Close();
 
-					XmlDocument sheetXMLDataDoc = new XmlDocument();
-					sheetXMLDataDoc.InnerXml = sheetXMLData;
+					XmlDocument partXMLDataDoc = new XmlDocument();
+					partXMLDataDoc.InnerXml = partXMLData;
 
-					WriteExcelDocumentPart(myPackage, "/xl/pivotCache/" + wFile.Name, contentTypePivotCacheRecords, sheetXMLDataDoc);
+					WriteExcelDocumentPart(myPackage, "/xl/pivotCache/" + partFile.Name, contentTypePivotCacheRecords, partXMLDataDoc);
 					// The target has no folder because the records file sits in the same
 					// pivotCache folder as its definition. For example, pivotCacheRecords1.xml is
 					// linked from pivotCacheDefinition1.xml.
-					CreatePackagePartRelationship(myPackage, "/xl/pivotCache/" + wFile.Name.Replace("pivotCacheRecords", "pivotCacheDefinition"), wFile.Name, relPivotCacheRecords, "rId1");
+					CreatePackagePartRelationship(myPackage, "/xl/pivotCache/" + partFile.Name.Replace("pivotCacheRecords", "pivotCacheDefinition"), partFile.Name, relPivotCacheRecords, "rId1");
 				}
 			}
 
@@ -732,13 +728,12 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder
 		/// <summary>
 		/// A method to create a package with a given name.  Package will be started with name in local path.
 		/// </summary>
-		/// <param name="pname">The full path to create as string.</param>
+		/// <param name="fileName">The full path to create as string.</param>
 		/// <returns>The package that is created.</returns>
-		private Package CreatePackageWithName(string pname)
+		private Package CreatePackageWithName(string fileName)
 		{
 			// FileMode.Create overwrites any workbook already at this path.
-			Package resultPackage = Package.Open(pname, FileMode.Create);
-			return resultPackage;
+			return Package.Open(fileName, FileMode.Create);
 		}
 
 		/// <summary>
@@ -755,57 +750,55 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder
 		/// </summary>
 		/// <param name="package">The package we are using.</param>
 		/// <param name="uri">The uri of the relationship we are creating</param>
-		/// <param name="part">The content/Mime type we are using.</param>
+		/// <param name="contentType">The content/Mime type we are using.</param>
 		/// <returns>The part that is created in the package.</returns>
-		private PackagePart CreatePackagePart(Package package, Uri uri, string part)
+		private PackagePart CreatePackagePart(Package package, Uri uri, string contentType)
 		{
-			PackagePart resultpart = package.CreatePart(uri, part);
-			return resultpart;
+			return package.CreatePart(uri, contentType);
 		}
 
 		/// <summary>
 		/// A method to create a new package part relationship with a given URI
 		/// </summary>
-		/// <param name="mypackage">The packaged to create the relationship in.</param>
-		/// <param name="uritargetstring">The relationship partname with the / between components.</param>
-		/// <param name="uristring">The relationship target with / between components.</param>
-		/// <param name="Reltowrite">The relationship type to write.</param>
-		/// <param name="Relid">The relationship id to write.</param>
-		private void CreatePackagePartRelationship(Package mypackage, string uritargetstring, string uristring, string Reltowrite, string Relid)
+		/// <param name="package">The packaged to create the relationship in.</param>
+		/// <param name="partName">The relationship partname with the / between components.</param>
+		/// <param name="targetName">The relationship target with / between components.</param>
+		/// <param name="relationshipType">The relationship type to write.</param>
+		/// <param name="relationshipId">The relationship id to write.</param>
+		private void CreatePackagePartRelationship(Package package, string partName, string targetName, string relationshipType, string relationshipId)
 		{
-			Uri packageParentRelationshipUri = new Uri(uritargetstring, UriKind.Relative);
-			Uri packageRelationshipUri = new Uri(uristring, UriKind.Relative);
+			Uri packageParentRelationshipUri = new Uri(partName, UriKind.Relative);
+			Uri packageRelationshipUri = new Uri(targetName, UriKind.Relative);
 			PackagePart packageParentPart;
-			packageParentPart = mypackage.GetPart(packageParentRelationshipUri);
-			packageParentPart.CreateRelationship(packageRelationshipUri, TargetMode.Internal, Reltowrite, Relid);
+			packageParentPart = package.GetPart(packageParentRelationshipUri);
+			packageParentPart.CreateRelationship(packageRelationshipUri, TargetMode.Internal, relationshipType, relationshipId);
 		}
 
 		/// <summary>
 		/// A method to create a packages relationship to a file...like workbook.xml
 		/// </summary>
-		/// <param name="mypackage">The package to create the package relationship in.</param>
-		/// <param name="uritargetstring">The part name in the format with / between components.</param>
-		/// <param name="uristring">The target name with / between components.</param>
-		/// <param name="Reltowrite">The relationship type to write.</param>
-		/// <param name="Relid">The relationship id to write.</param>
-		private void CreatePackageRelationship(Package mypackage, string uritargetstring, string uristring, string Reltowrite, string Relid)
+		/// <param name="package">The package to create the package relationship in.</param>
+		/// <param name="partName">The part name in the format with / between components.</param>
+		/// <param name="targetName">The target name with / between components.</param>
+		/// <param name="relationshipType">The relationship type to write.</param>
+		/// <param name="relationshipId">The relationship id to write.</param>
+		private void CreatePackageRelationship(Package package, string partName, string targetName, string relationshipType, string relationshipId)
 		{
-			Uri packageParentRelationshipUri = new Uri(uritargetstring, UriKind.Relative);
-			Uri packageRelationshipUri = new Uri(uristring, UriKind.Relative);
-			PackagePart packageParentPart;
-			packageParentPart = mypackage.GetPart(packageParentRelationshipUri);
-			mypackage.CreateRelationship(packageRelationshipUri, TargetMode.Internal, Reltowrite, Relid);
+			Uri packageParentRelationshipUri = new Uri(partName, UriKind.Relative);
+			Uri packageRelationshipUri = new Uri(targetName, UriKind.Relative);
+			package.GetPart(packageParentRelationshipUri);
+			package.CreateRelationship(packageRelationshipUri, TargetMode.Internal, relationshipType, relationshipId);
 		}
 
 		/// <summary>
 		/// A method to delete the package part
 		/// </summary>
-		/// <param name="mypackage">The package to delete the part from.</param>
-		/// <param name="urideletestring">The package part as a string to delete with the / between the components.</param>
-		private void DeletePackagePart(Package mypackage, string urideletestring)
+		/// <param name="package">The package to delete the part from.</param>
+		/// <param name="partName">The package part as a string to delete with the / between the components.</param>
+		private void DeletePackagePart(Package package, string partName)
 		{
-			Uri packageParentDeleteUri = new Uri(urideletestring, UriKind.Relative);
-			mypackage.DeletePart(packageParentDeleteUri);
+			Uri packageParentDeleteUri = new Uri(partName, UriKind.Relative);
+			package.DeletePart(packageParentDeleteUri);
 		}
 
 		/// <summary>
@@ -813,32 +806,32 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder
 		/// We then delete this document part from the package so that it does not exist anymore.
 		/// So the package actually contains items that we want it to now.
 		/// </summary>
-		/// <param name="Packagetowrite">The package to write the default package part in.</param>
-		/// <param name="UriString">The URI of the part being written as a string.</param>
-		/// <param name="PackagePartStringtowrite">The content type or MIME type written.  Consider this the proxy for file type in Windows.</param>
-		private void WriteDefaultExcelDocumentPart(Package Packagetowrite, string UriString, string PackagePartStringtowrite)
+		/// <param name="package">The package to write the default package part in.</param>
+		/// <param name="uriString">The URI of the part being written as a string.</param>
+		/// <param name="contentType">The content type or MIME type written.  Consider this the proxy for file type in Windows.</param>
+		private void WriteDefaultExcelDocumentPart(Package package, string uriString, string contentType)
 		{
-			Uri DefaultUri = new Uri(UriString, UriKind.Relative);
-			Packagetowrite.CreatePart(DefaultUri, PackagePartStringtowrite);
+			Uri defaultUri = new Uri(uriString, UriKind.Relative);
+			package.CreatePart(defaultUri, contentType);
 		}
 
 		/// <summary>
 		/// A method to write a standard document part (usually XML) to the package
 		/// </summary>
-		/// <param name="Packagetowrite">The package we are going to write the part in.</param>
-		/// <param name="UriString">The URI part name as a string with the / between components.</param>
-		/// <param name="PackagePartStringtowrite">The MIME type or content type of the file written.</param>
-		/// <param name="XMLtowrite">The XmlDocument to write to the package part.</param>
-		private void WriteExcelDocumentPart(Package Packagetowrite, string UriString, string PackagePartStringtowrite, XmlDocument XMLtowrite)
+		/// <param name="package">The package we are going to write the part in.</param>
+		/// <param name="uriString">The URI part name as a string with the / between components.</param>
+		/// <param name="contentType">The MIME type or content type of the file written.</param>
+		/// <param name="document">The XmlDocument to write to the package part.</param>
+		private void WriteExcelDocumentPart(Package package, string uriString, string contentType, XmlDocument document)
 		{
-			Uri Part = new Uri(UriString, UriKind.Relative);
-			PackagePart sheet = CreatePackagePart(Packagetowrite, Part, PackagePartStringtowrite);
+			Uri partUri = new Uri(uriString, UriKind.Relative);
+			PackagePart part = CreatePackagePart(package, partUri, contentType);
 
 			// Closing the writer flushes the XML into the part stream. Without it the part could
 			// be saved empty or cut short.
-			StreamWriter sheetStream = new StreamWriter(sheet.GetStream(FileMode.Create, FileAccess.Write));
-			XMLtowrite.Save(sheetStream);
-			sheetStream.Close();
+			StreamWriter partStream = new StreamWriter(part.GetStream(FileMode.Create, FileAccess.Write));
+			document.Save(partStream);
+			partStream.Close();
 		}
 
 		#endregion
@@ -916,16 +909,16 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder
 		/// <summary>
 		/// Constructor
 		/// </summary>
-		/// <param name="DatabaseID"></param>
-		/// <param name="CompanyName"></param>
-		/// <param name="ConnectionString"></param>
-		/// <param name="ExecuteString"></param>
-		public GpCompany(string DatabaseID, string CompanyName, string ConnectionString, string ExecuteString)
+		/// <param name="databaseId"></param>
+		/// <param name="companyName"></param>
+		/// <param name="connectionString"></param>
+		/// <param name="executeString"></param>
+		public GpCompany(string databaseId, string companyName, string connectionString, string executeString)
 		{
-			_databaseId = DatabaseID;
-			_companyName = CompanyName;
-			_connectionString = ConnectionString;
-			_executeString = ExecuteString;
+			_databaseId = databaseId;
+			_companyName = companyName;
+			_connectionString = connectionString;
+			_executeString = executeString;
 			_columns = new List<Column>();
 		}
 		#endregion
