@@ -153,14 +153,14 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder.Engine
                         string excelReportLocation = folder + "\\" + WindowPublish.ExcelReportFilename.Value + ".xlsx";
                         ExcelPackager.PackageFile(excelReportLocation, excelReportLocation.Replace(".xlsx", string.Empty), WindowPublish.ExcelReportType.Value);
 
-                        string filePath = WindowPublish.ExcelReportLocation.Value;
+                        string sharepointUri = WindowPublish.ExcelReportLocation.Value;
                         string fileName = WindowPublish.ExcelReportFilename.Value + ".xlsx";
-                        SharePoint.CopyFileToSharePoint(fileName, folder, filePath);
+                        SharePoint.CopyFileToSharePoint(fileName, folder, sharepointUri);
 
                         foreach (var gpCompany in _gpCompanies)
                         {
                             string fileToMove = gpCompany.DatabaseId + " " + WindowPublish.DataConnectionFilename.Value + ".odc";
-                            SharePoint.CopyFileToSharePoint(fileToMove, folder, filePath);
+                            SharePoint.CopyFileToSharePoint(fileToMove, folder, sharepointUri);
                         }
                         break;
                     }
@@ -197,11 +197,11 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder.Engine
                     {
                         // Each company's .odc file and workbook go to a subfolder named after its
                         // database id under the server location.
-                        string filePath = WindowPublish.ExcelReportLocation.Value + "/" + gpCompany.DatabaseId;
+                        string sharepointUri = WindowPublish.ExcelReportLocation.Value + "/" + gpCompany.DatabaseId;
                         string odcFileToMove = gpCompany.DatabaseId + " " + WindowPublish.DataConnectionFilename.Value + ".odc";
                         string fileToMove = gpCompany.DatabaseId + " " + WindowPublish.ExcelReportFilename.Value + ".xlsx";
-                        SharePoint.CopyFileToSharePoint(odcFileToMove, folderName, filePath);
-                        SharePoint.CopyFileToSharePoint(fileToMove, folderName, filePath);
+                        SharePoint.CopyFileToSharePoint(odcFileToMove, folderName, sharepointUri);
+                        SharePoint.CopyFileToSharePoint(fileToMove, folderName, sharepointUri);
                     }
                 }
             }

@@ -9,12 +9,12 @@ namespace lanleRa.Dynamics.GP.ExcelBuilder.Engine
     /// </summary>
     public class SharePoint
     {
-        public static void CopyFileToSharePoint(string fileName, string filePath, string sharepointUri)
+        public static void CopyFileToSharePoint(string fileName, string folderPath, string sharepointUri)
         {
             // Only the file name is escaped. sharepointUri must be absolute and have no trailing
             // slash.
             var uri = new System.Uri(sharepointUri + "/" + System.Uri.EscapeDataString(fileName));
-            using (var fileStream = File.OpenRead(filePath + @"\" + fileName))
+            using (var fileStream = File.OpenRead(folderPath + @"\" + fileName))
             {
                 var request = WebRequest.Create(uri);
                 request.Method = "PUT";
